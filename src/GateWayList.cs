@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds a pooled grid of floor buttons, i_gatewaySizeX times i_gatewaySizeY, numbered from 1.
+/// </summary>
+public class GateWayList : Root_Common
+{
+    //gateway item
+    public Transform Trans_items;
+
+    public Memory_Pool Pool_items;
+    public GateWayItem[] CS_items;
+
+    public int i_gatewaySizeX;
+    public int i_gatewaySizeY;
+
+    float[] f_basePosXY;
+    float[] f_posXY; //[0]: x up, [1]: y up
+
+    public Vector3[] Vec3_pos;
+
+    Transform Trans_this;
+
+	void Awake () 
+	{
+        Trans_this = base.transform;
+
+        f_basePosXY = new float[2];
+        // Start position of the first button; each row goes 100 units down.
+        f_basePosXY[0] = 124f;
+        f_basePosXY[1] = 280f;
+
+        f_posXY = new float[2];
+        f_posXY[0] = 0; // x
+        f_posXY[1] = -100; // y
+
+        //pos
+        Vec3_pos = new Vector3[GateWayListMaxSize()];
+        for (int i = 0; i < i_gatewaySizeY; i++)
+        {
+            for (int j = 0; j < i_gatewaySizeX; j++)
+            {
+                // The position depends only on the row i; e.g. row 2 gives y = 280 + (-100 * 2) =
+                // 80.
+                Vec3_pos[i + j] = XYZ(f_basePosXY[0], f_basePosXY[1] + (f_posXY[1] * i), -10f);
+            }
+        }
+
+        //item instantiate
+        Pool_items = new Memory_Pool();
+        Pool_items.Create(this.Trans_items.gameObject, GateWayListMaxSize(), Trans_this);
+
+        //setting
+        CS_items = new GateWayItem[GateWayListMaxSize()];
+        GameObject Gobj_temp = null;
+        for (int i = 0; i < GateWayListMaxSize(); i++)
+        {
+            Gobj_temp = Pool_items.Newitem();
+            // When the pool hands out fewer than asked, that entry stays null.
+            if(Gobj_temp != null)
+            {
+                CS_items[i] = Gobj_temp.GetComponent<GateWayItem>();
+                CS_items[i].FloorIndex = i+1;
+                CS_items[i].View_CurFloor(false);
+                
+                Gobj_temp.transform.localPosition = Vec3_pos[i];
+                Gobj_temp.transform.localScale = Vector3.one;
+            }
+        }
+    }
+
+    public int GateWayListMaxSize()
+    {
+        return i_gatewaySizeX * i_gatewaySizeY;
+    }
+
+    /// <summary>
+    /// i_index is the highest unlocked floor counted from 0; floors 1 to i_index+1 are shown, e.g.
+    /// 2 shows three buttons.
+    /// </summary>
+    public void Init_GateWayList(int i_index)
+    {
+        i_index++;
+        for(int i = 0; i < i_index; i++)
+        {
+            this.CS_items[i].View_CurFloor(true);
+        }
+    }
+}
