@@ -1,0 +1,96 @@
+// The engine's part, in the fewest steps: registers the scene builders, loads the first scene,
+// runs frames at a fixed step and turns typed commands into what a player's finger would do.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+
+namespace GameHost
+{
+    public class Host
+    {
+        public const string FirstScene = "Title_select";
+
+        /// <summary>Registers the scenes and loads the first one, with a frame so Start runs.</summary>
+        public void Start()
+        {
+            Engine.Reset();
+            Scenes.RegisterAll();
+            Engine.LoadNow(FirstScene);
+            Engine.Step();
+        }
+
+        public void Quit() => Engine.Quit();
+
+        /// <summary>Carries out one typed command and answers what it printed, if anything.</summary>
+        public string Do(string line)
+        {
+            string[] w = line.Split(new[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            string arg = w.Length > 1 ? w[1].Trim() : "";
+            switch (w[0])
+            {
+                case "tap": return Tap(arg);
+                case "left": return Stick("JoyStick_L", arg);
+                case "right": return Stick("JoyStick_R", arg);
+                case "goto": return Goto(arg);
+                case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); return "";
+                case "show": return Show();
+                case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Engine.Step(); return "";
+                case "gui": GUILayout.Pressed.Add(arg); Engine.Step(); return "";
+                default: return "unknown command: " + line;
+            }
+        }
+
+        public void Wait(float seconds) => Engine.Run(seconds);
+
+        /// <summary>NGUI's OnClick on the active object of that name, then a frame.</summary>
+        public string Tap(string name)
+        {
+            GameObject g = GameObject.Find(name);
+            if (g == null) return "no active object named " + name;
+            g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+            Engine.Step();
+            return "";
+        }
+
+        /// <summary>A finger on a joystick: an angle in degrees (clockwise from up) holds it there, "off" lifts it.</summary>
+        public string Stick(string tag, string arg)
+        {
+            GameObject g = GameObject.FindWithTag(tag);
+            EasyJoystick stick = g == null ? null : g.GetComponent<EasyJoystick>();
+            if (stick == null) return "no joystick " + tag;
+            if (arg == "off") stick.Release(); else stick.Hold(float.Parse(arg, CultureInfo.InvariantCulture));
+            Engine.Step();
+            return "";
+        }
+
+        /// <summary>The hero walks onto that object, so its triggers fire in the next frames.</summary>
+        public string Goto(string name)
+        {
+            GameObject target = GameObject.Find(name);
+            GameObject hero = GameObject.FindWithTag("Player_");
+            if (target == null) return "no active object named " + name;
+            if (hero == null) return "no hero";
+            hero.transform.position = target.transform.position;
+            Engine.Step();
+            Engine.Step();
+            return "";
+        }
+
+        /// <summary>What the screen shows: the scene, the active labels and sprites, the hero's state.</summary>
+        public string Show()
+        {
+            var sb = new StringBuilder();
+            sb.Append("scene: ").AppendLine(Application.loadedLevelName);
+            foreach (UILabel l in UnityEngine.Object.FindObjectsOfType<UILabel>().Where(l => l.enabled && l.text.Length > 0))
+                sb.Append("label ").Append(l.name).Append(": ").AppendLine(l.text);
+            foreach (UISprite s in UnityEngine.Object.FindObjectsOfType<UISprite>().Where(s => s.enabled && s.spriteName.Length > 0))
+                sb.Append("sprite ").Append(s.name).Append(": ").AppendLine(s.spriteName);
+            sb.Append(Scenes.HeroState());
+            foreach (Exception e in Engine.Errors) sb.Append("error: ").AppendLine(e.Message);
+            Engine.Errors.Clear();
+            return sb.ToString().TrimEnd();
+        }
+    }
+}

@@ -1,0 +1,536 @@
+// Stand-in for the Unity modules the game touches: Time, Debug, Input, Application, Camera,
+// rendering and audio data holders, ParticleSystem, Animation, Animator (with clip events),
+// NavMeshAgent, colliders, Rigidbody and Physics (trigger overlaps, raycasts), GUILayout and
+// the script attributes. Art is blank: clips, meshes and textures only hold what is read.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        public static float timeScale = 1f;
+        public static float deltaTime { get; private set; }
+        public static float unscaledDeltaTime { get; private set; }
+        public static float time { get; private set; }
+        public static float unscaledTime => realtimeSinceStartup;
+        public static float realtimeSinceStartup { get; private set; }
+        public static float fixedDeltaTime = 0.02f;
+        public static int frameCount => Engine.FrameCount;
+        internal static void Advance(float step)
+        {
+            unscaledDeltaTime = step;
+            deltaTime = step * timeScale;
+            time += deltaTime;
+            realtimeSinceStartup += step;
+        }
+        internal static void Reset() { timeScale = 1f; deltaTime = 0; time = 0; realtimeSinceStartup = 0; }
+    }
+
+    public static class Debug
+    {
+        /// <summary>Where the log goes; the host prints it, tests may read it.</summary>
+        public static readonly List<string> Lines = new List<string>();
+        public static bool Echo;
+        static void Write(string s) { Lines.Add(s); if (Lines.Count > 2000) Lines.RemoveAt(0); if (Echo) Console.WriteLine(s); }
+        public static void Log(object message) => Write(message?.ToString());
+        public static void Log(object message, Object context) => Write(message?.ToString());
+        public static void LogWarning(object message) => Write("Warning: " + message);
+        public static void LogError(object message) => Write("Error: " + message);
+        public static void LogException(Exception ex) => Write("Exception: " + ex);
+        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
+    }
+
+    public enum KeyCode { None, R = 114, Escape = 27, Space = 32 }
+    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+    public struct Touch
+    {
+        public int fingerId;
+        public Vector2 position;
+        public TouchPhase phase;
+    }
+
+    /// <summary>Input that the host (or a test) sets before a frame runs; key presses last one frame.</summary>
+    public static class Input
+    {
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
+        static int downFrame = -1;
+        static Touch[] touchList = new Touch[0];
+        static int touchFrame = -1;
+        public static void PressKey(KeyCode k) { if (downFrame != Engine.FrameCount + 1) down.Clear(); down.Add(k); downFrame = Engine.FrameCount + 1; }
+        public static void Tap(Vector2 screen) { touchList = new[] { new Touch { position = screen, phase = TouchPhase.Began } }; touchFrame = Engine.FrameCount + 1; }
+        public static bool GetKeyDown(KeyCode k) => downFrame == Engine.FrameCount && down.Contains(k);
+        public static bool GetKey(KeyCode k) => GetKeyDown(k);
+        public static Touch[] touches => touchFrame == Engine.FrameCount ? touchList : new Touch[0];
+        public static int touchCount => touches.Length;
+        public static Touch GetTouch(int i) => touches[i];
+        public static Vector3 mousePosition;
+        public static bool GetMouseButtonDown(int b) => false;
+        internal static void Reset() { down.Clear(); downFrame = -1; touchFrame = -1; }
+    }
+
+    public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
+
+    public static class Application
+    {
+        /// <summary>From UNITY_PERSISTENT_DATA_PATH when set, else a folder under the user's local data.</summary>
+        public static string persistentDataPath
+        {
+            get
+            {
+                string p = Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH");
+                if (string.IsNullOrEmpty(p))
+                    p = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "GameSaves");
+                Directory.CreateDirectory(p);
+                return p;
+            }
+        }
+        public static string loadedLevelName => Engine.CurrentScene;
+        public static int loadedLevel => Engine.CurrentSceneIndex;
+        public static bool isPlaying => true;
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static int targetFrameRate;
+        public static void LoadLevel(string name) => Engine.RequestLoad(name);
+        public static void LoadLevel(int index) => Engine.RequestLoad(Engine.SceneName(index));
+        public static AsyncOperation LoadLevelAsync(string name) => Engine.RequestLoadAsync(name);
+        public static void Quit() => Engine.Quit();
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+    }
+
+    public static class Screen
+    {
+        public static int width = 1280, height = 720;
+        public static int sleepTimeout;
+    }
+
+    public static class SleepTimeout { public const int NeverSleep = -1; }
+
+    public class Camera : Behaviour
+    {
+        internal static Camera mainCam;
+        public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f, depth;
+        public bool orthographic;
+        public static Camera main
+        {
+            get
+            {
+                if (mainCam && mainCam.gameObject.activeInHierarchy) return mainCam;
+                return GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+            }
+        }
+        float Aspect => (float)Screen.width / Screen.height;
+        float HalfHeight(float dist) => orthographic ? orthographicSize : dist * Mathf.Sin(fieldOfView * 0.5f * Mathf.Deg2Rad) / Mathf.Cos(fieldOfView * 0.5f * Mathf.Deg2Rad);
+
+        public Vector3 WorldToViewportPoint(Vector3 p)
+        {
+            Vector3 l = transform.InverseTransformPoint(p);
+            float h = HalfHeight(l.z);
+            if (Math.Abs(h) < 1e-6f) return new Vector3(0.5f, 0.5f, l.z);
+            return new Vector3(0.5f + l.x / (2 * h * Aspect), 0.5f + l.y / (2 * h), l.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            float h = HalfHeight(v.z);
+            return transform.TransformPoint(new Vector3((v.x - 0.5f) * 2 * h * Aspect, (v.y - 0.5f) * 2 * h, v.z));
+        }
+        public Vector3 WorldToScreenPoint(Vector3 p) { Vector3 v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
+        public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z));
+        public Ray ScreenPointToRay(Vector3 s)
+        {
+            Vector3 far = ScreenToWorldPoint(new Vector3(s.x, s.y, 1f));
+            return orthographic ? new Ray(far - transform.forward, transform.forward) : new Ray(transform.position, far - transform.position);
+        }
+    }
+
+    // ---- rendering data (art is blank) ------------------------------------------------------------
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) => new Shader { name = name };
+    }
+
+    public class Texture : Object { public int width, height; }
+    public class Texture2D : Texture
+    {
+        public Texture2D() { }
+        public Texture2D(int w, int h) { width = w; height = h; }
+    }
+    public class Sprite : Object { }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> props = new Dictionary<string, object>();
+        public Shader shader;
+        public Material(Shader s) { shader = s; }
+        public Material(Material m) { shader = m.shader; color = m.color; mainTexture = m.mainTexture; foreach (var kv in m.props) props[kv.Key] = kv.Value; }
+        public Color color = Color.white;
+        public Texture mainTexture;
+        public void SetFloat(string n, float v) => props[n] = v;
+        public float GetFloat(string n) => props.TryGetValue(n, out object v) ? (float)v : 0f;
+        public void SetColor(string n, Color v) { props[n] = v; if (n == "_Color") color = v; }
+        public Color GetColor(string n) => props.TryGetValue(n, out object v) ? (Color)v : color;
+        public void SetTexture(string n, Texture t) { props[n] = t; if (n == "_MainTex") mainTexture = t; }
+        public Texture GetTexture(string n) => props.TryGetValue(n, out object v) ? (Texture)v : null;
+        public bool HasProperty(string n) => true;
+    }
+
+    public class Mesh : Object
+    {
+        public Vector3[] vertices = new Vector3[0];
+        public Vector3[] normals = new Vector3[0];
+        public Vector2[] uv = new Vector2[0];
+        public int[] triangles = new int[0];
+        public Bounds bounds;
+        public int subMeshCount = 1;
+        public int[] GetTriangles(int sub) => triangles;
+        public void SetTriangles(int[] t, int sub) { triangles = t; }
+        public void RecalculateNormals() { }
+        public void RecalculateBounds() { }
+    }
+
+    public class MeshFilter : Component { public Mesh sharedMesh; public Mesh mesh { get => sharedMesh ??= new Mesh(); set => sharedMesh = value; } }
+
+    public class Renderer : Component
+    {
+        [SerializeField] bool m_Enabled = true;
+        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+        public Material sharedMaterial;
+        public Material[] sharedMaterials;
+        public Material material
+        {
+            get => sharedMaterial ??= new Material((Shader)null);
+            set => sharedMaterial = value;
+        }
+        public Material[] materials
+        {
+            get => sharedMaterials ??= new[] { material };
+            set { sharedMaterials = value; if (value.Length > 0) sharedMaterial = value[0]; }
+        }
+        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public class LineRenderer : Renderer
+    {
+        public int positionCount;
+        public void SetPosition(int i, Vector3 p) { }
+        public float startWidth, endWidth;
+    }
+    public class Light : Behaviour { public float intensity = 1f, range = 10f; public Color color = Color.white; }
+
+    public class ParticleSystem : Component
+    {
+        bool playing;
+        public float startSize = 1f, startLifetime = 1f, startSpeed = 1f, duration = 1f;
+        public Color startColor = Color.white;
+        public bool loop = true;
+        public bool isPlaying => playing;
+        public void Play() { playing = true; }
+        public void Play(bool withChildren) { playing = true; }
+        public void Stop() { playing = false; }
+        public void Stop(bool withChildren) { playing = false; }
+        public void Clear() { }
+        public void Emit(int count) { }
+        public MainModule main => new MainModule(this);
+        public struct MainModule
+        {
+            readonly ParticleSystem ps;
+            public MainModule(ParticleSystem ps) { this.ps = ps; }
+            public float startSizeMultiplier { get => ps.startSize; set => ps.startSize = value; }
+            public bool loop { get => ps.loop; set => ps.loop = value; }
+        }
+    }
+
+    // ---- audio ---------------------------------------------------------------------------------
+
+    public class AudioClip : Object
+    {
+        public float length;
+        /// <summary>A blank clip of that many seconds: clips are art.</summary>
+        public static AudioClip Blank(string name, float seconds) => new AudioClip { name = name, length = seconds };
+    }
+
+    public class AudioSource : Behaviour
+    {
+        float startedAt = -1f;
+        public AudioClip clip;
+        public float volume = 1f, pitch = 1f;
+        public bool loop, mute, playOnAwake;
+        public float time => isPlaying ? Time.time - startedAt : 0f;
+        public bool isPlaying => startedAt >= 0f && clip != null && (loop || Time.time - startedAt < clip.length);
+        public void Play() { startedAt = Time.time; }
+        public void Stop() { startedAt = -1f; }
+        public void Pause() { startedAt = -1f; }
+        /// <summary>The clips played as one-shots, in order: what a listener would hear.</summary>
+        public readonly List<AudioClip> oneShots = new List<AudioClip>();
+        public void PlayOneShot(AudioClip c) => oneShots.Add(c);
+        public void PlayOneShot(AudioClip c, float volumeScale) => oneShots.Add(c);
+    }
+
+    // ---- animation -----------------------------------------------------------------------------
+
+    public class Animation : Behaviour
+    {
+        public bool isPlaying { get; private set; }
+        public string playing;
+        public bool Play() { isPlaying = true; return true; }
+        public bool Play(string n) { playing = n; isPlaying = true; return true; }
+        public void Stop() { isPlaying = false; }
+    }
+
+    /// <summary>
+    /// Keeps its parameters. Clips are art, so the prefab tells which parameter value starts which
+    /// clip event: when that parameter is set to that value, the event's message reaches the object
+    /// after the clip's delay, as long as the value still holds.
+    /// </summary>
+    public class Animator : Behaviour
+    {
+        [Serializable]
+        public class ClipEvent { public string parameter; public float value; public float delay; public string message; }
+
+        public List<ClipEvent> clipEvents = new List<ClipEvent>();
+        readonly Dictionary<string, float> values = new Dictionary<string, float>();
+        public float speed = 1f;
+        public RuntimeAnimatorController runtimeAnimatorController;
+
+        /// <summary>For the host's prefabs: setting that parameter to that value plays a clip whose event sends the message.</summary>
+        public void AddClipEvent(string parameter, float value, float delay, string message) =>
+            clipEvents.Add(new ClipEvent { parameter = parameter, value = value, delay = delay, message = message });
+
+        void Set(string n, float v)
+        {
+            values.TryGetValue(n, out float old);
+            values[n] = v;
+            if (old == v) return;
+            foreach (ClipEvent e in clipEvents.Where(e => e.parameter == n && e.value == v))
+                Engine.Schedule(this, e, Time.time + e.delay);
+        }
+        internal bool Holds(ClipEvent e) => values.TryGetValue(e.parameter, out float v) && v == e.value;
+
+        public void SetBool(string n, bool v) => Set(n, v ? 1f : 0f);
+        public bool GetBool(string n) => values.TryGetValue(n, out float v) && v != 0f;
+        public void SetFloat(string n, float v) => Set(n, v);
+        public float GetFloat(string n) => values.TryGetValue(n, out float v) ? v : 0f;
+        public void SetInteger(string n, int v) => Set(n, v);
+        public int GetInteger(string n) => (int)GetFloat(n);
+        public void Play(string state) { }
+    }
+    public class RuntimeAnimatorController : Object { }
+
+    // ---- navigation ------------------------------------------------------------------------------
+
+    /// <summary>Walks its transform straight toward its destination each frame.</summary>
+    public class NavMeshAgent : Behaviour
+    {
+        Vector3 dest;
+        bool hasPath;
+        public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance, radius = 0.5f;
+        public bool updateRotation = true, isStopped;
+        public Vector3 velocity { get; private set; }
+        public Vector3 destination { get => dest; set => SetDestination(value); }
+        public bool SetDestination(Vector3 d) { dest = d; hasPath = true; return true; }
+        public float remainingDistance => hasPath ? Vector3.Distance(Flat(transform.position), Flat(dest)) : 0f;
+        public bool hasPathNow => hasPath;
+        public void Stop() { isStopped = true; }
+        public void Resume() { isStopped = false; }
+        public void ResetPath() { hasPath = false; }
+        public bool Warp(Vector3 p) { transform.position = p; return true; }
+        static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
+        void Update()
+        {
+            velocity = Vector3.zero;
+            if (!hasPath || isStopped) return;
+            Vector3 pos = transform.position, to = new Vector3(dest.x, pos.y, dest.z);
+            if (Vector3.Distance(pos, to) <= stoppingDistance) return;
+            Vector3 next = Vector3.MoveTowards(pos, to, speed * Time.deltaTime);
+            if (Time.deltaTime > 0) velocity = (next - pos) / Time.deltaTime;
+            if (updateRotation && (to - pos).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(to - pos);
+            transform.position = next;
+        }
+    }
+
+    // ---- physics ---------------------------------------------------------------------------------
+
+    public class Collider : Component
+    {
+        [SerializeField] bool m_Enabled = true;
+        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+        public bool isTrigger;
+        public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
+        internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.one);
+        public Bounds bounds
+        {
+            get
+            {
+                Bounds l = LocalBounds;
+                Vector3 s = transform.lossyScale;
+                return new Bounds(transform.TransformPoint(l.center), new Vector3(Math.Abs(l.size.x * s.x), Math.Abs(l.size.y * s.y), Math.Abs(l.size.z * s.z)));
+            }
+        }
+        public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+        {
+            hit = default;
+            if (!bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
+            hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d) };
+            return true;
+        }
+    }
+    public class BoxCollider : Collider
+    {
+        public Vector3 center, size = Vector3.one;
+        internal override Bounds LocalBounds => new Bounds(center, size);
+    }
+    public class SphereCollider : Collider
+    {
+        public Vector3 center; public float radius = 0.5f;
+        internal override Bounds LocalBounds => new Bounds(center, Vector3.one * radius * 2f);
+    }
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center; public float radius = 0.5f, height = 2f;
+        internal override Bounds LocalBounds => new Bounds(center, new Vector3(radius * 2f, height, radius * 2f));
+    }
+    public class MeshCollider : Collider { }
+
+    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity, angularVelocity;
+        public bool useGravity = true, isKinematic;
+        public float mass = 1f, drag;
+        public void MoveRotation(Quaternion q) => transform.rotation = q;
+        public void MovePosition(Vector3 p) => transform.position = p;
+        public void AddForce(Vector3 f) => velocity += f / mass;
+        public void AddForce(Vector3 f, ForceMode m) => velocity += m == ForceMode.VelocityChange ? f : f / mass;
+        public void AddExplosionForce(float force, Vector3 pos, float radius) { }
+        void FixedUpdate()
+        {
+            if (isKinematic) return;
+            transform.position += velocity * Time.deltaTime;
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public Collider collider;
+        public float distance;
+        public Vector3 point, normal;
+        public Transform transform => collider?.transform;
+        public Rigidbody rigidbody => collider?.attachedRigidbody;
+    }
+
+    public class Collision
+    {
+        public GameObject gameObject;
+        public Collider collider;
+        public Transform transform => gameObject?.transform;
+    }
+
+    [Serializable]
+    public struct LayerMask
+    {
+        public int value;
+        public static implicit operator int(LayerMask m) => m.value;
+        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
+        public static int GetMask(params string[] names) => -1;
+        public static int NameToLayer(string n) => 0;
+    }
+
+    public static class Physics
+    {
+        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+        internal static void Reset() => touching.Clear();
+
+        static Collider[] Active() => Engine.Objects.Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToArray();
+
+        /// <summary>Sends OnTriggerEnter/OnTriggerExit for trigger overlaps that began or ended.</summary>
+        internal static void Simulate()
+        {
+            Collider[] all = Active();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < all.Length; i++)
+            {
+                Bounds bi = all[i].bounds;
+                for (int j = i + 1; j < all.Length; j++)
+                {
+                    if (!all[i].isTrigger && !all[j].isTrigger) continue;
+                    if (all[i].gameObject == all[j].gameObject) continue;
+                    if (!bi.Intersects(all[j].bounds)) continue;
+                    var key = all[i].gameObject.serial < all[j].gameObject.serial ? (all[i], all[j]) : (all[j], all[i]);
+                    now.Add(key);
+                }
+            }
+            foreach (var p in now.Where(p => !touching.Contains(p)).ToArray()) Pair(p, "OnTriggerEnter");
+            foreach (var p in touching.Where(p => !now.Contains(p)).ToArray()) Pair(p, "OnTriggerExit");
+            touching.Clear();
+            touching.UnionWith(now);
+        }
+
+        static void Pair((Collider a, Collider b) p, string message)
+        {
+            if (message == "OnTriggerExit" && (p.a.destroyed || p.b.destroyed)) return;
+            if (p.a.gameObject.activeInHierarchy || message == "OnTriggerExit") Engine.Send(p.a.gameObject, message, p.b);
+            if (p.b.gameObject.activeInHierarchy || message == "OnTriggerExit") Engine.Send(p.b.gameObject, message, p.a);
+        }
+
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => RaycastAll(ray, maxDistance);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity)
+        {
+            var hits = new List<RaycastHit>();
+            foreach (Collider c in Active())
+                if (c.Raycast(ray, out RaycastHit h, maxDistance)) hits.Add(h);
+            return hits.OrderBy(h => h.distance).ToArray();
+        }
+        public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);
+        public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+        {
+            RaycastHit[] all = RaycastAll(ray, maxDistance);
+            hit = all.FirstOrDefault();
+            return all.Length > 0;
+        }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) =>
+            RaycastAll(new Ray(origin, direction), maxDistance).Length > 0;
+    }
+
+    // ---- immediate GUI and attributes --------------------------------------------------------------
+
+    public static class GUILayout
+    {
+        /// <summary>Buttons the host has pressed for the next OnGUI pass, by caption.</summary>
+        public static readonly HashSet<string> Pressed = new HashSet<string>();
+        public static bool Button(string text) => Pressed.Remove(text);
+        public static void Label(string text) { }
+    }
+
+    [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
+    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class RequireComponent : Attribute
+    {
+        public Type m_Type0, m_Type1;
+        public RequireComponent(Type t) { m_Type0 = t; }
+        public RequireComponent(Type t, Type u) { m_Type0 = t; m_Type1 = u; }
+    }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
+    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
+    [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string n) { } }
+}
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour { public Color color = Color.white; }
+    public class Text : Graphic { public string text = ""; }
+    public class Image : Graphic { public Sprite sprite; public float fillAmount = 1f; }
+    public class Button : Behaviour { public bool interactable = true; }
+}
