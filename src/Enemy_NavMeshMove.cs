@@ -1129,7 +1129,7 @@ public class Enemy_NavMeshMove : Root_Common
         }
         else
         {
-            BroadcastMessage("LimitedExplode");
+            BroadcastMessage("LimitedExplode_");
         }
         yield return null;
     }

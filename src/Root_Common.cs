@@ -435,7 +435,12 @@ public class Root_Common : MonoBehaviour
         /// </summary>
         Error_Null,
 
-        AllSkill
+        AllSkill,
+
+        // The three character types 0..2 (a hero's element), as the title's tables index them.
+        fire = 0,
+        ice,
+        lightning
     }
 
     /// <summary>
@@ -526,7 +531,7 @@ public class Root_Common : MonoBehaviour
 
     public enum TitleBtnName
     {
-        StartBtn,
+        GameStart,
         NewGame,
         Play,
         Delete,
@@ -636,7 +641,14 @@ public class Root_Common : MonoBehaviour
         JewelBuffExit,
         AD_Dungeon_Castle,
         TradeGoldExp_Yes,
-        TradeGoldExp_No
+        TradeGoldExp_No,
+
+        // Panels that UIManager opens itself.
+        Q_SkillPoint_Reset,
+        Success_Trade,
+        Fail_Trade,
+        Trade1s,
+        Fail_Jewel
     }
 
     public enum NPC_Menus
@@ -663,6 +675,45 @@ public class Root_Common : MonoBehaviour
 
         Buy_DungeonKey,
         Btn_Buy
+    }
+
+    /// <summary>UIManager.UIPauseBtn_Menus, in this order.</summary>
+    public enum UIPauseBtnType
+    {
+        IMG_Pause,
+        BTN_Resume,
+        Btn_GoTitle,
+        BTN_ReStart,
+        BTN_ADView,
+        BTN_Revival,
+        Btn_Revival_NoJewel
+    }
+
+    /// <summary>UIManager.UIBtn_Menus's skill buttons, at their UIBtnType places.</summary>
+    public enum SkillBtnType
+    {
+        Skill_no1 = 1,
+        Skill_no2,
+        Skill_no3
+    }
+
+    /// <summary>UIManager.UI_potionCount: the potion buttons' counts, as UICharPotionCount.</summary>
+    public enum PotionBtnType
+    {
+        UI_PotionNumHP,
+        UI_PotionNumMP
+    }
+
+    /// <summary>
+    /// UIManager.UI_getPotionView (0, 1) and the item window's counts in UI_potionCount (2, 3, after
+    /// the buttons' PotionBtnType).
+    /// </summary>
+    public enum PotionViewType
+    {
+        UI_GetPotionView_HP = 0,
+        UI_GetPotionView_MP = 1,
+        UI_PotionCount_HP = 2,
+        UI_PotionCount_MP = 3
     }
 
     public enum UICharPotionCount

@@ -259,7 +259,7 @@ public class SpawnManager : Root_Common {
 	/// Spawns enemies, the hit effect, traps and the boss by type. Every branch skips the Order
 	/// call when Newitem returns null, so that request is dropped with no log and no return value.
 	/// </summary>
-	public void Spawn(SpawnList _spawnType, EnemyClass _EClassType, bool _is_stealth, Vector3 Vec3_startPos, float f_angle, bool is_lockedRoom, bool is_magicProtectshield) {
+	public void Spawn(SpawnList _spawnType, EnemyClass _EClassType, bool _is_stealth, Vector3 Vec3_startPos, float f_angle, bool is_lockedRoom = false, bool is_magicProtectshield = false) {
 		GameObject GObj_Temp = null;
 		
 		// Several SpawnList values map to one pool here. The returned object must later go to
@@ -442,7 +442,7 @@ public class SpawnManager : Root_Common {
 	/// both when the type has no case and when Newitem gives null, so a caller cannot tell those
 	/// two apart.
 	/// </summary>
-	public bool Spawn_return_BOOL(SpawnList _spawnType, EnemyClass _EClassType, bool _is_stealth, Vector3 Vec3_startPos, float f_angle, bool is_event, bool is_magicProtectshield) {
+	public bool Spawn_return_BOOL(SpawnList _spawnType, EnemyClass _EClassType, bool _is_stealth, Vector3 Vec3_startPos, float f_angle, bool is_event, bool is_magicProtectshield = false) {
 		GameObject GObj_Temp	= null;
 		bool is_temp			= true;
 		

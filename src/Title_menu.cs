@@ -19,11 +19,11 @@ public class Title_menu : Root_Common
 		Str_BGName = new string[3];
 		// Indices follow TitleMenuName, and only its first three values (main, select, story) have
 		// a background.
-		Str_BGName[(int)TitleMenuName.MainTitle] = "TitleMain";
-		Str_BGName[(int)TitleMenuName.Select] = "select_BG";
-		Str_BGName[(int)TitleMenuName.Story] = "story_cut_BG";
+		Str_BGName[(int)TitleMenuName.MainPage] = "TitleMain";
+		Str_BGName[(int)TitleMenuName.SelectPage] = "select_BG";
+		Str_BGName[(int)TitleMenuName.StoryPage] = "story_cut_BG";
 
-		Btn_WindowCenter((int)TitleMenuName.MainTitle, 0);
+		Btn_WindowCenter((int)TitleMenuName.MainPage, 0);
 	}
 	#endregion
 
@@ -63,14 +63,14 @@ public class Title_menu : Root_Common
 
 		switch (i_index) 
 		{	// 선택한 창별로 맞는 기능을 하기 위함.
-		case (int)TitleMenuName.MainTitle:
+		case (int)TitleMenuName.MainPage:
 			break;
 
-		case (int)TitleMenuName.Select:	// 플레이 창을 선택했다면, 창을 초기화 시켜준다.
+		case (int)TitleMenuName.SelectPage:	// 플레이 창을 선택했다면, 창을 초기화 시켜준다.
 			SelectWindow_Init();
 			break;
 
-		case (int)TitleMenuName.Story:	// 스토리 창을 선택했다면, 창을 초기화 시켜준다.
+		case (int)TitleMenuName.StoryPage:	// 스토리 창을 선택했다면, 창을 초기화 시켜준다.
 			StoryWindow_Init(i_charWindowIndex);
 			break;
 			
@@ -83,12 +83,12 @@ public class Title_menu : Root_Common
 	
 	void SelectWindow_Init()
 	{// 초기화를 통해, 전체적인 플레이 창을 꾸며준다.
-		GObj_menu[(int)TitleMenuName.Select].GetComponent<Title_select>().InitSetting();
+		GObj_menu[(int)TitleMenuName.SelectPage].GetComponent<Title_select>().InitSetting();
 	}
 
 	void StoryWindow_Init(int i_charWindowIndex)
 	{// 스토리 창을 초기화 해준다.
-		GObj_menu[(int)TitleMenuName.Story].GetComponent<Title_Story>().Init(i_charWindowIndex);
+		GObj_menu[(int)TitleMenuName.StoryPage].GetComponent<Title_Story>().Init(i_charWindowIndex);
 	}
 	#endregion
 }

@@ -77,7 +77,7 @@ public class Title_select : Root_Common
 	{
 		CS_superManager.SelectPlayerNumber = i_curCustomizingCharIndex;	// 슈퍼매니저에 선택한 슬롯을 저장.
 		CS_superManager.newCharSave(i_charType);	// 또한 생성할 캐릭터의 타입을 슈퍼매니저에게 알려준다.
-		CS_TitleManager.Btn_WindowCenter((int)TitleMenuName.Story, i_curCustomizingCharIndex);	// 캐릭터 생성이 완료되면, 캐릭터 스토리 창으로 넘어간다.
+		CS_TitleManager.Btn_WindowCenter((int)TitleMenuName.StoryPage, i_curCustomizingCharIndex);	// 캐릭터 생성이 완료되면, 캐릭터 스토리 창으로 넘어간다.
 	}
 
 	public void SelectCreateChar_Customizing(bool is_prev)

@@ -255,8 +255,8 @@ public class UIManager : Root_Common
 
     public float CharEnergy_EXP
     {
-        get { return f_charEnergy[(int)UIUpdateType.EXP]; }
-        set{ f_charEnergy[(int)UIUpdateType.EXP] = value; }
+        get { return f_charEnergy[(int)UIUpdateType.Experience]; }
+        set{ f_charEnergy[(int)UIUpdateType.Experience] = value; }
     }
 
     public int CharSkillPoint
@@ -410,7 +410,7 @@ public class UIManager : Root_Common
         // shown empty.
         if(CharAbility_LV >= 40)
         {
-            UI_charState[(int)UIUpdateType.EXP].fillAmount = 0;
+            UI_charState[(int)UIUpdateType.Experience].fillAmount = 0;
             return;
         }
 
@@ -433,7 +433,7 @@ public class UIManager : Root_Common
             // more levels are granted.
             if(CharAbility_LV >= 40)
             {
-                UI_charState[(int)UIUpdateType.EXP].fillAmount = 0;
+                UI_charState[(int)UIUpdateType.Experience].fillAmount = 0;
                 break;
             }
 
@@ -469,7 +469,7 @@ public class UIManager : Root_Common
         if (CharAbility_LV >= f_charLVExpMaxs.Length)
             return;
 
-        UI_charState[(int)UIUpdateType.EXP].fillAmount = CharEnergy_EXP / f_charLVExpMaxs[CharAbility_LV];
+        UI_charState[(int)UIUpdateType.Experience].fillAmount = CharEnergy_EXP / f_charLVExpMaxs[CharAbility_LV];
     }
 
     public void InfoSet_CharEXP_Error()
@@ -656,7 +656,7 @@ public class UIManager : Root_Common
         // levels.
         f_energyMax[(int)UIUpdateType.HP] = 25;
         f_energyMax[(int)UIUpdateType.MP] = 50;
-        f_energyMax[(int)UIUpdateType.EXP] = 100;
+        f_energyMax[(int)UIUpdateType.Experience] = 100;
 
         f_naturalHealing[(int)UIUpdateType.HP] = f_baseRecoverHp;
         f_naturalHealing[(int)UIUpdateType.MP] = f_baseRecoverMp;
@@ -696,7 +696,7 @@ public class UIManager : Root_Common
 
         f_energyMax[(int)UIUpdateType.HP] = 25;
         f_energyMax[(int)UIUpdateType.MP] = 50;
-        f_energyMax[(int)UIUpdateType.EXP] = 100;
+        f_energyMax[(int)UIUpdateType.Experience] = 100;
 
         f_naturalHealing[(int)UIUpdateType.HP] = f_baseRecoverHp;
         f_naturalHealing[(int)UIUpdateType.MP] = f_baseRecoverMp;

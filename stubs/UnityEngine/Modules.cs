@@ -114,6 +114,7 @@ namespace UnityEngine
         internal static Camera mainCam;
         public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f, depth;
         public bool orthographic;
+        public TransparencySortMode transparencySortMode;
         public static Camera main
         {
             get
@@ -146,6 +147,8 @@ namespace UnityEngine
         }
     }
 
+    public enum TransparencySortMode { Default, Perspective, Orthographic }
+
     // ---- rendering data (art is blank) ------------------------------------------------------------
 
     public class Shader : Object
@@ -176,6 +179,7 @@ namespace UnityEngine
         public void SetTexture(string n, Texture t) { props[n] = t; if (n == "_MainTex") mainTexture = t; }
         public Texture GetTexture(string n) => props.TryGetValue(n, out object v) ? (Texture)v : null;
         public bool HasProperty(string n) => true;
+        public void SetTextureOffset(string n, Vector2 offset) => props[n + "_Offset"] = offset;
     }
 
     public class Mesh : Object
@@ -277,6 +281,7 @@ namespace UnityEngine
     {
         public bool isPlaying { get; private set; }
         public string playing;
+        public AnimationClip clip;
         public bool Play() { isPlaying = true; return true; }
         public bool Play(string n) { playing = n; isPlaying = true; return true; }
         public void Stop() { isPlaying = false; }
@@ -320,6 +325,7 @@ namespace UnityEngine
         public void Play(string state) { }
     }
     public class RuntimeAnimatorController : Object { }
+    public class AnimationClip : Object { public float length; }
 
     // ---- navigation ------------------------------------------------------------------------------
 
