@@ -44,10 +44,15 @@ namespace GameHost
 
         public void Wait(float seconds) => Engine.Run(seconds);
 
-        /// <summary>NGUI's OnClick on the active object of that name, then a frame.</summary>
+        /// <summary>
+        /// NGUI's OnClick on the active object of that name, then a frame. Pooled copies share a
+        /// name: NAME#i taps the i-th active one (from 0), in the order they were made.
+        /// </summary>
         public string Tap(string name)
         {
-            GameObject g = GameObject.Find(name);
+            string[] parts = name.Split('#');
+            GameObject g = parts.Length == 1 ? GameObject.Find(name)
+                : GameObject.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => o.name == parts[0]).ElementAtOrDefault(int.Parse(parts[1]));
             if (g == null) return "no active object named " + name;
             g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             Engine.Step();
@@ -88,7 +93,8 @@ namespace GameHost
             foreach (UISprite s in UnityEngine.Object.FindObjectsOfType<UISprite>().Where(s => s.enabled && s.spriteName.Length > 0))
                 sb.Append("sprite ").Append(s.name).Append(": ").AppendLine(s.spriteName);
             sb.Append(Scenes.HeroState());
-            foreach (Exception e in Engine.Errors) sb.Append("error: ").AppendLine(e.Message);
+            foreach (Exception e in Engine.Errors)
+                sb.Append("error: ").Append(e.Message).Append(" at ").AppendLine(e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
             Engine.Errors.Clear();
             return sb.ToString().TrimEnd();
         }

@@ -189,8 +189,8 @@ public class Enemy_Attack : Root_Common
 	}
 
 	/// <summary>
-	/// 100 always homes, 0 always flies straight; otherwise it homes when a 0-100 roll exceeds the
-	/// value, so 25 homes about 75% of the time.
+	/// 100 always homes, 0 always flies straight; otherwise it homes when a 0-100 roll falls below
+	/// the value, so 25 homes about 25% of the time.
 	/// </summary>
 	private void MoveType( float f_percent )
 	{
@@ -206,7 +206,7 @@ public class Enemy_Attack : Root_Common
 		{
 			float tmp = fRand( 0f, 100f );
 			
-			if( tmp > f_percent )
+			if( tmp < f_percent )
 				StartCoroutine( Move_HomingMissile() );
 			else
 				StartCoroutine( Move() );

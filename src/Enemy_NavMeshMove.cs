@@ -1255,13 +1255,11 @@ public class Enemy_NavMeshMove : Root_Common
         is_secDamage[1] = false;
     }
     /// <summary>
-    /// Halves f_moveSpeed for 8 seconds using the agent's current speed. For a non-zombie at 1,
-    /// that is 0.5, then restored to 1. Zombie agent speed is already halved, so 0.5 becomes 0.25
-    /// and is restored to 0.5.
+    /// Halves f_moveSpeed for 8 seconds, then restores it; for a speed of 1 that is 0.5, then 1.
     /// </summary>
     IEnumerator SecDamage_Skill_IceSlow()
     {
-        float _f_prevSpeed = Syst_navMesh.speed;
+        float _f_prevSpeed = f_moveSpeed;
         f_moveSpeed = _f_prevSpeed / 2f;
         float _f_time = 8f;
         while (is_search)

@@ -40,9 +40,9 @@ public class GateWayList : Root_Common
         {
             for (int j = 0; j < i_gatewaySizeX; j++)
             {
-                // The position depends only on the row i; e.g. row 2 gives y = 280 + (-100 * 2) =
-                // 80.
-                Vec3_pos[i + j] = XYZ(f_basePosXY[0], f_basePosXY[1] + (f_posXY[1] * i), -10f);
+                // Filled row by row; the position depends only on the row i, e.g. row 2 gives
+                // y = 280 + (-100 * 2) = 80.
+                Vec3_pos[i * i_gatewaySizeX + j] = XYZ(f_basePosXY[0], f_basePosXY[1] + (f_posXY[1] * i), -10f);
             }
         }
 

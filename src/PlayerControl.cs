@@ -274,6 +274,8 @@ public class PlayerControl : Root_Common
 
     private void On_JoystickMove(MovingJoystick move)//오른쪽 조이스틱 이동하는동안 함수호출
     {
+        // Both sticks send this message; the left one is told apart by its tag.
+        if (move.joystick.CompareTag("JoyStick_L")) { LeftJoystick_OnMove(move); return; }
         if (!is_play)
             return;
 
@@ -319,6 +321,7 @@ public class PlayerControl : Root_Common
 
     private void On_JoystickMoveEnd(MovingJoystick move)//조이스틱의 손을 땟을때 연출중이면 스킬을 사용못함
     {
+        if (move.joystick.CompareTag("JoyStick_L")) { LeftJoystick_OnMoveEnd(move); return; }
         SkillJoyStickEnd();
     }
 
@@ -362,9 +365,7 @@ public class PlayerControl : Root_Common
                     f_moveRunActionDelay = 0f;
                 }
 
-                // This adds 45 instead of the 90 used in TEST___, so angles saved during backwalk
-                // use a different offset.
-                f_joyStickAngle[0] = move.Axis2Angle(true) + 45f;
+                f_joyStickAngle[0] = move.Axis2Angle(true) + 90f;
 
 
                 if (!Anim_this.GetBool("is_hit"))

@@ -477,6 +477,7 @@ public class SpawnManager : Root_Common {
 		case SpawnList.Enemy_Orc_Spear:
 		case SpawnList.Enemy_Orc_SpearMage_Ice:
 		case SpawnList.Enemy_Orc_SpearMage_Poison:		
+		case SpawnList.Enemy_Orc_Shielder:
 			GObj_Temp = Pool_enemy_Orc_TypeA.Newitem();
 			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_angle, is_event, is_magicProtectshield);
 			break;
@@ -675,6 +676,7 @@ public class SpawnManager : Root_Common {
 		case SpawnList.Enemy_Orc_Spear:
 		case SpawnList.Enemy_Orc_SpearMage_Ice:
 		case SpawnList.Enemy_Orc_SpearMage_Poison:		
+		case SpawnList.Enemy_Orc_Shielder:
 			Pool_enemy_Orc_TypeA.RestItem(GObj_item);
 			break;
 

@@ -1895,12 +1895,11 @@ public class UIManager : Root_Common
                 f_tempMana = Clac_BaseSkillMana_Ice(!is_default);
                 break;
             case SkillName.Lightning:
-                // Lightning maps to the second base-skill table and LightningArrow to the first.
-                // This is the reverse of the fire and ice pairs; see Clac_BaseSkillMana_Lightning.
-                f_tempMana = Clac_BaseSkillMana_Lightning(!is_default);
+                // Lightning is the lightning hero's BaseSkill_1 and LightningArrow its BaseSkill_2.
+                f_tempMana = Clac_BaseSkillMana_Lightning(is_default);
                 break;
             case SkillName.LightningArrow:
-                f_tempMana = Clac_BaseSkillMana_Lightning(is_default);
+                f_tempMana = Clac_BaseSkillMana_Lightning(!is_default);
                 break;
             default:
                 break;
@@ -2461,10 +2460,9 @@ public class UIManager : Root_Common
         }
         else
         {
-            // Gold is traded for experience at 30 gold per point, but the remaining balance is
-            // gold modulo 10, not what is left after the 30-per-point cost. For example, 95 gold
-            // gives 3 experience and leaves 5 gold; 29 gold gives 0 experience and leaves 9.
-            int _i_useGold = _i_temp / 30;
+            // Gold is traded for experience at 10 gold per point and the rest is kept. For
+            // example, 95 gold gives 9 experience and leaves 5 gold.
+            int _i_useGold = _i_temp / 10;
             int _i_leftGold = _i_temp % 10; 
             
             CharAbility_Gold = _i_leftGold;
@@ -3675,7 +3673,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireWall()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[4])
         {
             case 0:
             case 1:
@@ -3708,7 +3706,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireRingOfFire()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[5])
         {
             case 0:
             case 1:
@@ -3910,7 +3908,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceFreezing()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[4])
         {
             case 0:
             case 1:
@@ -3943,7 +3941,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceBlast()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[5])
         {
             case 0:
             case 1:
@@ -4145,7 +4143,7 @@ public class UIManager : Root_Common
     float SkillDamage_LightningConfuse()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[4])
         {
             case 0:
             case 1:
@@ -4178,7 +4176,7 @@ public class UIManager : Root_Common
     float SkillDamage_LightningNova()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[5])
         {
             case 0:
             case 1:
@@ -4499,7 +4497,7 @@ public class UIManager : Root_Common
                 break;
             /*Wave.3 appear Monster*/
             // Easy : 22  , Nomal : 33, Hard : 44
-            case SpawnList.Enemy_AttackType_Poison:
+            case SpawnList.Enemy_Skull_Poison:
             case SpawnList.Enemy_Mummy:
                 switch (_class)
                 {
@@ -5542,7 +5540,7 @@ public class UIManager : Root_Common
                 break;
             /*Wave.3 appear Monster*/
             // Easy : 55  , Nomal : 70, Hard : 85
-            case SpawnList.Enemy_AttackType_Poison:
+            case SpawnList.Enemy_Skull_Poison:
                 if (_class == EnemyClass.EClass_Easy)
                 {
                     i_expValue = 55;
@@ -5975,7 +5973,7 @@ public class UIManager : Root_Common
                 break;
             /*Wave.3 appear Monster*/
             // Easy : 25  , Nomal : 35, Hard : 45
-            case SpawnList.Enemy_AttackType_Poison:
+            case SpawnList.Enemy_Skull_Poison:
                 if (_class == EnemyClass.EClass_Easy)
                 {
                     i_GoldValue = 25;

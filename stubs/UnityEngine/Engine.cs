@@ -30,6 +30,9 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by game code during the frame, logged as Unity does and kept here.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
 
+        /// <summary>Built-in components with their own per-frame work; they enrol when made.</summary>
+        internal static readonly List<Component> Movers = new List<Component>();
+
         internal static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed && !g.isAsset).ToArray();
         internal static int NextSerial() => ++serial;
         internal static void Register(GameObject g) => objects.Add(g);
@@ -38,7 +41,7 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear(); sceneNames.Clear(); builders.Clear(); toDestroy.Clear(); timedDestroy.Clear();
-            Errors.Clear(); clipEvents.Clear(); Physics.Reset(); building = 0; pendingScene = null; pendingAsync = null; CurrentScene = ""; FrameCount = 0;
+            Errors.Clear(); clipEvents.Clear(); Movers.Clear(); Physics.Reset(); building = 0; pendingScene = null; pendingAsync = null; CurrentScene = ""; FrameCount = 0;
             Time.Reset(); Input.Reset(); Camera.mainCam = null;
         }
 
@@ -223,6 +226,9 @@ namespace UnityEngine
             if (Time.timeScale > 0f) { Each("FixedUpdate", live); Physics.Simulate(); }
             live = Live();
             Each("Update", live);
+            Movers.RemoveAll(c => c.destroyed);
+            foreach (Component c in Movers.ToArray())
+                if (c.go != null && !c.go.isAsset && c.go.activeInHierarchy) c.EngineUpdate();
             foreach (MonoBehaviour m in live)
                 foreach (Invocation i in m.invokes.ToArray())
                 {

@@ -346,10 +346,13 @@ namespace UnityEngine
         public void ResetPath() { hasPath = false; }
         public bool Warp(Vector3 p) { transform.position = p; return true; }
         static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
-        void Update()
+        public NavMeshAgent() { Engine.Movers.Add(this); }
+        /// <summary>An agent that comes back on is placed anew: no path, not stopped.</summary>
+        void OnEnable() { isStopped = false; hasPath = false; }
+        internal override void EngineUpdate()
         {
             velocity = Vector3.zero;
-            if (!hasPath || isStopped) return;
+            if (!enabled || !hasPath || isStopped) return;
             Vector3 pos = transform.position, to = new Vector3(dest.x, pos.y, dest.z);
             if (Vector3.Distance(pos, to) <= stoppingDistance) return;
             Vector3 next = Vector3.MoveTowards(pos, to, speed * Time.deltaTime);
@@ -414,7 +417,8 @@ namespace UnityEngine
         public void AddForce(Vector3 f) => velocity += f / mass;
         public void AddForce(Vector3 f, ForceMode m) => velocity += m == ForceMode.VelocityChange ? f : f / mass;
         public void AddExplosionForce(float force, Vector3 pos, float radius) { }
-        void FixedUpdate()
+        public Rigidbody() { Engine.Movers.Add(this); }
+        internal override void EngineUpdate()
         {
             if (isKinematic) return;
             transform.position += velocity * Time.deltaTime;

@@ -189,6 +189,8 @@ namespace UnityEngine
     public class Component : Object
     {
         internal GameObject go;
+        /// <summary>The engine's own per-frame work for the built-in components that move things (NavMeshAgent, Rigidbody).</summary>
+        internal virtual void EngineUpdate() { }
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
         public string tag { get => go.tag; set => go.tag = value; }

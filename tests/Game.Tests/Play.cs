@@ -29,6 +29,45 @@ namespace Game.Tests
             try { Directory.Delete(SaveDir, true); } catch (IOException) { }
         }
 
+        /// <summary>Taps as a finger would and fails on any error the game logged on the way.</summary>
+        protected void Tap(string name)
+        {
+            Assert.Equal("", Host.Tap(name));
+            NoErrors();
+        }
+
+        protected void Wait(float seconds)
+        {
+            Host.Wait(seconds);
+            NoErrors();
+        }
+
+        protected static void NoErrors()
+        {
+            string errors = string.Join("\n", Engine.Errors);
+            Engine.Errors.Clear();
+            Assert.Equal("", errors);
+        }
+
+        protected static GameObject Find(string name) => GameObject.Find(name);
+        protected static string Label(string name) => Find(name).GetComponent<UILabel>().text;
+        protected static string Sprite(string name) => Find(name).GetComponent<UISprite>().spriteName;
+        protected static UIManager Hud => GameObject.FindWithTag("UIManager").GetComponent<UIManager>();
+        protected static PlayerControl Hero => GameObject.FindWithTag("Player_").GetComponent<PlayerControl>();
+
+        /// <summary>From the title, makes a character of that type (0 fire, 1 ice, 2 lightning) in slot 0 and plays it into Town.</summary>
+        protected void NewGame(int type = 0)
+        {
+            Host.Start();
+            Tap("Btn_GameStart");
+            Tap("Slot0_NewGame");
+            for (int i = 0; i < type; i++) Tap("Btn_Next");
+            Tap("Btn_Generate");
+            Tap("Btn_Skip");
+            Wait(4f);
+            Assert.Equal("Town", Application.loadedLevelName);
+        }
+
         /// <summary>Runs a builder as a scene's load would, so fields are set before Awake.</summary>
         protected static T Build<T>(Func<T> make)
         {
