@@ -28,6 +28,7 @@ namespace GameHost
                                          UIPauseType.Btn_Revival_AD, UIPauseType.Btn_Revival, UIPauseType.beShort_Jewel };
             ui.UIPauseBtn_Menus = Enum.GetNames(typeof(UIPauseBtnType)).Select((n, i) => Button<UI_PauseBtn>(n, g, b => b.BtnPuaseType = pauseTypes[i])).ToArray();
             Button<UI_PauseBtn>("Btn_Pause", g, b => b.BtnPuaseType = UIPauseType.Btn_Pause);
+            Button<UI_PauseBtn>("Btn_Revival_AD", ui.UIPauseBtn_Menus[(int)UIPauseBtnType.BTN_Revival].gameObject, b => b.BtnPuaseType = UIPauseType.Btn_Revival_AD);
             ui.UI_charState = Row<UISprite>(g, "HPBar", "MPBar", "ExpBar");
             ui.UI_potionCount = Row<UILabel>(g, "PotionNumHP", "PotionNumMP", "PotionCountHP", "PotionCountMP");
             ui.UI_getPotionView = Row<UILabel>(g, "GetPotionViewHP", "GetPotionViewMP");
@@ -38,6 +39,9 @@ namespace GameHost
 
             ui.GObj_NPC = Enum.GetNames(typeof(NPC_Menus)).Select(n => Obj("NPC_" + n, g)).ToArray();
             ui.GObj_uiWindowOther = Enum.GetNames(typeof(UIWindowOtherType)).Select(n => Obj("Window_" + n, g)).ToArray();
+            var buffs = Make<UseBuffManager>("BuffView", g, "BuffViewManager");
+            NpcWindows(ui);
+            OtherWindows(ui, buffs);
 
             Windows(ui);
 
@@ -55,8 +59,8 @@ namespace GameHost
             dmg.AddComponent<ViewDamageCenter>();
             ui.Trans_viewHitDamage = Prefab(dmg).transform;
 
-            var buffs = Make<UseBuffManager>("BuffView", g, "BuffViewManager");
             buffs.gameObject.AddComponent<UISprite>();
+            buffs.gameObject.AddComponent<BoxCollider>().isTrigger = true;
             buffs.GObj_buffViewWindow = Obj("BuffViewWindow", buffs.gameObject);
             buffs.UI_buffList = new[] { Make<UISprite>("BuffIcon_1", Obj("BuffRow_1", buffs.gameObject)), Make<UISprite>("BuffIcon_2", Obj("BuffRow_2", buffs.gameObject)) };
             buffs.UI_buffTime = new[] { Make<UILabel>("BuffTime_1", buffs.UI_buffList[0].gameObject), Make<UILabel>("BuffTime_2", buffs.UI_buffList[1].gameObject) };
@@ -72,6 +76,8 @@ namespace GameHost
             loading.UI_BG = Make<UISprite>("Loading_BG", shown);
             loading.UI_loadingBar = Make<UISlider>("Loading_Bar", shown);
             loading.UI_loadingADView = Make<UISprite>("Loading_ADView", shown);
+            loading.UI_loadingADView.gameObject.AddComponent<UI_LoadingADViewBtn>();
+            loading.UI_loadingADView.gameObject.AddComponent<BoxCollider>().isTrigger = true;
 
             ui.UI_portal = Make<UISprite>("UI_portal", g, null, false);
             Widgets(ui);
@@ -93,19 +99,93 @@ namespace GameHost
             GameObject box = Obj("Windows", g);
             ui.GObj_UIWindow = new GameObject[(int)UIWindowType.Btn_Store + 1];
             ui.GObj_UIWindow[0] = frame;
-            var state = Make<Char_StatesView>("CharWindow", box);
+            var state = Make<Char_StatesView>("Char_Window", box);
             state.Label_info = Enumerable.Range(0, 11).Select(i => Make<UILabel>("CharInfo_" + i, state.gameObject)).ToArray();
             state.UI_charImage = Make<UISprite>("CharImage", state.gameObject);
             ui.GObj_UIWindow[(int)UIWindowType.Btn_Char] = state.gameObject;
-            ui.GObj_UIWindow[(int)UIWindowType.Btn_Item] = Obj("ItemWindow", box);
-            ui.GObj_UIWindow[(int)UIWindowType.Btn_Skill] = Obj("SkillWindow", box);
-            ui.GObj_UIWindow[(int)UIWindowType.Btn_Store] = Obj("StoreWindow", box);
+            ui.GObj_UIWindow[(int)UIWindowType.Btn_Item] = Obj("Item_Window", box);
+            ui.GObj_UIWindow[(int)UIWindowType.Btn_Skill] = Obj("Skill_Window", box);
+            ui.GObj_UIWindow[(int)UIWindowType.Btn_Store] = Obj("Store_Window", box);
             ui.SkillTree = Enumerable.Range(0, 14).Select(i => SkillSlot(ui.GObj_UIWindow[(int)UIWindowType.Btn_Skill], i)).ToArray();
             ui.GObj_ScrollList = new[] { InventoryList(g), StoreList(g) };
             Button<UI_ItemSelect>("Btn_Inventory_EQUIP", ui.GObj_UIWindow[(int)UIWindowType.Btn_Item], b => b.UI_menuType = UIWindowType.Btn_Inventory_EQUIP);
             Button<UI_ItemSelect>("Btn_Inventory_DELETE", ui.GObj_UIWindow[(int)UIWindowType.Btn_Item], b => b.UI_menuType = UIWindowType.Btn_Inventory_DELETE);
             Button<UI_ItemSelect>("Btn_Store_Buy", ui.GObj_UIWindow[(int)UIWindowType.Btn_Store], b => b.UI_menuType = UIWindowType.Btn_Store_Buy);
             Button<UI_ItemSelect>("Btn_Store_Sell", ui.GObj_UIWindow[(int)UIWindowType.Btn_Store], b => b.UI_menuType = UIWindowType.Btn_Store_Sell);
+        }
+
+        /// <summary>The NPCs' menus, by NPC_Menus: the store's, the ads', the skill-point reset's and the gold trade's.</summary>
+        static void NpcWindows(UIManager ui)
+        {
+            GameObject store = ui.GObj_NPC[(int)NPC_Menus.Store];
+            Button<UI_Window>("Store_Open", store, b => b.BtnType = UIWindowType.Btn_Store);
+            Other("Store_JewelShop", store, UIWindowOtherType.JewelShop);
+            Other("Store_JewelBuff", store, UIWindowOtherType.Btn_JewelBuffShop);
+            Other("Store_Exit", store, UIWindowOtherType.Exit);
+
+            var shop = Make<AD_Shop>("AD_Shop", ui.GObj_NPC[(int)NPC_Menus.ads]);
+            foreach (var t in new[] { UIWindowOtherType.AD_Buff, UIWindowOtherType.AD_EventDungeon, UIWindowOtherType.AD_Dungeon_Castle })
+                Other(t.ToString(), shop.gameObject, t).is_ADMediation = true;
+            Other("Ads_Exit", ui.GObj_NPC[(int)NPC_Menus.ads], UIWindowOtherType.Exit);
+
+            GameObject reset = ui.GObj_NPC[(int)NPC_Menus.SkillPointReset];
+            Other("NPC_Reset_SkillPoint", reset, UIWindowOtherType.Reset_SkillPoint);
+            Other("NPC_Trade_GoldForExp", reset, UIWindowOtherType.Trade_GoldForExp);
+            Other("Reset_Exit", reset, UIWindowOtherType.Exit);
+
+            GameObject trade = ui.GObj_NPC[(int)NPC_Menus.GoldTradeExp];
+            Other("Trade_Yes", trade, UIWindowOtherType.TradeGoldExp_Yes);
+            Other("Trade_No", trade, UIWindowOtherType.TradeGoldExp_No);
+        }
+
+        static UIWindowOther Other(string name, GameObject parent, UIWindowOtherType type) =>
+            Button<UIWindowOther>(name, parent, b => b.BtnType = type);
+
+        /// <summary>The panels UIManager opens by UIWindowOtherType: the jewel shop, the ad-buff and jewel-buff shops, the reset question.</summary>
+        static void OtherWindows(UIManager ui, UseBuffManager buffs)
+        {
+            GameObject[] w = ui.GObj_uiWindowOther;
+            var jewels = w[(int)UIWindowOtherType.JewelShop].AddComponent<JewelShopManager>();
+            jewels.GObj_jewelShopList = Enum.GetValues(typeof(JewelShopMenu)).Cast<JewelShopMenu>()
+                .Select(t => Button<JewelShopBtn>("Shop_" + t, jewels.gameObject, b => b.This_MenuType = t).gameObject).ToArray();
+            jewels.UI_notBuyItems = new[] { JewelShopMenu.Buy_Bag, JewelShopMenu.Buy_GoldDouble, JewelShopMenu.Buy_DungeonKey }
+                .Select(t => jewels.GObj_jewelShopList[(int)t].GetComponent<UISprite>()).ToArray();
+            jewels.UI_selectImage = Make<UISprite>("Shop_Select", jewels.gameObject);
+            jewels.Gobj_notEnoughJewel = Obj("Shop_NotEnoughJewel", jewels.gameObject, null, false);
+            Other("JewelShop_Exit", jewels.gameObject, UIWindowOtherType.Exit);
+
+            var ads = w[(int)UIWindowOtherType.AD_Buff].AddComponent<ADBuffManager>();
+            ads.CS_useBuffManager = buffs;
+            ads.GObj_Menus = BuffMenus(ads.gameObject, "ADBuff", out GameObject adGrid, out GameObject adSelect);
+            ads.UI_selectMenu = Make<UISprite>("ADBuff_Selected", adSelect);
+            foreach (BuffList t in Enum.GetValues(typeof(BuffList)).Cast<BuffList>().Where(t => t <= BuffList.SkillPoint1))
+                Button<ADBuffBtn>("ADBuff_" + t, adGrid, b => b.Type = t);
+            Button<ADBuffBtn>("ADBuff_Yes", adSelect, b => b.Type = BuffList.Btn_Yes);
+            Button<ADBuffBtn>("ADBuff_No", adSelect, b => b.Type = BuffList.Btn_No);
+            Other("ADBuff_Exit", ads.gameObject, UIWindowOtherType.BuffExit);
+
+            var jb = w[(int)UIWindowOtherType.Btn_JewelBuffShop].AddComponent<JewelBuffManager>();
+            jb.CS_useBuffManager = buffs;
+            jb.GObj_Menus = BuffMenus(jb.gameObject, "JewelBuff", out GameObject jbGrid, out GameObject jbSelect);
+            jb.UI_selectMenu = Make<UISprite>("JewelBuff_Selected", jbSelect);
+            foreach (JewelBuffList t in Enum.GetValues(typeof(JewelBuffList)).Cast<JewelBuffList>().Where(t => t >= JewelBuffList.Gold100))
+                Button<JewelBuffBtn>("JewelBuff_" + t, jbGrid, b => b.Type = t);
+            Button<JewelBuffBtn>("JewelBuff_Yes", jbSelect, b => b.Type = JewelBuffList.Btn_Yes);
+            Button<JewelBuffBtn>("JewelBuff_No", jbSelect, b => b.Type = JewelBuffList.Btn_No);
+            Other("JewelBuff_Exit", jb.gameObject, UIWindowOtherType.JewelBuffExit);
+
+            GameObject reset = w[(int)UIWindowOtherType.Reset_SkillPoint];
+            Other("Reset_Yes", reset, UIWindowOtherType.Reset_SkillPoint_Yes);
+            Other("Reset_No", reset, UIWindowOtherType.Reset_SkillPoint_No);
+        }
+
+        /// <summary>A buff shop's three pages (list, select, result); its list buttons sit in a grid, three levels under the shop.</summary>
+        static GameObject[] BuffMenus(GameObject shop, string name, out GameObject grid, out GameObject select)
+        {
+            GameObject list = Obj(name + "_List", shop);
+            grid = Obj(name + "_Grid", list);
+            select = Obj(name + "_Select", shop);
+            return new[] { list, select, Obj(name + "_Result", shop) };
         }
 
         /// <summary>A bag, store or equip slot: icon, name and empty sprites, the atlases, and its tap target.</summary>

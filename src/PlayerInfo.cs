@@ -112,21 +112,22 @@ public class PlayerInfo : Root_Common
 	IEnumerator GamePlay_Setting()
 	{
 		SettingData_Enable(true);
-		// One frame, so the hero's and the UI's Start have found their managers first.
-		yield return null;
 
 		if (CS_uiManager == null)
 			CS_uiManager = GameObject.FindWithTag("UIManager").GetComponent<UIManager>();
 		if (CS_player == null)
 			CS_player = GameObject.FindWithTag("Player_").GetComponent<PlayerControl>();
 
+		// Before the hero's first frame, so no idle-recovery timer is running when it is reset.
+		CS_uiManager.Init_Prev_CharData();
+		// One frame, so the hero's and the UI's Start have found their managers first.
+		yield return null;
+
 		SlotData _data = Data_slots[SelectPlayerNumber];
 
 		// A hero that died before going to the title comes back alive.
 		if (!CS_player.Char_playState)
 			CS_player.PlayerState(true);
-
-		CS_uiManager.Init_Prev_CharData();
 
 		// 캐릭터 속성(0 불, 1 얼음, 2 번개)의 스킬트리.
 		CS_uiManager.SkillTreeSetting(UISkillType.Skill_Fire + _data.i_values[(int)SM_SaveList.SkillType]);

@@ -178,13 +178,21 @@ namespace UnityEngine
                 object y = top.Current;
                 c.wait = y; c.resumeFrame = FrameCount + 1;
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
+                if (y is Coroutine other && !other.done) other.waiters.Add(c);
                 if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
                 if (y is WaitForSecondsRealtime wr) c.resumeAt = Time.realtimeSinceStartup + wr.seconds;
                 return;
             }
         }
 
-        static void Finish(Coroutine c) { c.done = true; c.owner.coroutines.Remove(c); }
+        /// <summary>A coroutine waiting on this one goes on in the same frame, as Unity's does.</summary>
+        static void Finish(Coroutine c)
+        {
+            c.done = true;
+            c.owner.coroutines.Remove(c);
+            foreach (Coroutine w in c.waiters.ToArray())
+                if (!w.done && w.wait == c) Advance(w);
+        }
 
         static bool Ready(Coroutine c)
         {
@@ -433,6 +441,7 @@ namespace UnityEngine
         internal IEnumerator root;
         internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal readonly List<Coroutine> waiters = new List<Coroutine>();
         internal bool done;
         internal object wait;
         internal float resumeAt;

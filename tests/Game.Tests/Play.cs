@@ -20,6 +20,8 @@ namespace Game.Tests
             Directory.CreateDirectory(SaveDir);
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", SaveDir);
             UnityEngine.Random.InitState(1);
+            UIManager.CharAbillity_Jewel = 0;
+            Engine.FrameStep = 0.02f;
             Engine.Reset();
         }
 
