@@ -33,14 +33,18 @@ namespace UnityEngine
         /// <summary>Built-in components with their own per-frame work; they enrol when made.</summary>
         internal static readonly List<Component> Movers = new List<Component>();
 
-        internal static IEnumerable<GameObject> Objects => objects.Where(g => !g.destroyed && !g.isAsset).ToArray();
+        /// <summary>Goes up whenever an object is made, switched, or goes, so what was worked out from them is redone.</summary>
+        internal static int Version;
+        static GameObject[] liveObjects;
+        /// <summary>Every object in the scene (not prefabs), in the order made; kept until one is made or goes.</summary>
+        internal static GameObject[] Objects => liveObjects ??= objects.Where(g => !g.destroyed && !g.isAsset).ToArray();
         internal static int NextSerial() => ++serial;
-        internal static void Register(GameObject g) => objects.Add(g);
+        internal static void Register(GameObject g) { objects.Add(g); liveObjects = null; Version++; }
 
         /// <summary>Forgets every object, scene and timer: a new run of the player.</summary>
         public static void Reset()
         {
-            objects.Clear(); sceneNames.Clear(); builders.Clear(); toDestroy.Clear(); timedDestroy.Clear();
+            objects.Clear(); liveObjects = null; sceneNames.Clear(); builders.Clear(); toDestroy.Clear(); timedDestroy.Clear();
             Errors.Clear(); clipEvents.Clear(); Movers.Clear(); Physics.Reset(); building = 0; pendingScene = null; pendingAsync = null; CurrentScene = ""; FrameCount = 0;
             Time.Reset(); Input.Reset(); Camera.mainCam = null;
         }
@@ -64,6 +68,7 @@ namespace UnityEngine
         public static GameObject MakePrefab(GameObject g)
         {
             foreach (GameObject o in Subtree(g)) o.isAsset = true;
+            liveObjects = null; Version++;
             return g;
         }
 
@@ -295,6 +300,7 @@ namespace UnityEngine
                 }
                 g.transform.parentT?.children.Remove(g.transform);
                 foreach (GameObject d in Subtree(g).ToArray()) { d.destroyed = true; objects.Remove(d); }
+                liveObjects = null; Version++;
             }
             else if (o is Component c)
             {
@@ -302,6 +308,7 @@ namespace UnityEngine
                 if (c is MonoBehaviour m) { StopAll(m); if (m.awoken) Call(m, "OnDestroy"); }
                 c.destroyed = true;
                 c.gameObject.components.Remove(c);
+                Version++;
             }
             else o.destroyed = true;
         }

@@ -367,7 +367,7 @@ namespace UnityEngine
     public class Collider : Component
     {
         [SerializeField] bool m_Enabled = true;
-        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
+        public bool enabled { get => m_Enabled; set { m_Enabled = value; Engine.Version++; } }
         public bool isTrigger;
         public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
         internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.one);
@@ -455,24 +455,34 @@ namespace UnityEngine
     {
         static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-        internal static void Reset() => touching.Clear();
+        internal static void Reset() { touching.Clear(); active = null; }
 
-        static Collider[] Active() => Engine.Objects.Where(g => g.activeInHierarchy)
-            .SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToArray();
+        static Collider[] active;
+        static int activeVersion = -1;
+        /// <summary>The enabled colliders on active objects, worked out again only after something was switched.</summary>
+        static Collider[] Active()
+        {
+            if (activeVersion != Engine.Version || active == null)
+            {
+                active = Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToArray();
+                activeVersion = Engine.Version;
+            }
+            return active;
+        }
 
         /// <summary>Sends OnTriggerEnter/OnTriggerExit for trigger overlaps that began or ended.</summary>
         internal static void Simulate()
         {
             Collider[] all = Active();
+            Bounds[] bounds = all.Select(c => c.bounds).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Length; i++)
             {
-                Bounds bi = all[i].bounds;
                 for (int j = i + 1; j < all.Length; j++)
                 {
                     if (!all[i].isTrigger && !all[j].isTrigger) continue;
                     if (all[i].gameObject == all[j].gameObject) continue;
-                    if (!bi.Intersects(all[j].bounds)) continue;
+                    if (!bounds[i].Intersects(bounds[j])) continue;
                     var key = all[i].gameObject.serial < all[j].gameObject.serial ? (all[i], all[j]) : (all[j], all[i]);
                     now.Add(key);
                 }

@@ -93,6 +93,7 @@ namespace UnityEngine
         {
             if (destroyed || activeSelfFlag == value) return;
             activeSelfFlag = value;
+            Engine.Version++;
             Engine.Sync(this);
         }
 
@@ -104,6 +105,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.go = this;
             components.Add(c);
+            Engine.Version++;
             foreach (RequireComponent r in type.GetCustomAttributes<RequireComponent>(true))
                 foreach (Type need in new[] { r.m_Type0, r.m_Type1 })
                     if (need != null && GetComponent(need) == null) AddComponent(need);
@@ -281,6 +283,7 @@ namespace UnityEngine
             parentT?.children.Remove(this);
             parentT = p;
             p?.children.Add(this);
+            Engine.Version++;
             if (worldPositionStays) { position = pos; rotation = rot; }
             if (wasActive != go.activeInHierarchy) Engine.Sync(go);
         }
