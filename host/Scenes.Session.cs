@@ -22,6 +22,10 @@ namespace GameHost
             return Prefab(g);
         }
 
+        /// <summary>Walls that the camera fades while they hide the hero sit on this layer with this look.</summary>
+        public const int WallLayer = 9;
+        public static readonly Shader WallShader = Shader.Find("Wall");
+
         static GameObject Kept(string name, string tag)
         {
             GameObject g = Obj(name, null, tag);
@@ -98,9 +102,11 @@ namespace GameHost
                 case Root_Common.SkillName.FireBall: skill.f_speed = 10; skill.f_lifeTime = 1.5f; break;
                 case Root_Common.SkillName.IceBall: skill.f_speed = 8; skill.f_lifeTime = 1.5f; break;
                 case Root_Common.SkillName.LightningArrow: skill.f_speed = 15; skill.f_lifeTime = 1f; break;
+                case Root_Common.SkillName.Lightning:
+                    g.AddComponent<DigitalRuby.ThunderAndLightning.LightningBoltScript>();
+                    box.center = new Vector3(0, 0, 1.5f); box.size = new Vector3(1, 1, 3); break;
                 case Root_Common.SkillName.FireInferno:
                 case Root_Common.SkillName.IceFrost:
-                case Root_Common.SkillName.Lightning:
                     box.center = new Vector3(0, 0, 1.5f); box.size = new Vector3(1, 1, 3); break;
                 case Root_Common.SkillName.FireRingOfFire:
                 case Root_Common.SkillName.FireMeteor:
@@ -160,7 +166,11 @@ namespace GameHost
             var cam = Make<Camera>("Main Camera", g, "MainCamera");
             cam.transform.localPosition = new Vector3(0, 12, -8);
             cam.transform.localEulerAngles = new Vector3(55, 0, 0);
-            cam.gameObject.AddComponent<Test_1Sample>();
+            var fade = cam.gameObject.AddComponent<Test_1Sample>();
+            fade.distance = 14f;
+            fade.collisionAlphaLayers = 1 << WallLayer;
+            fade.Shader_BG = WallShader;
+            fade.Shader_use = Shader.Find("Transparent");
             return Prefab(g);
         }
     

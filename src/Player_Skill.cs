@@ -13,6 +13,7 @@ public class Player_Skill : Root_Common
     public SkillName CurSkillType;  //이 프리팹의 스킬 종류
     public float f_speed = 10f;     //날아가는 스킬의 초당 이동거리
     public float f_lifeTime = 2f;   //날아가는 스킬의 비행시간, 설치 스킬의 유지시간
+    public float f_lightningLength = 3f;    // reach of the held lightning's bolt
 
     Transform Trans_this;
     PlayerControl CS_player;
@@ -56,6 +57,8 @@ public class Player_Skill : Root_Common
             case SkillName.FireInferno:
             case SkillName.IceFrost:
             case SkillName.Lightning:
+                if (CurSkillType == SkillName.Lightning)
+                    StartCoroutine(Lightning_Bolt());
                 // Stays parented to the hero until SkillKeep_UseMp calls Call_Rest.
                 break;//누르고 있는 스킬
             default:
@@ -90,6 +93,20 @@ public class Player_Skill : Root_Common
         yield return new WaitForSeconds(f_lifeTime);
 
         RestItem();
+    }
+
+    /// <summary>
+    /// The held lightning draws its bolt each frame through the main camera's Test_1Sample, with
+    /// the strength PlayerControl set there for the skill's level.
+    /// </summary>
+    IEnumerator Lightning_Bolt()
+    {
+        Test_1Sample _CS_camLightning = Camera.main.GetComponent<Test_1Sample>();
+        while (is_play)
+        {
+            _CS_camLightning.temp(Trans_this, Trans_this.position, Trans_this.position + Trans_this.forward * f_lightningLength);
+            yield return null;
+        }
     }
 
     public void Call_Rest()//누르고 있던 스킬을 끝냄

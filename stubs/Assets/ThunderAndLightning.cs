@@ -1,6 +1,7 @@
 // Stand-in for the DigitalRuby ThunderAndLightning asset: LightningBoltScript keeps each bolt it is
 // asked for until its delay and life time have passed; drawing the bolt is the renderer's part.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace DigitalRuby.ThunderAndLightning
@@ -18,7 +19,7 @@ namespace DigitalRuby.ThunderAndLightning
         readonly List<KeyValuePair<LightningBoltParameters, float>> bolts = new List<KeyValuePair<LightningBoltParameters, float>>();
 
         /// <summary>The bolts still showing or waiting for their delay.</summary>
-        public int ActiveBoltCount => bolts.Count;
+        public IEnumerable<LightningBoltParameters> ActiveBolts => bolts.Select(b => b.Key);
 
         public void CreateLightningBolt(LightningBoltParameters p) =>
             bolts.Add(new KeyValuePair<LightningBoltParameters, float>(p, Time.time + p.Delay + p.LifeTime));

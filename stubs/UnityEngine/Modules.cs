@@ -203,16 +203,21 @@ namespace UnityEngine
         [SerializeField] bool m_Enabled = true;
         public bool enabled { get => m_Enabled; set => m_Enabled = value; }
         public Material sharedMaterial;
-        public Material[] sharedMaterials;
+        bool instanced;
+        /// <summary>As in Unity, the first read gives this renderer its own copy of the shared material.</summary>
         public Material material
         {
-            get => sharedMaterial ??= new Material((Shader)null);
-            set => sharedMaterial = value;
+            get
+            {
+                if (!instanced) { sharedMaterial = sharedMaterial == null ? new Material((Shader)null) : new Material(sharedMaterial); instanced = true; }
+                return sharedMaterial;
+            }
+            set { sharedMaterial = value; instanced = true; }
         }
         public Material[] materials
         {
-            get => sharedMaterials ??= new[] { material };
-            set { sharedMaterials = value; if (value.Length > 0) sharedMaterial = value[0]; }
+            get => new[] { material };
+            set { if (value.Length > 0) material = value[0]; }
         }
         public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
@@ -500,12 +505,12 @@ namespace UnityEngine
             if (p.b.gameObject.activeInHierarchy || message == "OnTriggerExit") Engine.Send(p.b.gameObject, message, p.a);
         }
 
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) => RaycastAll(ray, maxDistance);
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity)
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity) => RaycastAll(ray, maxDistance, -1);
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask)
         {
             var hits = new List<RaycastHit>();
             foreach (Collider c in Active())
-                if (c.Raycast(ray, out RaycastHit h, maxDistance)) hits.Add(h);
+                if ((layerMask & (1 << c.gameObject.layer)) != 0 && c.Raycast(ray, out RaycastHit h, maxDistance)) hits.Add(h);
             return hits.OrderBy(h => h.distance).ToArray();
         }
         public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, float.PositiveInfinity);

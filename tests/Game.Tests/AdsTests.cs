@@ -40,7 +40,7 @@ namespace Game.Tests
         public void AdBuffButton_GrantsAPointOnlyForAFinishedVideo_AndThePointBuysABuff()
         {
             NewGame();
-            Hud.UINPCWindow(NPC_Menus.ads, true);
+            AtNpc(NPC_Menus.ads);
             Tap("AD_Buff");
             Assert.Equal(0, Hud.CharAbillity_ADViewCount);
             Assert.Null(Find("Window_AD_Buff"));
@@ -59,7 +59,7 @@ namespace Game.Tests
         public void JewelPacks_GoToBillingWhichAnswersUnpaid_OnlyAPaidAnswerCreditsThem()
         {
             NewGame();
-            Hud.UINPCWindow(NPC_Menus.Store, true);
+            AtNpc(NPC_Menus.Store);
             Tap("Store_JewelShop");
             Tap("Shop_BuyJewel_10");
             Tap("Shop_Btn_Buy");
@@ -77,7 +77,7 @@ namespace Game.Tests
         {
             NewGame();
             UIManager.CharAbillity_Jewel = 9;
-            Hud.UINPCWindow(NPC_Menus.Store, true);
+            AtNpc(NPC_Menus.Store);
             Tap("Store_JewelShop");
             Tap("Shop_BuyGold_1000");
             Tap("Shop_Btn_Buy");

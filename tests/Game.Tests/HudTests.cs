@@ -154,7 +154,7 @@ namespace Game.Tests
         {
             NewGame();
             UIManager.CharAbillity_Jewel = 2;
-            Hud.UINPCWindow(NPC_Menus.Store, true);
+            AtNpc(NPC_Menus.Store);
             Tap("Store_JewelBuff");
             Tap("JewelBuff_Gold100");
             Tap("JewelBuff_Yes");
@@ -178,7 +178,7 @@ namespace Game.Tests
         {
             NewGame();
             UIManager.CharAbillity_Jewel = 1;
-            Hud.UINPCWindow(NPC_Menus.Store, true);
+            AtNpc(NPC_Menus.Store);
             Tap("Store_JewelBuff");
             Tap("JewelBuff_Life100");
             Tap("JewelBuff_Yes");
@@ -195,7 +195,7 @@ namespace Game.Tests
         {
             NewGame();
             Hud.CharAbility_Gold = 95;
-            Hud.UINPCWindow(NPC_Menus.SkillPointReset, true);
+            AtNpc(NPC_Menus.SkillPointReset);
             Tap("NPC_Trade_GoldForExp");
             Tap("Trade_Yes");
             Assert.Equal(5, Hud.CharAbility_Gold);
@@ -220,14 +220,14 @@ namespace Game.Tests
             hud.SkillUpgrade(UISkillType.BaseSkill_1);
             Assert.Equal(0, hud.CharSkillPoint);
 
-            hud.UINPCWindow(NPC_Menus.SkillPointReset, true);
+            AtNpc(NPC_Menus.SkillPointReset);
             Tap("NPC_Reset_SkillPoint");
             Tap("Reset_Yes");
             Assert.NotNull(Find("Window_Fail_Jewel"));
             Assert.Equal(0, hud.CharSkillPoint);
 
             UIManager.CharAbillity_Jewel = 5;
-            hud.UINPCWindow(NPC_Menus.SkillPointReset, true);
+            AtNpc(NPC_Menus.SkillPointReset);
             Tap("NPC_Reset_SkillPoint");
             Tap("Reset_Yes");
             Assert.Equal(0, UIManager.CharAbillity_Jewel);

@@ -2,6 +2,7 @@
 // player whose saves go to a temporary folder.
 using System;
 using System.IO;
+using System.Linq;
 using GameHost;
 using UnityEngine;
 using Xunit;
@@ -46,9 +47,9 @@ namespace Game.Tests
 
         protected static void NoErrors()
         {
-            string errors = string.Join("\n", Engine.Errors);
+            string errors = string.Join("\n", Engine.Errors.Select(e => e.ToString()));
             Engine.Errors.Clear();
-            Assert.Equal("", errors);
+            Assert.True(errors.Length == 0, errors);
         }
 
         protected static GameObject Find(string name) => GameObject.Find(name);
@@ -68,6 +69,13 @@ namespace Game.Tests
             Tap("Btn_Skip");
             Wait(4f);
             Assert.Equal("Town", Application.loadedLevelName);
+        }
+
+        /// <summary>The hero stands at that NPC: its menu opens, and a frame later its buttons are live.</summary>
+        protected void AtNpc(Root_Common.NPC_Menus menu)
+        {
+            Hud.UINPCWindow(menu, true);
+            Wait(0.1f);
         }
 
         /// <summary>Runs a builder as a scene's load would, so fields are set before Awake.</summary>

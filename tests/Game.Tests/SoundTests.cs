@@ -18,7 +18,7 @@ namespace Game.Tests
             Assert.Equal("BGM_Town", Music.clip.name);
             Assert.True(Music.isPlaying && Music.loop);
 
-            Hud.UINPCWindow(NPC_Menus.Store, true);
+            AtNpc(NPC_Menus.Store);
             Tap("Store_Exit");
             Sound_Effect effect = Assert.Single(Playing);
             Assert.Equal("Effect_BtnClick", effect.GetComponent<AudioSource>().clip.name);
@@ -40,7 +40,7 @@ namespace Game.Tests
             UIManager.CharAbillity_Jewel = 1;
             Tap("BTN_Revival");
             Assert.Equal("BGM_Town", Music.clip.name);
-            Hud.UINPCWindow(NPC_Menus.Store, true);
+            AtNpc(NPC_Menus.Store);
             Tap("Store_Exit");
             Assert.Single(Playing);
         }
