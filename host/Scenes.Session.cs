@@ -94,7 +94,10 @@ namespace GameHost
             GameObject g = Obj(type.ToString(), null, "PlayerSkill");
             var box = g.AddComponent<BoxCollider>();
             box.isTrigger = true;
-            g.AddComponent<ParticleSystem>();
+            var particles = g.AddComponent<ParticleSystem>();
+            // The streams and the lasting fields hurt through their particles, again and again.
+            particles.sendCollisionMessages = type == Root_Common.SkillName.FireInferno || type == Root_Common.SkillName.IceFrost || type == Root_Common.SkillName.Lightning ||
+                                              type == Root_Common.SkillName.FireWall || type == Root_Common.SkillName.IceFreezing || type == Root_Common.SkillName.LightningConfuse;
             var skill = g.AddComponent<Player_Skill>();
             skill.CurSkillType = type;
             switch (type)

@@ -237,6 +237,8 @@ namespace UnityEngine
         public float startSize = 1f, startLifetime = 1f, startSpeed = 1f, duration = 1f;
         public Color startColor = Color.white;
         public bool loop = true;
+        /// <summary>Collision module with "send collision messages": while playing, the particles touch whatever overlaps this object's collider.</summary>
+        public bool sendCollisionMessages;
         public bool isPlaying => playing;
         public void Play() { playing = true; }
         public void Play(bool withChildren) { playing = true; }
@@ -496,6 +498,27 @@ namespace UnityEngine
             foreach (var p in touching.Where(p => !now.Contains(p)).ToArray()) Pair(p, "OnTriggerExit");
             touching.Clear();
             touching.UnionWith(now);
+            Particles(all, bounds);
+        }
+
+        /// <summary>
+        /// Particles that send collision messages: each step, every object overlapping the playing
+        /// system's collider gets OnParticleCollision(the system's object), and the system's object
+        /// gets OnParticleCollision(that object), as Unity sends them.
+        /// </summary>
+        static void Particles(Collider[] all, Bounds[] bounds)
+        {
+            for (int i = 0; i < all.Length; i++)
+            {
+                ParticleSystem ps = all[i].GetComponent<ParticleSystem>();
+                if (ps == null || !ps.sendCollisionMessages || !ps.isPlaying) continue;
+                for (int j = 0; j < all.Length; j++)
+                {
+                    if (all[j].gameObject == all[i].gameObject || all[j].isTrigger || !bounds[i].Intersects(bounds[j])) continue;
+                    Engine.Send(all[j].gameObject, "OnParticleCollision", all[i].gameObject);
+                    Engine.Send(all[i].gameObject, "OnParticleCollision", all[j].gameObject);
+                }
+            }
         }
 
         static void Pair((Collider a, Collider b) p, string message)
