@@ -94,6 +94,7 @@ namespace GameHost
             GameObject g = Obj(type.ToString(), null, "PlayerSkill");
             var box = g.AddComponent<BoxCollider>();
             box.isTrigger = true;
+            g.AddComponent<Rigidbody>().isKinematic = true;
             var particles = g.AddComponent<ParticleSystem>();
             // The streams and the lasting fields hurt through their particles, again and again.
             particles.sendCollisionMessages = type == Root_Common.SkillName.FireInferno || type == Root_Common.SkillName.IceFrost || type == Root_Common.SkillName.Lightning ||
@@ -175,17 +176,6 @@ namespace GameHost
             fade.Shader_BG = WallShader;
             fade.Shader_use = Shader.Find("Transparent");
             return Prefab(g);
-        }
-    
-        /// <summary>SpawnManager's pools: every prefab it reads, each with what its scripts need.</summary>
-        static void SpawnPrefabs(SpawnManager spawn)
-        {
-            GameObject hit = Obj("Hit_Fire");
-            hit.AddComponent<ParticleSystem>();
-            hit.AddComponent<HitEffect>();
-            spawn.Trans_hitFire = Prefab(hit).transform;
-            foreach (var f in typeof(SpawnManager).GetFields().Where(f => f.FieldType == typeof(Transform) && f.GetValue(spawn) == null))
-                f.SetValue(spawn, Prefab(Obj(f.Name.Substring("Trans_".Length))).transform);
         }
     }
 }

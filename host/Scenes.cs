@@ -13,7 +13,7 @@ namespace GameHost
         public static void RegisterAll()
         {
             Engine.RegisterScene("Title_select", TitleSelect);
-            Engine.RegisterScene("Town", Town);
+            RegisterWorld();
         }
 
         /// <summary>The hero's HP, MP and gold as the HUD has them, once a hero is in play.</summary>

@@ -38,13 +38,37 @@ namespace UnityEngine
         static GameObject[] liveObjects;
         /// <summary>Every object in the scene (not prefabs), in the order made; kept until one is made or goes.</summary>
         internal static GameObject[] Objects => liveObjects ??= objects.Where(g => !g.destroyed && !g.isAsset).ToArray();
+        static GameObject[] activeObjects;
+        static MonoBehaviour[] liveScripts;
+        static int activeVersion = -1, liveVersion = -1;
+        /// <summary>
+        /// The objects active in the hierarchy, in the order made: found from the roots down, skipping
+        /// inactive branches (the pools' thousands of parked objects), and kept until something changes.
+        /// </summary>
+        internal static GameObject[] ActiveObjects()
+        {
+            if (activeVersion == Version && activeObjects != null) return activeObjects;
+            var list = new List<GameObject>();
+            foreach (GameObject g in Objects)
+                if (g.transform.parentT == null && g.activeSelfFlag) CollectActive(g, list);
+            list.Sort((a, b) => a.serial.CompareTo(b.serial));
+            activeVersion = Version;
+            return activeObjects = list.ToArray();
+        }
+
+        static void CollectActive(GameObject g, List<GameObject> list)
+        {
+            list.Add(g);
+            foreach (Transform c in g.transform.children)
+                if (c.go.activeSelfFlag && !c.go.destroyed) CollectActive(c.go, list);
+        }
         internal static int NextSerial() => ++serial;
         internal static void Register(GameObject g) { objects.Add(g); liveObjects = null; Version++; }
 
         /// <summary>Forgets every object, scene and timer: a new run of the player.</summary>
         public static void Reset()
         {
-            objects.Clear(); liveObjects = null; sceneNames.Clear(); builders.Clear(); toDestroy.Clear(); timedDestroy.Clear();
+            objects.Clear(); liveObjects = null; activeObjects = null; liveScripts = null; sceneNames.Clear(); builders.Clear(); toDestroy.Clear(); timedDestroy.Clear();
             Errors.Clear(); clipEvents.Clear(); Movers.Clear(); Physics.Reset(); building = 0; pendingScene = null; pendingAsync = null; CurrentScene = ""; FrameCount = 0;
             Time.Reset(); Input.Reset(); Camera.mainCam = null;
         }
@@ -218,9 +242,17 @@ namespace UnityEngine
 
         // ---- frame ----------------------------------------------------------------------------------
 
-        static IEnumerable<MonoBehaviour> Live() =>
-            Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.ToArray()).OfType<MonoBehaviour>()
-                   .Where(m => !m.destroyed && m.awoken).ToArray();
+        /// <summary>The awake scripts on active objects, kept until something changes.</summary>
+        static IEnumerable<MonoBehaviour> Live()
+        {
+            if (liveVersion == Version && liveScripts != null) return liveScripts;
+            var list = new List<MonoBehaviour>();
+            foreach (GameObject g in ActiveObjects())
+                foreach (Component c in g.components)
+                    if (c is MonoBehaviour m && !m.destroyed && m.awoken) list.Add(m);
+            liveVersion = Version;
+            return liveScripts = list.ToArray();
+        }
 
         static void Each(string message, IEnumerable<MonoBehaviour> list)
         {

@@ -460,7 +460,15 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+        /// <summary>Pairs compared by reference: hashing them is most of a crowded frame's physics.</summary>
+        sealed class SamePair : IEqualityComparer<(Collider, Collider)>
+        {
+            public bool Equals((Collider, Collider) x, (Collider, Collider) y) => ReferenceEquals(x.Item1, y.Item1) && ReferenceEquals(x.Item2, y.Item2);
+            public int GetHashCode((Collider, Collider) p) =>
+                System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(p.Item1) * 397 ^ System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(p.Item2);
+        }
+        static readonly SamePair same = new SamePair();
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(same);
         public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         internal static void Reset() { touching.Clear(); active = null; }
 
@@ -471,33 +479,42 @@ namespace UnityEngine
         {
             if (activeVersion != Engine.Version || active == null)
             {
-                active = Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToArray();
+                active = Engine.ActiveObjects().SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled).ToArray();
                 activeVersion = Engine.Version;
             }
             return active;
         }
 
-        /// <summary>Sends OnTriggerEnter/OnTriggerExit for trigger overlaps that began or ended.</summary>
+        /// <summary>
+        /// Sends OnTriggerEnter/OnTriggerExit for trigger overlaps that began or ended. As in Unity, a
+        /// pair counts only when one of the two has a Rigidbody (on its object or a parent).
+        /// </summary>
         internal static void Simulate()
         {
             Collider[] all = Active();
             Bounds[] bounds = all.Select(c => c.bounds).ToArray();
-            var now = new HashSet<(Collider, Collider)>();
+            bool[] body = all.Select(c => c.GetComponentInParent<Rigidbody>() != null).ToArray();
+            var now = new HashSet<(Collider, Collider)>(touching.Count + 16, same);
+            var entered = new List<(Collider, Collider)>();
             for (int i = 0; i < all.Length; i++)
             {
-                for (int j = i + 1; j < all.Length; j++)
+                if (!body[i]) continue;
+                Collider ci = all[i];
+                for (int j = 0; j < all.Length; j++)
                 {
-                    if (!all[i].isTrigger && !all[j].isTrigger) continue;
-                    if (all[i].gameObject == all[j].gameObject) continue;
+                    if (j == i || body[j] && j < i) continue;
+                    Collider cj = all[j];
+                    if (!ci.isTrigger && !cj.isTrigger) continue;
+                    if (ReferenceEquals(ci.go, cj.go)) continue;
                     if (!bounds[i].Intersects(bounds[j])) continue;
-                    var key = all[i].gameObject.serial < all[j].gameObject.serial ? (all[i], all[j]) : (all[j], all[i]);
-                    now.Add(key);
+                    var key = ci.go.serial < cj.go.serial ? (ci, cj) : (cj, ci);
+                    if (now.Add(key) && !touching.Contains(key)) entered.Add(key);
                 }
             }
-            foreach (var p in now.Where(p => !touching.Contains(p)).ToArray()) Pair(p, "OnTriggerEnter");
-            foreach (var p in touching.Where(p => !now.Contains(p)).ToArray()) Pair(p, "OnTriggerExit");
-            touching.Clear();
-            touching.UnionWith(now);
+            var exited = touching.Where(p => !now.Contains(p)).ToArray();
+            foreach (var p in entered) Pair(p, "OnTriggerEnter");
+            foreach (var p in exited) Pair(p, "OnTriggerExit");
+            touching = now;
             Particles(all, bounds);
         }
 

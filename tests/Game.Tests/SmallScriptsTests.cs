@@ -158,6 +158,7 @@ namespace Game.Tests
                 rock = new GameObject("Rock");
                 rock.transform.position = new Vector3(5, 0, 0);
                 rock.AddComponent<BoxCollider>();
+                rock.AddComponent<Rigidbody>().isKinematic = true;
                 return c;
             });
             Debug.Lines.Clear();
