@@ -327,6 +327,10 @@ public class CastleManager : Root_Common {
             }
         }
 
+        // A wave still in its spawn effect when the castle ends does not come.
+        if (!ThisPlay)
+            yield break;
+
         for (i = 0; i < i_spawnCount; i++)
         {
             CS_spawnManager.Spawn(_spawnType, _EClassType,

@@ -301,6 +301,8 @@ namespace Game.Tests
             FixItemBox[] chests = UnityEngine.Object.FindObjectsOfType<FixItemBox>();
             Assert.Equal(new[] { "BossDropItemBox_Epic(Clone)", "BossDropItemBox_Rare(Clone)", "BossDropItemBox_Rare(Clone)" }, chests.Select(c => c.name).OrderBy(n => n).ToArray());
             Assert.All(places, p => Assert.Contains(chests, c => Vector3.Distance(c.transform.position, p) < 0.01f));
+            Wait(2f);
+            Assert.Empty(Enemies);
         }
     }
 }
