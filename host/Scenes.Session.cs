@@ -22,6 +22,9 @@ namespace GameHost
             return Prefab(g);
         }
 
+        /// <summary>Where the hero stands in Town, as PlayerControl.MoveScene places him there.</summary>
+        public static readonly Vector3 TownSpawn = new Vector3(35, 0, -7.4f);
+
         /// <summary>Walls that the camera fades while they hide the hero sit on this layer with this look.</summary>
         public const int WallLayer = 9;
         public static readonly Shader WallShader = Shader.Find("Wall");
@@ -38,6 +41,7 @@ namespace GameHost
         static GameObject HeroPrefab()
         {
             GameObject g = Kept("Player_", "Player_");
+            g.transform.position = TownSpawn;
             var box = g.AddComponent<BoxCollider>();
             box.center = new Vector3(0, 1, 0); box.size = new Vector3(1, 2, 1);
             g.AddComponent<Rigidbody>().isKinematic = true;
