@@ -195,7 +195,11 @@ namespace GameHost
             GameObject g = Obj(name, parent);
             g.AddComponent<Animator>();
             Trigger(g, 1.5f);
-            g.AddComponent<FixItemBox>()._type = type;
+            var chest = g.AddComponent<FixItemBox>();
+            chest._type = type;
+            bool big = type >= FixItemBox.ItemBoxType.ItemBox_Big_1;
+            chest.i_getGoldMin = big ? 300 : 50;
+            chest.i_getGoldMax = big ? 600 : 100;
             return g;
         }
     }

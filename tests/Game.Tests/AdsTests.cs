@@ -5,7 +5,7 @@ using static Root_Common;
 namespace Game.Tests
 {
     /// <summary>Jobs 16, 23, 24: revival and buffs by rewarded video, the jewel shop and its billing.</summary>
-    public class AdsTests : Play
+    public class AdsTests : WorldPlay
     {
         void Die()
         {
@@ -110,6 +110,28 @@ namespace Game.Tests
             Assert.Equal("1", Label("PotionNumMP"));
             Assert.False(Hero.LoadingADViewClick);
             Assert.Equal(1f, Time.timeScale);
+        }
+    
+        [Fact]
+        public void EventDungeonButton_WithoutTheKeyNeedsAFinishedVideo_WithTheKeyEntersAtOnce()
+        {
+            NewGame();
+            AtNpc(NPC_Menus.ads);
+            Tap("AD_EventDungeon");
+            Wait(3f);
+            Assert.Equal("Town", Application.loadedLevelName);
+
+            RewardedVideoAd.FinishNextVideoForTest();
+            Tap("AD_EventDungeon");
+            Arrive("tomb");
+
+            Hud.CharAbillity_DungeonKey = 1;
+            Hero.MoveScene(SceneType.Home_Town, false);
+            Arrive("Town");
+            AtNpc(NPC_Menus.ads);
+            Assert.Equal("txt_graveyard_no_ad", Sprite("AD_EventDungeon"));
+            Tap("AD_EventDungeon");
+            Arrive("tomb");
         }
     }
 }
