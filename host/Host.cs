@@ -92,6 +92,12 @@ namespace GameHost
                 sb.Append("label ").Append(l.name).Append(": ").AppendLine(l.text);
             foreach (UISprite s in UnityEngine.Object.FindObjectsOfType<UISprite>().Where(s => s.enabled && s.spriteName.Length > 0))
                 sb.Append("sprite ").Append(s.name).Append(": ").AppendLine(s.spriteName);
+            foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name.EndsWith(" Fragments")))
+                sb.Append("exploding: ").AppendLine(t.name.Substring(0, t.name.Length - " Fragments".Length));
+            foreach (var bolts in UnityEngine.Object.FindObjectsOfType<DigitalRuby.ThunderAndLightning.LightningBoltScript>().Where(b => b.ActiveBolts.Any()))
+                sb.Append("lightning bolts: ").AppendLine(bolts.ActiveBolts.Count().ToString());
+            foreach (Renderer r in UnityEngine.Object.FindObjectsOfType<Renderer>().Where(r => r.gameObject.layer == Scenes.WallLayer && r.sharedMaterial != null && r.sharedMaterial.color.a < 0.99f))
+                sb.Append("see-through: ").AppendLine(r.name);
             sb.Append(Scenes.HeroState());
             foreach (Exception e in Engine.Errors)
                 sb.Append("error: ").Append(e.Message).Append(" at ").AppendLine(e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());

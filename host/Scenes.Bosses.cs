@@ -27,7 +27,8 @@ namespace GameHost
             box.center = new Vector3(0, 1.5f, 0); box.size = new Vector3(2, 3, 2);
             var boss = root.AddComponent<Enemy_Boss_summoner>();
             boss.EClass_Type = cls;
-            boss.CS_explosion = Body("SummonerBody", root, "Enemy_BossSummoner");
+            boss.CS_explosion = Exploding("SummonerBody", root, false);
+            boss.CS_explosion.tag = "Enemy_BossSummoner";
             boss.Trans_summonPoints = new[] { new Vector3(-3, 0, 3), new Vector3(-3, 0, -3), new Vector3(-5, 0, 0) }
                 .Select((v, i) => At("SummonPoint" + i, root, v.x, v.y, v.z)).ToArray();
             boss.SpawnType_summon = new[] { SpawnList.Enemy_Skull, SpawnList.Enemy_Skull_Archar };
@@ -38,18 +39,6 @@ namespace GameHost
             var area = trigger.AddComponent<BoxCollider>();
             area.isTrigger = true; area.size = new Vector3(4, 2, 6);
             trigger.AddComponent<Enemy_Boss_summoner_spawn>().CS_spawnBoss = boss;
-        }
-
-        /// <summary>A body that dissolves and breaks apart when its owner dies.</summary>
-        static ExplosionLimit Body(string name, GameObject parent, string tag = null)
-        {
-            GameObject body = Obj(name, parent, tag);
-            body.AddComponent<SkinnedMeshRenderer>().material = new Material(Shader.Find("Enemy"));
-            body.AddComponent<MeshExploder>();
-            var explosion = body.AddComponent<ExplosionLimit>();
-            explosion.dissolveShader = Shader.Find("Dissolve");
-            explosion.dissolvePattern = explosion.dissolvePattern_Color = explosion.dissolvePattern_ColorIce = new Texture2D(1, 1);
-            return explosion;
         }
 
         /// <summary>The knight boss: its arm that strikes, its breath, its body.</summary>
@@ -71,7 +60,7 @@ namespace GameHost
             cone.isTrigger = true; cone.center = new Vector3(0, 1, 4); cone.size = new Vector3(3, 2, 7);
             knight.PSystem_breath = breath.AddComponent<ParticleSystem>();
             knight.PSystem_breath.sendCollisionMessages = true;
-            knight.CS_explosion = Body("KnightBody", g);
+            knight.CS_explosion = Exploding("KnightBody", g, false);
             return Prefab(g);
         }
     }

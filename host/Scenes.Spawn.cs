@@ -163,8 +163,12 @@ namespace GameHost
         {
             GameObject g = Obj(name, parent);
             if (rigid) g.AddComponent<MeshRenderer>(); else g.AddComponent<SkinnedMeshRenderer>();
+            g.GetComponent<Renderer>().material = new Material(Shader.Find("Enemy"));
             g.AddComponent<MeshExploder>();
-            return g.AddComponent<ExplosionLimit>();
+            var explosion = g.AddComponent<ExplosionLimit>();
+            explosion.dissolveShader = Shader.Find("Dissolve");
+            explosion.dissolvePattern = explosion.dissolvePattern_Color = explosion.dissolvePattern_ColorIce = new Texture2D(1, 1);
+            return explosion;
         }
 
         /// <summary>An enemy projectile or trap: trigger, particles and a rigidbody (the homing kinds fly by its velocity).</summary>

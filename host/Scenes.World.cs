@@ -34,6 +34,7 @@ namespace GameHost
         static void Town()
         {
             Obj("Ground");
+            Wall("Wall", TownSpawn + new Vector3(0, 2, -1.2f));
             Gate("GateWay", null, new Vector3(45, 0, -7.4f), SceneType.GateWay);
             Npc("StoreNPC", new Vector3(25, 0, 0), NPC_Menus.Store);
             Npc("AdsNPC", new Vector3(32, 0, 2), NPC_Menus.ads);
@@ -43,6 +44,16 @@ namespace GameHost
             dungeon.transform.position = new Vector3(35, 0, -17);
             Trigger(dungeon, 2f, 1f);
             dungeon.AddComponent<NPC_EventDungeon>();
+        }
+
+        /// <summary>A wall the camera looks through to the hero: it fades while in the way (Test_1Sample).</summary>
+        static void Wall(string name, Vector3 at)
+        {
+            GameObject g = Obj(name);
+            g.layer = WallLayer;
+            g.transform.position = at;
+            g.AddComponent<BoxCollider>().size = new Vector3(6, 4, 0.5f);
+            g.AddComponent<MeshRenderer>().material = new Material(WallShader);
         }
 
         static void Npc(string name, Vector3 at, NPC_Menus menu)
