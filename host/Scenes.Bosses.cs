@@ -29,7 +29,7 @@ namespace GameHost
             boss.EClass_Type = cls;
             boss.CS_explosion = Exploding("SummonerBody", root, false);
             boss.CS_explosion.tag = "Enemy_BossSummoner";
-            boss.Trans_summonPoints = new[] { new Vector3(-3, 0, 3), new Vector3(-3, 0, -3), new Vector3(-5, 0, 0) }
+            boss.Trans_summonPoints = new[] { new Vector3(3, 0, 3), new Vector3(-3, 0, 3), new Vector3(0, 0, 5) }
                 .Select((v, i) => At("SummonPoint" + i, root, v.x, v.y, v.z)).ToArray();
             boss.SpawnType_summon = new[] { SpawnList.Enemy_Skull, SpawnList.Enemy_Skull_Archar };
             boss.i_summonMax = 6;

@@ -71,6 +71,8 @@ public class Enemy_Boss_summoner : Root_Common
         Collider_this.enabled       = true;
 
         is_search = true;
+        // Faces the hero before the first wave, so its spawn effects stand where its minions come.
+        Trans_this.LookAt(XZ(Trans_player.position) + Y(Trans_this.position.y));
         CS_uiManager.BossHPBarCenter(true);
         StartCoroutine(Summon());
     }
