@@ -26,7 +26,9 @@ namespace GameHost
             })).ToArray();
             UIPauseType[] pauseTypes = { UIPauseType.Btn_Pause, UIPauseType.Btn_Resume, UIPauseType.Btn_GoTitle, UIPauseType.Btn_ReStart,
                                          UIPauseType.Btn_Revival_AD, UIPauseType.Btn_Revival, UIPauseType.beShort_Jewel };
-            ui.UIPauseBtn_Menus = Enum.GetNames(typeof(UIPauseBtnType)).Select((n, i) => Button<UI_PauseBtn>(n, g, b => b.BtnPuaseType = pauseTypes[i])).ToArray();
+            // The pause and death menus sit on the dark background that SampleGUI shows and hides.
+            ui.UI_dieBG = Make<UISprite>("UI_dieBG", g);
+            ui.UIPauseBtn_Menus = Enum.GetNames(typeof(UIPauseBtnType)).Select((n, i) => Button<UI_PauseBtn>(n, ui.UI_dieBG.gameObject, b => b.BtnPuaseType = pauseTypes[i])).ToArray();
             Button<UI_PauseBtn>("Btn_Pause", g, b => b.BtnPuaseType = UIPauseType.Btn_Pause);
             Button<UI_PauseBtn>("Btn_Revival_AD", ui.UIPauseBtn_Menus[(int)UIPauseBtnType.BTN_Revival].gameObject, b => b.BtnPuaseType = UIPauseType.Btn_Revival_AD);
             ui.UI_charState = Row<UISprite>(g, "HPBar", "MPBar", "ExpBar");
