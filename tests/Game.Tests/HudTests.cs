@@ -100,6 +100,8 @@ namespace Game.Tests
             Assert.NotNull(Find("IMG_Pause"));
             Tap("BTN_Resume");
             Assert.Equal(1f, Time.timeScale);
+            Assert.Null(Find("IMG_Pause"));
+            Assert.Null(Find("BTN_ReStart"));
         }
 
         void Die()
