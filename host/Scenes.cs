@@ -66,13 +66,7 @@ namespace GameHost
             }
         }
 
-        /// <summary>Widgets named after an enum's members, in its order, under the parent.</summary>
-        public static T[] Row<T>(GameObject parent, Type names, int count = -1) where T : Component
-        {
-            string[] n = Enum.GetNames(names);
-            return Enumerable.Range(0, count < 0 ? n.Length : count).Select(i => Make<T>(n[i], parent)).ToArray();
-        }
-
+        /// <summary>Widgets with those names, in that order, under the parent.</summary>
         public static T[] Row<T>(GameObject parent, params string[] names) where T : Component =>
             names.Select(n => Make<T>(n, parent)).ToArray();
 

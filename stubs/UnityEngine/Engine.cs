@@ -209,7 +209,6 @@ namespace UnityEngine
                 if (y is IEnumerator nested) { c.stack.Push(nested); continue; }
                 if (y is Coroutine other && !other.done) other.waiters.Add(c);
                 if (y is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
-                if (y is WaitForSecondsRealtime wr) c.resumeAt = Time.realtimeSinceStartup + wr.seconds;
                 return;
             }
         }
@@ -228,7 +227,6 @@ namespace UnityEngine
             switch (c.wait)
             {
                 case WaitForSeconds _: return Time.time >= c.resumeAt - 1e-5f;
-                case WaitForSecondsRealtime _: return Time.realtimeSinceStartup >= c.resumeAt - 1e-5f;
                 case Coroutine other: return other.done;
                 case AsyncOperation op: return op.isDone;
                 default: return FrameCount >= c.resumeFrame;
@@ -493,14 +491,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForSecondsRealtime : YieldInstruction
-    {
-        internal readonly float seconds;
-        public WaitForSecondsRealtime(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class AsyncOperation : YieldInstruction
     {

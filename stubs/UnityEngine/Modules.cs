@@ -64,16 +64,9 @@ namespace UnityEngine
         public static void PressKey(KeyCode k) { if (downFrame != Engine.FrameCount + 1) down.Clear(); down.Add(k); downFrame = Engine.FrameCount + 1; }
         public static void Tap(Vector2 screen) { touchList = new[] { new Touch { position = screen, phase = TouchPhase.Began } }; touchFrame = Engine.FrameCount + 1; }
         public static bool GetKeyDown(KeyCode k) => downFrame == Engine.FrameCount && down.Contains(k);
-        public static bool GetKey(KeyCode k) => GetKeyDown(k);
         public static Touch[] touches => touchFrame == Engine.FrameCount ? touchList : new Touch[0];
-        public static int touchCount => touches.Length;
-        public static Touch GetTouch(int i) => touches[i];
-        public static Vector3 mousePosition;
-        public static bool GetMouseButtonDown(int b) => false;
         internal static void Reset() { down.Clear(); downFrame = -1; touchFrame = -1; }
     }
-
-    public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
     public static class Application
     {
@@ -91,23 +84,15 @@ namespace UnityEngine
         }
         public static string loadedLevelName => Engine.CurrentScene;
         public static int loadedLevel => Engine.CurrentSceneIndex;
-        public static bool isPlaying => true;
-        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-        public static int targetFrameRate;
         public static void LoadLevel(string name) => Engine.RequestLoad(name);
         public static void LoadLevel(int index) => Engine.RequestLoad(Engine.SceneName(index));
         public static AsyncOperation LoadLevelAsync(string name) => Engine.RequestLoadAsync(name);
-        public static void Quit() => Engine.Quit();
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
     public static class Screen
     {
         public static int width = 1280, height = 720;
-        public static int sleepTimeout;
     }
-
-    public static class SleepTimeout { public const int NeverSleep = -1; }
 
     public class Camera : Behaviour
     {
@@ -223,13 +208,6 @@ namespace UnityEngine
     }
     public class MeshRenderer : Renderer { }
     public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
-    public class LineRenderer : Renderer
-    {
-        public int positionCount;
-        public void SetPosition(int i, Vector3 p) { }
-        public float startWidth, endWidth;
-    }
-    public class Light : Behaviour { public float intensity = 1f, range = 10f; public Color color = Color.white; }
 
     public class ParticleSystem : Component
     {
@@ -400,30 +378,12 @@ namespace UnityEngine
         public Vector3 center, size = Vector3.one;
         internal override Bounds LocalBounds => new Bounds(center, size);
     }
-    public class SphereCollider : Collider
-    {
-        public Vector3 center; public float radius = 0.5f;
-        internal override Bounds LocalBounds => new Bounds(center, Vector3.one * radius * 2f);
-    }
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center; public float radius = 0.5f, height = 2f;
-        internal override Bounds LocalBounds => new Bounds(center, new Vector3(radius * 2f, height, radius * 2f));
-    }
-    public class MeshCollider : Collider { }
-
-    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
-
     public class Rigidbody : Component
     {
         public Vector3 velocity, angularVelocity;
         public bool useGravity = true, isKinematic;
         public float mass = 1f, drag;
         public void MoveRotation(Quaternion q) => transform.rotation = q;
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void AddForce(Vector3 f) => velocity += f / mass;
-        public void AddForce(Vector3 f, ForceMode m) => velocity += m == ForceMode.VelocityChange ? f : f / mass;
-        public void AddExplosionForce(float force, Vector3 pos, float radius) { }
         public Rigidbody() { Engine.Movers.Add(this); }
         internal override void EngineUpdate()
         {
@@ -454,8 +414,6 @@ namespace UnityEngine
         public int value;
         public static implicit operator int(LayerMask m) => m.value;
         public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-        public static int GetMask(params string[] names) => -1;
-        public static int NameToLayer(string n) => 0;
     }
 
     public static class Physics
@@ -571,15 +529,9 @@ namespace UnityEngine
         /// <summary>Buttons the host has pressed for the next OnGUI pass, by caption.</summary>
         public static readonly HashSet<string> Pressed = new HashSet<string>();
         public static bool Button(string text) => Pressed.Remove(text);
-        public static void Label(string text) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { }
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
@@ -587,15 +539,10 @@ namespace UnityEngine
         public RequireComponent(Type t) { m_Type0 = t; }
         public RequireComponent(Type t, Type u) { m_Type0 = t; m_Type1 = u; }
     }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
-    [AttributeUsage(AttributeTargets.Method)] public sealed class ContextMenu : Attribute { public ContextMenu(string n) { } }
 }
 
 namespace UnityEngine.UI
 {
-    public class Graphic : Behaviour { public Color color = Color.white; }
-    public class Text : Graphic { public string text = ""; }
-    public class Image : Graphic { public Sprite sprite; public float fillAmount = 1f; }
-    public class Button : Behaviour { public bool interactable = true; }
+    /// <summary>The scripts name this namespace but call nothing in it.</summary>
+    public class Text : Behaviour { public string text = ""; }
 }
