@@ -68,6 +68,12 @@ namespace UnityEngine
         /// <summary>Forgets every object, scene and timer: a new run of the player.</summary>
         public static void Reset()
         {
+            // What the old run made is gone, so scripts' cached references read as null.
+            foreach (GameObject g in objects)
+            {
+                g.destroyed = true;
+                foreach (Component c in g.components) c.destroyed = true;
+            }
             objects.Clear(); liveObjects = null; activeObjects = null; liveScripts = null; sceneNames.Clear(); builders.Clear(); toDestroy.Clear(); timedDestroy.Clear();
             Errors.Clear(); clipEvents.Clear(); Movers.Clear(); Physics.Reset(); building = 0; pendingScene = null; pendingAsync = null; CurrentScene = ""; FrameCount = 0;
             Time.Reset(); Input.Reset(); Camera.mainCam = null;

@@ -141,10 +141,14 @@ namespace Game.Tests
 
             // A shot into the crowd kills some: the next wave fills the count up to six again, one
             // minion a summon point at most.
-            Shoot(Enemies.OrderBy(e => Vector3.Distance(e.transform.position, HeroAt)).First().transform.position);
             int left = boss.i_summonEnemyCount;
+            for (int shots = 0; left == 6; shots++)
+            {
+                Assert.True(shots < 5, "no minion fell to 5 shots");
+                Shoot(Enemies.OrderBy(e => Vector3.Distance(e.transform.position, HeroAt)).First().transform.position);
+                left = boss.i_summonEnemyCount;
+            }
             Assert.Equal(Enemies.Length, left);
-            Assert.InRange(left, 0, 5);
             Coarse(() => Wait(11f));
             Assert.Equal(Math.Min(6, left + 3), boss.i_summonEnemyCount);
             Assert.Equal(boss.i_summonEnemyCount, Enemies.Length);

@@ -16,8 +16,6 @@ namespace Game.Tests
 
         public EffectsTests()
         {
-            // Statics outlive a player run here, as they would not in a new player.
-            ((Queue<float>)typeof(ExplosionLimit).GetField("explosionTimes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             Lightning_.LightningBoltScript = null;
         }
 

@@ -20,6 +20,8 @@ namespace Game.Tests
         {
             Directory.CreateDirectory(SaveDir);
             Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", SaveDir);
+            // Statics live as long as the player: a new run starts them empty.
+            ((System.Collections.Generic.Queue<float>)typeof(ExplosionLimit).GetField("explosionTimes", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
             UnityEngine.Random.InitState(1);
             UIManager.CharAbillity_Jewel = 0;
             Engine.FrameStep = 0.02f;
