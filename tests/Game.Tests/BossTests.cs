@@ -170,20 +170,6 @@ namespace Game.Tests
             return knight;
         }
 
-        /// <summary>Runs frames until the hero loses HP in one frame and answers how much (less that frame's regeneration).</summary>
-        static float NextHit(float seconds)
-        {
-            for (float t = 0; t < seconds; t += Engine.FrameStep)
-            {
-                float hp = Hud.CharEnergy_HP;
-                Engine.Step();
-                NoErrors();
-                if (Hud.CharEnergy_HP < hp - 0.5f) return hp - Hud.CharEnergy_HP;
-            }
-            Assert.Fail("no hit in " + seconds + " s");
-            return 0;
-        }
-
         [Fact]
         public void Knight_ChasesTheHero_ItsBreathTakesThirtyAndItsArmTwenty()
         {

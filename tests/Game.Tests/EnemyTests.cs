@@ -26,20 +26,6 @@ namespace Game.Tests
             return Enemies.OrderBy(e => Vector3.Distance(e.transform.position, HeroAt)).First();
         }
 
-        /// <summary>Runs frames until the hero loses HP in one frame and answers how much (less that frame's regeneration).</summary>
-        static float NextHit(float seconds)
-        {
-            for (float t = 0; t < seconds; t += Engine.FrameStep)
-            {
-                float hp = Hud.CharEnergy_HP;
-                Engine.Step();
-                NoErrors();
-                if (Hud.CharEnergy_HP < hp - 0.5f) return hp - Hud.CharEnergy_HP;
-            }
-            Assert.Fail("no hit in " + seconds + " s");
-            return 0;
-        }
-
         /// <summary>The hero steps well away from the fight.</summary>
         static void Retreat()
         {

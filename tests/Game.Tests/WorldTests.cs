@@ -33,6 +33,20 @@ namespace Game.Tests
             Wait(1.2f);
         }
 
+        /// <summary>Runs frames until the hero loses HP in one frame and answers how much (less that frame's regeneration).</summary>
+        protected static float NextHit(float seconds)
+        {
+            for (float t = 0; t < seconds; t += Engine.FrameStep)
+            {
+                float hp = Hud.CharEnergy_HP;
+                Engine.Step();
+                NoErrors();
+                if (Hud.CharEnergy_HP < hp - 0.5f) return hp - Hud.CharEnergy_HP;
+            }
+            Assert.Fail("no hit in " + seconds + " s");
+            return 0;
+        }
+
         protected static Vector3 HeroAt => Hero.transform.position;
         protected static string Music => GameObject.FindWithTag("SoundCenter").GetComponent<AudioSource>().clip.name;
         protected static Enemy_NavMeshMove[] Enemies => UnityEngine.Object.FindObjectsOfType<Enemy_NavMeshMove>();
