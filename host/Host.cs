@@ -59,11 +59,14 @@ namespace GameHost
             return "";
         }
 
-        /// <summary>A finger on a joystick: an angle in degrees (clockwise from up) holds it there, "off" lifts it.</summary>
+        /// <summary>
+        /// A finger on a joystick: an angle in degrees (clockwise from up) holds it there, "off" lifts it.
+        /// The sticks sit under the hero; they are reached while hidden too (a loading page hides them).
+        /// </summary>
         public string Stick(string tag, string arg)
         {
-            GameObject g = GameObject.FindWithTag(tag);
-            EasyJoystick stick = g == null ? null : g.GetComponent<EasyJoystick>();
+            GameObject hero = GameObject.FindWithTag("Player_");
+            EasyJoystick stick = hero == null ? null : hero.GetComponentsInChildren<EasyJoystick>(true).FirstOrDefault(j => j.CompareTag(tag));
             if (stick == null) return "no joystick " + tag;
             if (arg == "off") stick.Release(); else stick.Hold(float.Parse(arg, CultureInfo.InvariantCulture));
             Engine.Step();

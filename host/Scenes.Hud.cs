@@ -50,6 +50,7 @@ namespace GameHost
             GameObject gateways = Obj("GateWayWindow", g);
             var list = ui.CS_GateWay = Make<GateWayList>("GateWayList", gateways);
             list.i_gatewaySizeX = 1; list.i_gatewaySizeY = 12;
+            Button<UI_Window>("Btn_GateWayExit", gateways, b => b.BtnType = UIWindowType.Btn_GateWayExit);
             GameObject item = Obj("GateWayItem");
             item.AddComponent<BoxCollider>().isTrigger = true;
             item.AddComponent<GateWayItem>().UILabel_floor = Make<UILabel>("Floor", item);
@@ -82,6 +83,8 @@ namespace GameHost
             loading.UI_loadingADView.gameObject.AddComponent<BoxCollider>().isTrigger = true;
 
             ui.UI_portal = Make<UISprite>("UI_portal", g, null, false);
+            ui.UI_description = Make<UISprite>("UI_description", g, null, false);
+            Button<UI_SKillDescription_exit>("Description_Exit", ui.UI_description.gameObject);
             Widgets(ui);
             return Prefab(root);
         }
@@ -251,8 +254,7 @@ namespace GameHost
             var book = g.AddComponent<SkillBook>();
             book.UI_name = Make<UISprite>("SkillName_" + type, g);
             book.UI_level = Make<UILabel>("SkillLV_" + type, g);
-            if (i <= (int)UISkillType.Skill_3)
-                book.CS_upgradeBtn = Button<UI_SkillUpgradeBtn>("SkillUpgrade_" + type, g);
+            book.CS_upgradeBtn = Button<UI_SkillUpgradeBtn>("SkillUpgrade_" + type, g);
             if (i == (int)UISkillType.BaseSkill_1 || i == (int)UISkillType.BaseSkill_2)
                 book.GObj_baseSelect = Make<UISprite>("SkillSelect_" + type, g, null, i == (int)UISkillType.BaseSkill_1).gameObject;
             return book;

@@ -10,7 +10,7 @@ public class SkillBook : Root_Common
 {
 	public UISprite				UI_name;		// Skill name.
 	public UILabel				UI_level;		// Skill level.
-	public UI_SkillUpgradeBtn	CS_upgradeBtn;	// Shown while there are points to spend (slots 0-6).
+	public UI_SkillUpgradeBtn	CS_upgradeBtn;	// Shown while there are points to spend.
 	public GameObject			GObj_baseSelect;	// Mark on the base skill in use (slots 0 and 2).
 
 	UISkillType	SkillType;	// Set by Skill_Init / SkillSetting.

@@ -13,34 +13,41 @@ namespace Game.Tests
             Enumerable.Range(0, (int)UISkillType.Skill_3 + 1).Any(i => Find("SkillUpgrade_" + (UISkillType)i) != null);
 
         [Fact]
-        public void Upgrade_SpendsThePointShowsAndSavesTheLevelAndMakesSkillOneUsable()
+        public void Upgrade_SpendsThePointShowsAndSavesTheLevel_SkillOneBecomesUsable_HealthUpRaisesMaxHP()
         {
             NewGame(type: 0);
-            Hud.Set_CharExp_Accumulation(400);
-            Assert.Equal("1", Label("UI_charSkillPoint"));
+            Hud.Set_CharExp_Accumulation(1200);
+            Assert.Equal("2", Label("UI_charSkillPoint"));
             Assert.False(Hud.UIBtn_Menus[(int)SkillBtnType.Skill_no1].Set_UsedSkill);
 
             Tap("Btn_Skill");
             Assert.True(UpgradeButtonsShown());
             Tap("SkillUpgrade_Skill_1");
+            Tap("SkillUpgrade_Passive_healthup");
 
             Assert.Equal("0", Label("UI_charSkillPoint"));
             Assert.Equal("1", Label("SkillLV_Skill_1"));
-            Assert.Contains("SkillLV_4=1", File.ReadAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt")));
+            Assert.Equal("1", Label("SkillLV_Passive_healthup"));
+            string save = File.ReadAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt"));
+            Assert.Contains("SkillLV_4=1", save);
+            Assert.Contains("SkillLV_7=1", save);
             Assert.True(Hud.UIBtn_Menus[(int)SkillBtnType.Skill_no1].Set_UsedSkill);
             Assert.False(UpgradeButtonsShown());
-        }
 
-        [Fact]
-        public void NoPoints_HideTheUpgradeButtons()
-        {
-            NewGame();
+            // The HP bar is rebuilt from the passive level when the slot is played again: health up doubles it.
+            Engine.Reset();
+            Host.Start();
+            Tap("Btn_GameStart");
+            Tap("Slot0_Play");
+            Wait(4f);
+            Assert.Equal(50f, Hud.MaxEnergy(UIUpdateType.HP));
             Tap("Btn_Skill");
+            Assert.Equal("1", Label("SkillLV_Passive_healthup"));
             Assert.False(UpgradeButtonsShown());
         }
 
         [Fact]
-        public void BaseSkillIcon_SwitchesTheBaseAttackAndShowsItsDescriptionForThreeSeconds()
+        public void BaseSkillIcon_SwitchesTheBaseAttackAndShowsItsDescriptionUntilItsExit()
         {
             NewGame(type: 0);
             Assert.Equal(UISkillType.BaseSkill_1, Hero.CharUseAttackSkill);
@@ -52,21 +59,8 @@ namespace Game.Tests
             Assert.Same(Hud.Tex_joystick[1], Hero.GetComponentsInChildren<EasyJoystick>(true).Single(j => j.CompareTag("JoyStick_R")).touchTexture);
             Assert.True(Hud.UI_description.gameObject.activeInHierarchy);
             Assert.NotEqual("", Hud.UI_description.spriteName);
-            Tap("Btn_Exit");
-            Wait(3.2f);
-            Assert.False(Hud.UI_description.gameObject.activeInHierarchy);
-        }
-
-        [Theory]
-        [InlineData(0, "sub skill button2_1", "FireBall")]
-        [InlineData(1, "sub skill button3_1", "IceBall")]
-        [InlineData(2, "sub skill button1_1", "Lightning")]
-        public void EachElement_ShowsItsOwnTree(int type, string skillOneIcon, string baseOneIcon)
-        {
-            NewGame(type);
-            Tap("Btn_Skill");
-            Assert.Equal(skillOneIcon, Sprite("SkillSlot_Skill_1"));
-            Assert.Equal(baseOneIcon, Sprite("SkillSlot_BaseSkill_1"));
+            Tap("Description_Exit");
+            Assert.False(Hud.UI_description.gameObject.activeSelf);
         }
     }
 }

@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>Job 7: the left stick walks the hero; with the right stick held he walks backwards away from the aim.</summary>
-    public class StickTests : Play
+    public class StickTests : WorldPlay
     {
         [Fact]
         public void LeftStick_WalksThatWayRampingUpAndStopsWhenLifted()
@@ -26,6 +26,16 @@ namespace Game.Tests
             Wait(0.5f);
             Assert.Equal(stopped, Hero.transform.position);
             Assert.Equal(0f, Hero.Anim_this.GetFloat("f_speed"));
+
+            // Lifted while the loading page hides the sticks, it lets go: the hero stands after arriving.
+            Host.Do("left 90");
+            Goto("GateWay");
+            Assert.Null(GameObject.FindWithTag("JoyStick_L"));
+            Assert.Equal("", Host.Do("left off"));
+            Arrive("cave1");
+            Vector3 arrived = Hero.transform.position;
+            Wait(0.5f);
+            Assert.Equal(arrived, Hero.transform.position);
         }
 
         [Fact]

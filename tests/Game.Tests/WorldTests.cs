@@ -114,6 +114,17 @@ namespace Game.Tests
             Goto("GateWay");
             Assert.NotNull(Find("GateWayWindow"));
             Assert.Equal(new[] { "1", "2", "3", "4", "5" }, FloorsListed);
+            Assert.Null(GameObject.FindWithTag("JoyStick_L"));
+
+            // Its exit leaves the list with no floor picked: the sticks are back and walk the hero off and on again.
+            Tap("Btn_GateWayExit");
+            Assert.Null(Find("GateWayWindow"));
+            Assert.NotNull(GameObject.FindWithTag("JoyStick_L"));
+            Assert.Equal("", Host.Do("left 90"));
+            Wait(1f);
+            Host.Do("left off");
+            Assert.Equal("Town", Application.loadedLevelName);
+            Goto("GateWay");
             TapFloor(5);
             Assert.Null(Find("GateWayWindow"));
             Arrive("catacomb1");
