@@ -12,12 +12,12 @@ namespace GameHost
     {
         public const string FirstScene = "Title_select";
 
-        /// <summary>Registers the scenes and loads the first one, with a frame so Start runs.</summary>
-        public void Start()
+        /// <summary>Registers the scenes and loads the first one (or the one named), with a frame so Start runs.</summary>
+        public void Start(string scene = FirstScene)
         {
             Engine.Reset();
             Scenes.RegisterAll();
-            Engine.LoadNow(FirstScene);
+            Engine.LoadNow(scene);
             Engine.Step();
         }
 
@@ -38,6 +38,8 @@ namespace GameHost
                 case "show": return Show();
                 case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Engine.Step(); return "";
                 case "gui": GUILayout.Pressed.Add(arg); Engine.Step(); return "";
+                case "touch": return Touch(arg);
+                case "send": return Send(arg);
                 default: return "unknown command: " + line;
             }
         }
@@ -83,7 +85,29 @@ namespace GameHost
             return "";
         }
 
-        /// <summary>What the screen shows: the scene, the active labels and sprites, the hero's state.</summary>
+        /// <summary>A finger on the screen at that object's point (through Camera.main): Input.touches has it, phase Began, for a frame.</summary>
+        public string Touch(string name)
+        {
+            GameObject g = GameObject.Find(name);
+            if (g == null) return "no active object named " + name;
+            if (Camera.main == null) return "no main camera";
+            Input.Tap(Camera.main.WorldToScreenPoint(g.transform.position));
+            Engine.Step();
+            return "";
+        }
+
+        /// <summary>"NAME METHOD": what a button wired in the editor to that object's method does, then a frame.</summary>
+        public string Send(string arg)
+        {
+            int cut = arg.LastIndexOf(' ');
+            GameObject g = cut < 0 ? null : GameObject.Find(arg.Substring(0, cut));
+            if (g == null) return "no active object named " + (cut < 0 ? arg : arg.Substring(0, cut));
+            g.SendMessage(arg.Substring(cut + 1));
+            Engine.Step();
+            return "";
+        }
+
+        /// <summary>What the screen shows: the scene, the active labels and sprites, the hero's state, the log since the last show.</summary>
         public string Show()
         {
             var sb = new StringBuilder();
@@ -99,6 +123,9 @@ namespace GameHost
             foreach (Renderer r in UnityEngine.Object.FindObjectsOfType<Renderer>().Where(r => r.gameObject.layer == Scenes.WallLayer && r.sharedMaterial != null && r.sharedMaterial.color.a < 0.99f))
                 sb.Append("see-through: ").AppendLine(r.name);
             sb.Append(Scenes.HeroState());
+            foreach (string l in Debug.Lines)
+                sb.Append("log: ").AppendLine(l?.Split('\n')[0].TrimEnd());
+            Debug.Lines.Clear();
             foreach (Exception e in Engine.Errors)
                 sb.Append("error: ").Append(e.Message).Append(" at ").AppendLine(e.StackTrace?.Split('\n').FirstOrDefault()?.Trim());
             Engine.Errors.Clear();

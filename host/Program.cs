@@ -1,5 +1,6 @@
-// The start: loads the first scene, then reads one typed command a line from standard input
-// (tap, left, right, goto, wait, show, quit) until the input ends, running frames between them.
+// The start: loads the first scene (or the scene named as the argument), then reads one typed
+// command a line from standard input (tap, left, right, goto, wait, show, key, gui, touch, send,
+// quit) until the input ends, running frames between them.
 using System;
 
 namespace GameHost
@@ -9,7 +10,7 @@ namespace GameHost
         public static int Main(string[] args)
         {
             var host = new Host();
-            host.Start();
+            host.Start(args.Length > 0 ? args[0] : Host.FirstScene);
             Console.WriteLine(host.Show());
             string line;
             while ((line = Console.ReadLine()) != null)

@@ -29,7 +29,8 @@ namespace GameHost
 
         /// <summary>
         /// The hero arrives at (35, 0, -7.4): the floor gateway east of it, the store, ads,
-        /// skill-point reset and gold-trade NPCs north of it, the event dungeon's NPC south.
+        /// skill-point reset and gold-trade NPCs north of it, the event dungeon's NPC south, the
+        /// particle check south-west.
         /// </summary>
         static void Town()
         {
@@ -44,6 +45,7 @@ namespace GameHost
             dungeon.transform.position = new Vector3(35, 0, -17);
             Trigger(dungeon, 2f, 1f);
             dungeon.AddComponent<NPC_EventDungeon>();
+            ParticleCheck(new Vector3(28, 0, -12));
         }
 
         /// <summary>A wall the camera looks through to the hero: it fades while in the way (Test_1Sample).</summary>

@@ -14,6 +14,7 @@ namespace GameHost
         {
             Engine.RegisterScene("Title_select", TitleSelect);
             RegisterWorld();
+            Engine.RegisterScene(SamplesScene, Samples);
         }
 
         /// <summary>The hero's HP, MP and gold as the HUD has them, once a hero is in play.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for the Mesh Exploder asset: Explode breaks the object's look into a fragments object
-// at its place that fades and removes itself after fadeWaitTime + fadeTime; the pieces' flight is
-// the renderer's part.
+// at its place, holding the pieces' mesh in a MeshFilter and DestroyOnFadeCompletion; the pieces
+// fade, and after fadeWaitTime + fadeTime the fragments object is sent FadeCompleted. The pieces'
+// flight and the fade's look are the renderer's part.
 using UnityEngine;
 
 public class MeshExploder : MonoBehaviour
@@ -15,6 +16,14 @@ public class MeshExploder : MonoBehaviour
     {
         GameObject pieces = new GameObject(name + " Fragments");
         pieces.transform.position = transform.position;
-        Destroy(pieces, fadeWaitTime + fadeTime);
+        pieces.AddComponent<MeshFilter>().sharedMesh = new Mesh();
+        pieces.AddComponent<DestroyOnFadeCompletion>();
+        pieces.AddComponent<MeshExplosionFade>().Invoke("FadeEnd", fadeWaitTime + fadeTime);
     }
+}
+
+/// <summary>The fragments' fade: at its end the fragments object is sent FadeCompleted.</summary>
+public class MeshExplosionFade : MonoBehaviour
+{
+    void FadeEnd() => SendMessage("FadeCompleted");
 }

@@ -63,8 +63,10 @@ namespace Game.Tests
             Assert.Equal("1", Label("UI_charSkillPoint"));
             Assert.True(hud.UI_charLVUpImage.enabled);
             Assert.Contains("LV=2", Save());
+            Assert.NotNull(Find("LvUpEffect(Clone)"));
             Wait(1.1f);
             Assert.False(hud.UI_charLVUpImage.enabled);
+            Assert.Null(Find("LvUpEffect(Clone)"));
         }
 
         [Fact]

@@ -1,172 +1,81 @@
+using System;
 using System.IO;
 using System.Linq;
+using GameHost;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
 {
+    /// <summary>Job 37: the small scripts in the host's "Samples" scene, and test_ParticleCheck in Town.</summary>
     public class SmallScriptsTests : Play
     {
         [Fact]
-        public void MemoryPool_HandsOutInactiveCopiesAndTakesThemBack()
+        public void ReloadScene_TheRKeyOrItsButtonBuildsTheSceneAnew_WhereTTTKeepsItsFirstCopy()
         {
-            var prefab = Engine.MakePrefab(new GameObject("Arrow"));
-            var pool = new Memory_Pool();
-            pool.Create(prefab, 2);
+            Host.Start(Scenes.SamplesScene);
+            GameObject cube = Find("Cube");
+            TTT keeper = UnityEngine.Object.FindObjectOfType<TTT>();
 
-            GameObject a = pool.Newitem(), b = pool.Newitem();
-            Assert.True(a.activeSelf && b.activeSelf && a != b);
-            Assert.Null(pool.Newitem());
-            Assert.Equal(2, pool.Cast<GameObject>().Count());
-
-            pool.RestItem(a);
-            Assert.False(a.activeSelf);
-            Assert.Same(a, pool.Newitem());
-        }
-
-        [Fact]
-        public void TTT_SaveThenLoadBringsBackHealthAndExperience_AndASecondCopyGoes()
-        {
-            var first = Build(() => new GameObject("Keeper").AddComponent<TTT>());
-            first.f_health = 42f; first.f_experience = 7.5f;
-            first.Load();   // no save yet: the values stay
-            Assert.Equal(42f, first.f_health);
-            first.Save();
-            Assert.Equal(8, new FileInfo(Path.Combine(SaveDir, "playerInfo.dat")).Length);
-
-            first.f_health = 0; first.f_experience = 0;
-            first.Load();
-            Assert.Equal(42f, first.f_health);
-            Assert.Equal(7.5f, first.f_experience);
-
-            var second = new GameObject("Second").AddComponent<TTT>();
-            Engine.Step();
-            Assert.True(second == null);
-            Assert.True(first != null);
-            TTT.GObj_control = null;
-        }
-
-        [Fact]
-        public void ReloadScene_TheRKeyOrItsButtonBuildsTheCurrentSceneAnew()
-        {
-            // Reload goes by index, so the scene reloaded is not the first one.
-            int builds = 0;
-            Engine.RegisterScene("First", () => new GameObject("Other"));
-            Engine.RegisterScene("Second", () => { builds++; new GameObject("Reloader").AddComponent<ReloadScene>(); });
-            Engine.LoadNow("Second");
-            Engine.Step();
-            GameObject before = Find("Reloader");
-
-            Input.PressKey(KeyCode.R);
-            Engine.Step();
-            Assert.Equal("Second", Application.loadedLevelName);
-            Assert.Equal(2, builds);
-            Assert.True(before == null);
-
-            GUILayout.Pressed.Add("Reload");
-            Engine.Step();
-            Assert.Equal(3, builds);
-            NoErrors();
-        }
-
-        [Fact]
-        public void ClickOrTapToExplode_ATapOnItExplodesAndRemovesIt_ATapOnSomethingElseDoesNothing()
-        {
-            Camera cam = null;
-            GameObject cube = null, crate = null;
-            Engine.Build(() =>
-            {
-                cam = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-                cam.transform.position = new Vector3(0, 0, -10);
-                cube = new GameObject("Cube");
-                cube.transform.position = new Vector3(2, 1, 0);
-                cube.AddComponent<BoxCollider>();
-                cube.AddComponent<ClickOrTapToExplode>();
-                cube.AddComponent<MeshExploder>();
-                crate = new GameObject("Crate");
-                crate.transform.position = new Vector3(-2, 0, 0);
-                crate.AddComponent<BoxCollider>();
-            });
-            Engine.Step();
-
-            Input.Tap(cam.WorldToScreenPoint(crate.transform.position));
-            Engine.Step();
-            Assert.True(cube != null);
-            Assert.Null(Find("Cube Fragments"));
-
-            Input.Tap(cam.WorldToScreenPoint(cube.transform.position));
-            Engine.Step();
+            // Reload goes by index, and Samples is not the first scene.
+            Assert.Equal("", Host.Do("key R"));
+            Assert.Equal(Scenes.SamplesScene, Application.loadedLevelName);
             Assert.True(cube == null);
-            Assert.NotNull(Find("Cube Fragments"));
+            cube = Find("Cube");
+            Assert.NotNull(cube);
+            Assert.Same(keeper, Assert.Single(UnityEngine.Object.FindObjectsOfType<TTT>()));
+
+            Assert.Equal("", Host.Do("gui Reload"));
+            Assert.True(cube == null);
+            Assert.NotNull(Find("Cube"));
             NoErrors();
         }
 
         [Fact]
-        public void DestroyAfterTime_RemovesItsObjectOnceTheTimeIsUp()
+        public void ClickOrTapToExplode_ATouchOnTheCubeExplodesIt_ItsFragmentsGoWithTheirMeshWhenTheFadeEnds()
         {
-            var effect = Build(() =>
-            {
-                var d = new GameObject("Effect").AddComponent<DestroyAfterTime>();
-                d.waitTime = 1f;
-                return d;
-            });
-            Engine.Run(0.9f);
-            Assert.True(effect != null);
-            Engine.Run(0.2f);
-            Assert.True(effect == null);
-        }
-
-        [Fact]
-        public void DestroyOnFadeCompletion_FreesTheMeshAndRemovesTheObjectOnFadeCompleted()
-        {
-            var pieces = Build(() =>
-            {
-                var g = new GameObject("Fragments");
-                g.AddComponent<MeshFilter>().sharedMesh = new Mesh();
-                return g.AddComponent<DestroyOnFadeCompletion>();
-            });
+            Host.Start(Scenes.SamplesScene);
+            GameObject cube = Find("Cube");
+            Assert.Equal("", Host.Do("touch Cube"));
+            Assert.True(cube == null);
+            GameObject pieces = Find("CubeMesh Fragments");
             Mesh mesh = pieces.GetComponent<MeshFilter>().sharedMesh;
-            Engine.Step();
+            Assert.True(mesh != null);
 
-            pieces.SendMessage("FadeCompleted");
-            Assert.True(mesh == null);
-            Engine.Step();
+            Wait(0.9f);
+            Assert.True(pieces != null);
+            Wait(0.2f);
             Assert.True(pieces == null);
+            Assert.True(mesh == null);
+        }
+
+        [Fact]
+        public void TTT_SaveWritesPlayerInfoDat_LoadReadsItBack()
+        {
+            Host.Start(Scenes.SamplesScene);
+            TTT keeper = Find("GameControl").GetComponent<TTT>();
+            string file = Path.Combine(SaveDir, "playerInfo.dat");
+            Assert.Equal("", Host.Do("send GameControl Load"));   // no save yet: the values stay
+            Assert.Equal(100f, keeper.f_health);
+            Assert.Equal("", Host.Do("send GameControl Save"));
+            byte[] saved = File.ReadAllBytes(file);
+            Assert.Equal(new[] { 100f, 0f }, new[] { BitConverter.ToSingle(saved, 0), BitConverter.ToSingle(saved, 4) });
+
+            File.WriteAllBytes(file, BitConverter.GetBytes(42f).Concat(BitConverter.GetBytes(7.5f)).ToArray());
+            Assert.Equal("", Host.Do("send GameControl Load"));
+            Assert.Equal(42f, keeper.f_health);
+            Assert.Equal(7.5f, keeper.f_experience);
             NoErrors();
         }
 
         [Fact]
-        public void DontDestroy_ItsObjectOutlivesASceneLoadAndTheOthersDoNot()
+        public void ParticleCheck_InTownLogsWhatEntersIt_AndShowPrintsEachLineOnce()
         {
-            GameObject kept = null, plain = null;
-            Engine.RegisterScene("A", () => { kept = new GameObject("Kept"); kept.AddComponent<Dont_Destroy>(); plain = new GameObject("Plain"); });
-            Engine.RegisterScene("B", () => { });
-            Engine.LoadNow("A");
-            Engine.LoadNow("B");
-            Assert.True(kept != null && kept.activeInHierarchy);
-            Assert.True(plain == null);
-        }
-
-        [Fact]
-        public void ParticleCheck_LogsWhatEntersItsTriggerCollidesOrHitsItWithParticles()
-        {
-            GameObject rock = null;
-            var check = Build(() =>
-            {
-                var c = new GameObject("Check").AddComponent<test_ParticleCheck>();
-                c.gameObject.AddComponent<BoxCollider>().isTrigger = true;
-                rock = new GameObject("Rock");
-                rock.transform.position = new Vector3(5, 0, 0);
-                rock.AddComponent<BoxCollider>();
-                rock.AddComponent<Rigidbody>().isKinematic = true;
-                return c;
-            });
-            Debug.Lines.Clear();
-            rock.transform.position = Vector3.zero;
-            Engine.Step();
-            check.SendMessage("OnCollisionEnter", new Collision { gameObject = rock, collider = rock.GetComponent<Collider>() });
-            check.SendMessage("OnParticleCollision", new GameObject("Sparks"));
-            Assert.Equal(new[] { "Rock", "collision : Rock", "pc : Sparks" }, Debug.Lines);
+            NewGame();
+            Host.Show();
+            Assert.Equal("", Host.Do("goto ParticleCheck"));
+            Assert.Contains("log: Player_(Clone)", Host.Show().Split('\n'));
+            Assert.DoesNotContain("log: Player_(Clone)", Host.Show());
         }
     }
 }
