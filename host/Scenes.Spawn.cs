@@ -131,13 +131,17 @@ namespace GameHost
             if (shoots) enemy.Trans_AttackPoint = enemy.Trans_AttackPoints[0];
 
             // The hitbox reaches from 0.3 to 2.2 m in front, as far as the longest melee reach
-            // (the spear's 2.5 m attack distance, measured to the hero's middle).
+            // (the spear's 2.5 m attack distance, measured to the hero's middle). The attack clip
+            // swings it out for 0.3 s, so each swing can hit.
             GameObject hand = Obj("Hand", g, "EnemyAttack");
             hand.transform.localPosition = new Vector3(0, 1, 1.25f) * unit;
             hand.AddComponent<MeshRenderer>();
             var hit = hand.AddComponent<BoxCollider>();
             hit.isTrigger = true;
             hit.size = new Vector3(0.8f, 1, 1.9f) * unit;
+            hit.enabled = false;
+            anim.AddClipCurve("is_attack", 1, 0f, hit, true);
+            anim.AddClipCurve("is_attack", 0, 0.3f, hit, false);
             hand.AddComponent<Enemy_Sub_ArmAttack>().Trans_root = g.transform;
 
             enemy.Trans_enemyWeapon = new Transform[System.Enum.GetNames(typeof(Weapon)).Length];

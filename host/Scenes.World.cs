@@ -3,7 +3,7 @@
 // with the objects their scripts read. Each floor is laid out along the line from where the hero
 // enters it to where the hero arrives coming back from the next floor (MoveScene's spawn points):
 // the gate back behind the entry, four spawn rooms and a locked room on the way, a chest and a trap
-// beside the first room, the gate on beyond the far end.
+// beside the first room, a big chest past the locked room, the gate on beyond the far end.
 using System.Linq;
 using UnityEngine;
 using static Root_Common;
@@ -157,9 +157,11 @@ namespace GameHost
         };
 
         /// <summary>
-        /// One floor: Room_1..Room_4 every 12 m from the entry, then Room_Locked (its door, Door,
-        /// shuts when the hero walks in and opens when its enemies are dead), the Chest and the Trap
-        /// beside Room_1, GateWay_Back 5 m behind the entry and GateWay_Next 5 m past the far end.
+        /// One floor: Room_1..Room_4 every 12 m from the entry (Room_2 and Room_4 spawn each enemy
+        /// three times), then Room_Locked (its door, Door, shuts when the hero walks in and opens
+        /// when its enemies are dead), the Chest and the Trap beside Room_1, the BigChest (Big_1..4
+        /// by the floor's number in its area) past Room_Locked, GateWay_Back 5 m behind the entry
+        /// and GateWay_Next 5 m past the far end.
         /// </summary>
         static void Floor(FloorPlan f)
         {
@@ -173,20 +175,21 @@ namespace GameHost
             Gate("GateWay_Back", null, Along(-5), f.Back);
             Gate("GateWay_Next", null, f.Finish + along * 5, f.Next);
             for (int i = 0; i < f.Rooms.Length; i++)
-                SpawnRoom("Room_" + (i + 1), Along(12 * (i + 1)), f.Rooms[i]);
+                SpawnRoom("Room_" + (i + 1), Along(12 * (i + 1)), f.Rooms[i], i % 2 == 1 ? 3 : 1);
             GameObject door = Obj("Door");
             door.transform.position = Along(60 - 4.5f);
             door.AddComponent<BoxCollider>().size = new Vector3(8, 3, 0.5f);
             SpawnRoom("Room_Locked", Along(60), f.Locked).GObj_door = door;
             Chest("Chest", null, FixItemBox.ItemBoxType.ItemBox_Small_1).transform.position = Along(6, 4);
+            BigChest(FixItemBox.ItemBoxType.ItemBox_Big_1 + System.Array.IndexOf(Floors, f) % 4).transform.position = Along(66, 4);
             TrapObject("Trap", null).transform.position = Along(6, -4);
         }
 
         /// <summary>
         /// An Enemy_SpawnArea: an 8 m square trigger with a spawn point per enemy on a 2.5 m ring
-        /// around its centre.
+        /// around its centre, each spawning that many times.
         /// </summary>
-        static Enemy_SpawnArea SpawnRoom(string name, Vector3 at, Spawn[] spawns)
+        static Enemy_SpawnArea SpawnRoom(string name, Vector3 at, Spawn[] spawns, int times = 1)
         {
             GameObject g = Obj(name);
             g.transform.position = at;
@@ -204,8 +207,28 @@ namespace GameHost
                 call.Spawn_EnemyList = each[i].Type;
                 call.Spawn_EnemyClass = each[i].Class;
                 call.is_MagicProtectShield = each[i].Shield;
+                call.i_reSpawnCount = times;
             }
             return area;
+        }
+
+        /// <summary>
+        /// A big chest holds gear: its odds are set in the inspector (is_check_itemPercent_Fix), an
+        /// item box three times in four, else gold; the item's kind and grade keep the game's odds.
+        /// </summary>
+        static GameObject BigChest(FixItemBox.ItemBoxType type)
+        {
+            GameObject g = Chest("BigChest", null, type);
+            var chest = g.GetComponent<FixItemBox>();
+            chest.is_check_itemPercent_Fix = true;
+            chest.i_itemPercent_Gold = 25;
+            chest.i_itemPercent_Item = 75;
+            chest.i_itemPercent_Ring = chest.i_itemPercent_Staff = 40;
+            chest.i_itemPercent_Amulet = 20;
+            chest.i_itemPercent_Normal = 85;
+            chest.i_itemPercent_Rare = 12;
+            chest.i_itemPercent_Epic = 3;
+            return g;
         }
 
         /// <summary>

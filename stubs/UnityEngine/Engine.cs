@@ -289,7 +289,8 @@ namespace UnityEngine
             {
                 if (Time.time < c.at - 1e-5f) continue;
                 clipEvents.Remove(c);
-                if (!c.anim.destroyed && c.anim.gameObject.activeInHierarchy && c.anim.Holds(c.ev)) Send(c.anim.gameObject, c.ev.message, null);
+                if (c.anim.destroyed || !c.anim.gameObject.activeInHierarchy || !c.anim.Holds(c.ev)) continue;
+                if (c.ev.collider != null) c.ev.collider.enabled = c.ev.enable; else Send(c.anim.gameObject, c.ev.message, null);
             }
             foreach (MonoBehaviour m in live)
                 foreach (Coroutine c in m.coroutines.ToArray())

@@ -1,7 +1,7 @@
 // Stand-in for the Unity modules the game touches: Time, Debug, Input, Application, Camera,
-// rendering and audio data holders, ParticleSystem, Animation, Animator (with clip events),
-// NavMeshAgent, colliders, Rigidbody and Physics (trigger overlaps, raycasts), GUILayout and
-// the script attributes. Art is blank: clips, meshes and textures only hold what is read.
+// rendering and audio data holders, ParticleSystem, Animation, Animator (with clip events and
+// curves), NavMeshAgent, colliders, Rigidbody and Physics (trigger overlaps, raycasts), GUILayout
+// and the script attributes. Art is blank: clips, meshes and textures only hold what is read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -280,7 +280,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         [Serializable]
-        public class ClipEvent { public string parameter; public float value; public float delay; public string message; }
+        public class ClipEvent { public string parameter; public float value; public float delay; public string message; public Collider collider; public bool enable; }
 
         public List<ClipEvent> clipEvents = new List<ClipEvent>();
         readonly Dictionary<string, float> values = new Dictionary<string, float>();
@@ -290,6 +290,10 @@ namespace UnityEngine
         /// <summary>For the host's prefabs: setting that parameter to that value plays a clip whose event sends the message.</summary>
         public void AddClipEvent(string parameter, float value, float delay, string message) =>
             clipEvents.Add(new ClipEvent { parameter = parameter, value = value, delay = delay, message = message });
+
+        /// <summary>For the host's prefabs: that clip's curve on a collider's enabled switches it on or off after the delay.</summary>
+        public void AddClipCurve(string parameter, float value, float delay, Collider collider, bool enable) =>
+            clipEvents.Add(new ClipEvent { parameter = parameter, value = value, delay = delay, collider = collider, enable = enable });
 
         void Set(string n, float v)
         {

@@ -44,7 +44,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void Skulls_ChaseTheHeroAndAMeleeHitTakesTwo()
+        public void Skulls_ChaseTheHeroAndEachMeleeSwingInReachTakesTwo()
         {
             Enemy_NavMeshMove skull = EnterRoom("Room_1", 4f);
             float far = Vector3.Distance(skull.transform.position, HeroAt);
@@ -56,6 +56,10 @@ namespace Game.Tests
             WaitUntil(() => Vector3.Distance(skull.transform.position, HeroAt) < 1.1f, 3f, "the skull at arm's length");
             Wait(1f);
             Assert.InRange(Vector3.Distance(skull.transform.position, HeroAt), 0.95f, 1.1f);
+
+            // Standing in reach (the others still on their way), it hits again with each swing.
+            for (int swing = 0; swing < 3; swing++)
+                Assert.InRange(NextHit(0.8f), 1.9f, 2f);
         }
 
         [Fact]

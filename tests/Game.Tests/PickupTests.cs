@@ -48,19 +48,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ItemBox_WalkedOverGoesIntoTheBagWithTheNewItemBlink_AndIsRefusedWhenTheBagIsFull()
+        public void BigChest_DropsAnItemBoxThatWalkedOverGoesIntoTheBagWithTheNewItemBlink_AndIsRefusedWhenTheBagIsFull()
         {
             InCaveOne();
-            Spawner.Spawn_ItemBox(SpawnList.DropItemBox, HeroAt + new Vector3(3, 0, 0), ItemType.Item_RING, ItemGrade.Rare);
-            Wait(0.1f);
+            // The big chest opens as the hero passes; a second later its item box lies beside it.
+            Goto("BigChest");
+            Hero.transform.position += new Vector3(0, 0, -5);
+            Wait(1.1f);
+            Assert.Empty(Object.FindObjectsOfType<Gold_viewDelay>());
             DropItemBox box = Object.FindObjectOfType<DropItemBox>();
-            Hero.transform.position = box.transform.position;
+            Assert.Equal(-1, Items.InventoryItemCount());
+            Goto(box.name);
             Wait(0.3f);
             Assert.Equal(0, Items.InventoryItemCount());
             Assert.True(Hud.IS_NewItemEffect);
             Tap("Btn_Item");
             Assert.False(Hud.IS_NewItemEffect);
-            Assert.StartsWith("ring_R_", Find("InvenSlot_Image").GetComponent<UISprite>().spriteName);
+            Assert.StartsWith("staff_N_", Find("InvenSlot_Image").GetComponent<UISprite>().spriteName);
             Tap("Btn_Exit");
 
             for (int i = 0; i < 8; i++) Items.GetInventory_Item(ItemType.Item_STAFF, ItemGrade.Normal, i);

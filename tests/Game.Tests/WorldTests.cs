@@ -136,7 +136,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SpawnRoom_EnteringShowsTheSpawnEffectsThenTheEnemies_OnlyOnce()
+        public void SpawnRoom_EnteringShowsTheSpawnEffectsThenTheEnemies_OnlyOnce_AndRoomTwoRespawnsThemTwice()
         {
             NewGame();
             Goto("GateWay");
@@ -160,6 +160,24 @@ namespace Game.Tests
             Goto("Room_1");
             Wait(2f);
             Assert.Equal(3, Enemies.Length);
+
+            // Room_2's two archers come back twice, 3 s after each spawn, with the hero gone or not.
+            int Archers() => Enemies.Count(e => e.SpawnType == Root_Common.SpawnList.Enemy_Skull_Archar);
+            Goto("Room_2");
+            Hero.transform.position += new Vector3(0, 0, 60);
+            Wait(1.6f);
+            Assert.Equal(2, Archers());
+            Wait(3f);
+            Assert.Equal(2, Effects.Length);
+            Assert.Equal(2, Archers());
+            Wait(1.5f);
+            Assert.Equal(4, Archers());
+            Wait(4.5f);
+            Assert.Equal(6, Archers());
+            Wait(4.5f);
+            Assert.Empty(Effects);
+            Assert.Equal(6, Archers());
+            Assert.Equal(9, Enemies.Length);
         }
 
         [Fact]
