@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
+using System.IO;
 using DigitalRuby.ThunderAndLightning;
 using UnityEngine;
 using Xunit;
@@ -9,33 +9,12 @@ using static Root_Common;
 namespace Game.Tests
 {
     /// <summary>Jobs 31 and 36: the enemy death explosion, the lightning bolts and the walls the camera fades.</summary>
-    public class EffectsTests : Play
+    public class EffectsTests : WorldPlay
     {
-        static readonly Shader EnemyLook = Shader.Find("Enemy"), Dissolve = Shader.Find("Dissolve");
-        static readonly Texture2D Pattern = new Texture2D(1, 1), FireRamp = new Texture2D(1, 1), IceRamp = new Texture2D(1, 1);
-
         public EffectsTests()
         {
             Lightning_.LightningBoltScript = null;
         }
-
-        /// <summary>An enemy's mesh as its prefab has it: the skinned renderer, the exploder and the dissolve settings.</summary>
-        static ExplosionLimit Enemy(string name, Vector3 at) => Build(() =>
-        {
-            var g = new GameObject(name) { tag = "Enemy" };
-            g.transform.position = at;
-            g.AddComponent<SkinnedMeshRenderer>().material = new Material(EnemyLook);
-            g.AddComponent<MeshExploder>();
-            var explosion = g.AddComponent<ExplosionLimit>();
-            explosion.dissolveShader = Dissolve;
-            explosion.dissolvePattern = Pattern;
-            explosion.dissolvePattern_Color = FireRamp;
-            explosion.dissolvePattern_ColorIce = IceRamp;
-            return explosion;
-        });
-
-        /// <summary>What an enemy's death does: its coroutine waits for the explosion in the hero's element.</summary>
-        static void Die(ExplosionLimit enemy) => enemy.StartCoroutine(enemy.LimitedExplode_Type(Hero.SelectCharSkill, false));
 
         static GameObject[] Fragments() => Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name.EndsWith(" Fragments")).ToArray();
 
@@ -43,18 +22,21 @@ namespace Game.Tests
         public void EnemyDeath_DissolvesInTheHerosElementThenBreaksIntoPiecesThatFadeAndShakesTheCamera()
         {
             NewGame(type: 1);
-            ExplosionLimit enemy = Enemy("Skeleton", new Vector3(2, 0, 3));
-            Material look = enemy.GetComponent<Renderer>().material;
+            Enemy_NavMeshMove skull = IntoRoom("Room_1", 3f);
+            Material look = skull.CS_explosion.GetComponent<Renderer>().material;
+            Shader own = look.shader;
             Transform cam = GameObject.FindWithTag("PlayerCam").transform;
-            Wait(0.5f);
-            Vector3 rest = cam.position;
 
-            Die(enemy);
-            Engine.Step();
+            // The ice hero shoots until the skull dies and starts to dissolve.
+            Assert.Equal("", Host.Do("right " + Toward(skull.transform.position)));
+            WaitUntil(() => look.shader != own, 5f, "the skull's death");
+            Assert.Equal("", Host.Do("right off"));
+            Vector3 died = skull.transform.position;
             float slice = look.GetFloat("_SliceAmount");
             Engine.Step();
-            Assert.Same(Dissolve, look.shader);
-            Assert.Same(IceRamp, look.GetTexture("_BurnRamp"));
+            Assert.Equal("Dissolve", look.shader.name);
+            // The ice dissolve's edge (fire and lightning burn a 0.062 edge).
+            Assert.Equal(0.38f, look.GetFloat("_BurnSize"));
             Assert.True(look.GetFloat("_SliceAmount") > slice, "the dissolve eats into the mesh frame by frame");
             Assert.Empty(Fragments());
 
@@ -62,34 +44,48 @@ namespace Game.Tests
             for (int i = 0; i < 30; i++)
             {
                 Engine.Step();
-                shake = Mathf.Max(shake, Vector3.Distance(cam.position, rest));
+                shake = Mathf.Max(shake, Vector3.Distance(cam.position, HeroAt));
             }
             NoErrors();
             GameObject pieces = Assert.Single(Fragments());
-            Assert.Equal("Skeleton Fragments", pieces.name);
-            Assert.Equal(new Vector3(2, 0, 3), pieces.transform.position);
+            Assert.Equal("Body Fragments", pieces.name);
+            Near(died, pieces.transform.position);
             Assert.True(shake > 0.05f, "the camera shakes");
-            Assert.Same(EnemyLook, look.shader);
+            Assert.Same(own, look.shader);
 
             Wait(1f);
             Assert.Empty(Fragments());
-            Assert.True(Vector3.Distance(cam.position, rest) < 0.001f, "the camera is back in place");
+            Assert.True(Vector3.Distance(cam.position, HeroAt) < 0.001f, "the camera is back in place");
         }
 
         [Fact]
         public void Explosions_AtMostThirtyInTwoSecondsThenMoreAgain()
         {
-            NewGame();
-            ExplosionLimit[] enemies = Enumerable.Range(0, 32).Select(i => Enemy("Enemy" + i, new Vector3(i, 0, 5))).ToArray();
-            foreach (ExplosionLimit e in enemies) Die(e);
+            // A fire hero who has learned Fever, with the MP for it.
+            File.WriteAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt"), "SkillType=0\nLV=10\nSkillLV_6=1\nSkillLV_8=3\n");
+            Host.Start();
+            Tap("Btn_GameStart");
+            Tap("Slot0_Play");
+            Wait(4f);
+            Hud.Invincible = true;
+            SpawnManager spawner = GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>();
+            // 32 skulls close around the hero, all under Fever's meteor.
+            for (int i = 0; i < 32; i++)
+                spawner.Spawn(SpawnList.Enemy_Skull, EnemyClass.EClass_Easy, false, HeroAt + Quaternion.Euler(0, i * 11.25f, 0) * new Vector3(0, 0, 2), 0);
+            Tap("Fever");
+            WaitUntil(() => Fragments().Length > 0, 2f, "the explosions");
             Wait(0.5f);
+            Assert.Empty(Enemies);
             Assert.Equal(30, Fragments().Length);
 
-            Wait(1.6f);
-            // Once the window has passed, the next one waits a frame for each old stamp it drops.
-            Die(Enemy("Late", Vector3.zero));
-            Wait(1f);
-            Assert.Equal("Late Fragments", Assert.Single(Fragments()).name);
+            // Two seconds on, the next kill explodes again.
+            Wait(1.5f);
+            spawner.Spawn(SpawnList.Enemy_Skull, EnemyClass.EClass_Easy, false, HeroAt + new Vector3(5, 0, 0), 0);
+            Assert.Equal("", Host.Do("right 0"));
+            WaitUntil(() => Fragments().Length > 0, 2f, "the late explosion");
+            Assert.Equal("", Host.Do("right off"));
+            Wait(0.1f);
+            Assert.Single(Fragments());
         }
 
         [Fact]
@@ -115,35 +111,16 @@ namespace Game.Tests
         [Fact]
         public void Camera_FadesAWallInTheWayToTheHeroAndBringsItBackAfter()
         {
-            Shader opaque = Shader.Find("Wall"), seeThrough = Shader.Find("Transparent");
-            Material wall = null;
-            Transform cam = null, hero = null;
-            Engine.Build(() =>
-            {
-                hero = new GameObject("Player_") { tag = "Player_" }.transform;
-                var c = new GameObject("Main Camera") { tag = "MainCamera" };
-                c.AddComponent<Camera>();
-                c.transform.position = new Vector3(0, 10, -10);
-                c.transform.LookAt(hero.position);
-                cam = c.transform;
-                var fade = c.AddComponent<Test_1Sample>();
-                fade.distance = 14f;
-                fade.collisionAlphaLayers = 1 << 9;
-                fade.Shader_BG = opaque;
-                fade.Shader_use = seeThrough;
-                var w = new GameObject("Wall") { layer = 9 };
-                w.transform.position = new Vector3(0, 5, -5);
-                w.AddComponent<BoxCollider>().size = new Vector3(4, 4, 1);
-                wall = w.AddComponent<MeshRenderer>().material = new Material(opaque);
-            });
-
-            Wait(0.5f);
-            Assert.Same(seeThrough, wall.shader);
+            // Town's wall stands between the camera and the hero where he arrives.
+            NewGame();
+            Material wall = Find("Wall").GetComponent<Renderer>().material;
+            Assert.Equal("Transparent", wall.shader.name);
             Assert.InRange(wall.color.a, 0.14f, 0.2f);
 
             // The hero walks on and the camera follows: the wall is no longer in the way.
-            hero.position += new Vector3(6, 0, 0);
-            cam.position += new Vector3(6, 0, 0);
+            Assert.Equal("", Host.Do("left 90"));
+            Wait(2f);
+            Assert.Equal("", Host.Do("left off"));
             Wait(1f);
             Assert.True(wall.color.a > 0.99f, "the wall is solid again");
         }

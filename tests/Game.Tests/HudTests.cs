@@ -166,30 +166,21 @@ namespace Game.Tests
             Assert.NotNull(Find("BuffViewWindow"));
             Assert.StartsWith("29", Label("BuffTime_1"));
 
+            // Ten minutes on, a second buff takes the other slot; the first ends at thirty minutes, the second at death.
+            Engine.FrameStep = 0.5f;
+            Wait(600f);
             Tap("JewelBuff_Exp100");
             Tap("JewelBuff_Yes");
             Assert.NotNull(Find("BuffIcon_2"));
-            Die();
-            Wait(0.1f);
-            Assert.Null(Find("BuffIcon_1"));
-            Assert.Null(Find("BuffIcon_2"));
-        }
-
-        [Fact]
-        public void JewelBuff_EndsAfterThirtyMinutes()
-        {
-            NewGame();
-            UIManager.CharAbillity_Jewel = 1;
-            AtNpc(NPC_Menus.Store);
-            Tap("Store_JewelBuff");
-            Tap("JewelBuff_Life100");
-            Tap("JewelBuff_Yes");
-            Engine.FrameStep = 0.5f;
-            Wait(1795f);
+            Wait(1195f);
             Assert.NotNull(Find("BuffIcon_1"));
             Wait(10f);
             Engine.FrameStep = 0.02f;
             Assert.Null(Find("BuffIcon_1"));
+            Assert.NotNull(Find("BuffIcon_2"));
+            Die();
+            Wait(0.1f);
+            Assert.Null(Find("BuffIcon_2"));
         }
 
         [Fact]

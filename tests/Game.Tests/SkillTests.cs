@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -35,28 +34,6 @@ namespace Game.Tests
             Assert.Equal(350f, Hud.CharEnergy_MP);
         }
 
-        /// <summary>
-        /// Into cave 1 and into that room, the hero that far out from its first spawn point; answers
-        /// the nearest enemy once they are there.
-        /// </summary>
-        Enemy_NavMeshMove IntoRoom(string room, float standOff)
-        {
-            Goto("GateWay");
-            Arrive("cave1");
-            Goto(room);
-            Transform point = Find(room).GetComponentInChildren<Enemy_SpawnCall>().transform;
-            Hero.transform.position = point.position + (point.position - Find(room).transform.position).normalized * standOff;
-            WaitUntil(() => Enemies.Length > 0, 2f, "the room's enemies");
-            return Enemies.OrderBy(e => Vector3.Distance(e.transform.position, HeroAt)).First();
-        }
-
-        /// <summary>The stick angle (clockwise from up) that turns the hero toward that point.</summary>
-        static string Toward(Vector3 at)
-        {
-            Vector3 to = at - HeroAt;
-            return (Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg - 90f).ToString(CultureInfo.InvariantCulture);
-        }
-
         /// <summary>Runs frames until MP drops and answers by how much (that frame's regeneration included).</summary>
         static float NextMpDrop(float seconds)
         {
@@ -81,9 +58,9 @@ namespace Game.Tests
             UIManager hud = Hud;
             float all = Enemies.Sum(HP), hp = HP(skull);
 
-            // The ice hero's base attack: three balls spread 15 degrees apart.
+            // The ice hero's base attack: three balls spread 15 degrees apart, for 4 MP at level 1.
             Assert.Equal("", Host.Do("right " + Toward(skull.transform.position)));
-            Assert.Equal(hud.RequestMP_F(SkillName.IceBall), NextMpDrop(0.5f), 0.06f);
+            Assert.Equal(4f, NextMpDrop(0.5f), 0.06f);
             Assert.Equal(3, Flying(SkillName.IceBall).Length);
 
             WaitUntil(() => HP(skull) < hp, 1f, "the ice balls");
@@ -118,8 +95,8 @@ namespace Game.Tests
             Assert.Empty(Flying(SkillName.Lightning));
             float released = hud.CharEnergy_MP;
             Wait(1f);
-            // A second after the release shows the regeneration that ran under the drain.
-            Assert.Equal(hud.RequestMP_F(SkillName.Lightning), drained + hud.CharEnergy_MP - released, 0.2f);
+            // A second after the release shows the regeneration that ran under the drain: 7 MP a second at level 1.
+            Assert.Equal(7f, drained + hud.CharEnergy_MP - released, 0.2f);
 
             hud.Set_UIUpdateType(UIUpdateType.MP, 1 - hud.CharEnergy_MP);
             Assert.False(hud.UI_needMana.enabled);
@@ -138,30 +115,30 @@ namespace Game.Tests
             Enemy_NavMeshMove first = IntoRoom("Room_1", 4f);
             Assert.Equal("", Host.Do("left " + Toward(first.transform.position)));
             Assert.Equal("", Host.Do("left off"));
-            Cast("Skill_no1", UIBtnType.Skill_no1);
+            Cast("Skill_no1", 50);
             Player_Skill wall = Assert.Single(Flying(SkillName.FireWall));
             Near(HeroAt + Hero.transform.forward * 3, wall.transform.position);
             WaitUntil(() => !first.gameObject.activeSelf, 2f, "the first skull burned");
 
             // Skill 2: the ring of fire around the hero burns the archers that come up around him.
             Enemy_NavMeshMove[] archers = ArrivingIn("Room_2", 2);
-            Cast("Skill_no2", UIBtnType.Skill_no2);
+            Cast("Skill_no2", 100);
             WaitUntil(() => archers.All(e => !e.gameObject.activeSelf), 2f, "the archers burned");
 
             // Fever: the meteor burns the locked room's skulls around the hero, and the door opens.
             Enemy_NavMeshMove[] locked = ArrivingIn("Room_Locked", 2);
-            Cast("Fever", UIBtnType.Fever);
+            Cast("Fever", 130);
             WaitUntil(() => locked.All(e => !e.gameObject.activeSelf), 2f, "the locked room's skulls burned");
             Wait(0.1f);
             Assert.Null(Find("Door"));
         }
 
-        /// <summary>A tap on that skill button: its MP goes at once, its cooldown starts, its skill comes with the swing.</summary>
-        void Cast(string button, UIBtnType type)
+        /// <summary>A tap on that skill button: its cost at level 1 goes at once, its cooldown starts, its skill comes with the swing.</summary>
+        void Cast(string button, int cost)
         {
             float mp = Hud.CharEnergy_MP;
             Tap(button);
-            Assert.Equal(Hud.RequestMP(type), mp - Hud.CharEnergy_MP, 0.06f);
+            Assert.Equal(cost, mp - Hud.CharEnergy_MP, 0.06f);
             Assert.True(Fill(button) < 0.1f, button + " cools down");
             Wait(0.9f);
         }
@@ -273,7 +250,8 @@ namespace Game.Tests
             Tap("SkillSlot_BaseSkill_2");
             Tap("Btn_Exit");
             Assert.Equal("", Host.Do("right 0"));
-            Assert.Equal(Hud.RequestMP_F(SkillName.LightningArrow), NextMpDrop(0.5f), 0.06f);
+            // The arrow is BaseSkill_2: 5 MP at level 1 (the held beam's 7 is BaseSkill_1's).
+            Assert.Equal(5f, NextMpDrop(0.5f), 0.06f);
             Assert.Single(Flying(SkillName.LightningArrow));
             float mp = Hud.CharEnergy_MP;
             Wait(0.3f);
@@ -310,7 +288,7 @@ namespace Game.Tests
             Assert.Equal(1f, Fill("Skill_no1"));
             mp = hud.CharEnergy_MP;
             Tap("Skill_no1");
-            Assert.Equal(hud.RequestMP(UIBtnType.Skill_no1), mp - hud.CharEnergy_MP, 0.06f);
+            Assert.Equal(50f, mp - hud.CharEnergy_MP, 0.06f);
         }
 
         // ---- what the skills do to enemies (job 31) ---------------------------------------------

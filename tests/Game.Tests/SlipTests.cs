@@ -1,11 +1,9 @@
-using System.Linq;
-using UnityEngine;
 using Xunit;
 using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>The rules the skill, mana, reward and gateway jobs rest on, where plain slips were mended.</summary>
+    /// <summary>The rules the skill, mana and reward jobs rest on, where plain slips were mended.</summary>
     public class SlipTests : Play
     {
         [Theory]
@@ -39,27 +37,11 @@ namespace Game.Tests
         public void PoisonSkull_HasItsOwnHpExpAndGold()
         {
             NewGame();
-            Assert.True(Hud.EnemyMaxHP(SpawnList.Enemy_Skull_Poison, EnemyClass.EClass_Easy) > 1);
-            Assert.True(Hud.EnemyGold(SpawnList.Enemy_Skull_Poison, EnemyClass.EClass_Easy) > 1);
+            // Its rows in the tables: easy 22 HP, 25 gold, 55 exp.
+            Assert.Equal(22, Hud.EnemyMaxHP(SpawnList.Enemy_Skull_Poison, EnemyClass.EClass_Easy));
+            Assert.Equal(25, Hud.EnemyGold(SpawnList.Enemy_Skull_Poison, EnemyClass.EClass_Easy));
             Hud.EnemyExp(SpawnList.Enemy_Skull_Poison, EnemyClass.EClass_Easy);
-            Assert.True(Hud.CharEnergy_EXP > 1);
-        }
-
-        [Fact]
-        public void GateWayList_GivesEveryButtonOfSeveralColumnsItsPlace()
-        {
-            var list = Build(() =>
-            {
-                var g = new GameObject("GateWayList").AddComponent<GateWayList>();
-                g.i_gatewaySizeX = 2; g.i_gatewaySizeY = 2;
-                GameObject item = new GameObject("GateWayItem");
-                var floor = new GameObject("Floor");
-                floor.transform.SetParent(item.transform);
-                item.AddComponent<GateWayItem>().UILabel_floor = floor.AddComponent<UILabel>();
-                g.Trans_items = Engine.MakePrefab(item).transform;
-                return g;
-            });
-            Assert.All(list.CS_items, i => Assert.NotEqual(Vector3.zero, i.transform.localPosition));
+            Assert.Equal(55f, Hud.CharEnergy_EXP);
         }
     }
 }

@@ -47,6 +47,28 @@ namespace Game.Tests
             return 0;
         }
 
+        /// <summary>
+        /// Into cave 1 and into that room, the hero that far out from its first spawn point; answers
+        /// the nearest enemy once they are there.
+        /// </summary>
+        protected Enemy_NavMeshMove IntoRoom(string room, float standOff)
+        {
+            Goto("GateWay");
+            Arrive("cave1");
+            Goto(room);
+            Transform point = Find(room).GetComponentInChildren<Enemy_SpawnCall>().transform;
+            Hero.transform.position = point.position + (point.position - Find(room).transform.position).normalized * standOff;
+            WaitUntil(() => Enemies.Length > 0, 2f, "the room's enemies");
+            return Enemies.OrderBy(e => Vector3.Distance(e.transform.position, HeroAt)).First();
+        }
+
+        /// <summary>The stick angle (clockwise from up) that turns the hero toward that point.</summary>
+        protected static string Toward(Vector3 at)
+        {
+            Vector3 to = at - HeroAt;
+            return (Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg - 90f).ToString(System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         protected static Vector3 HeroAt => Hero.transform.position;
         protected static string Music => GameObject.FindWithTag("SoundCenter").GetComponent<AudioSource>().clip.name;
         protected static Enemy_NavMeshMove[] Enemies => UnityEngine.Object.FindObjectsOfType<Enemy_NavMeshMove>();
@@ -114,6 +136,8 @@ namespace Game.Tests
             Goto("GateWay");
             Assert.NotNull(Find("GateWayWindow"));
             Assert.Equal(new[] { "1", "2", "3", "4", "5" }, FloorsListed);
+            // The list is one column: each floor's button 100 below the one before.
+            Assert.All(UnityEngine.Object.FindObjectsOfType<GateWayItem>(), i => Assert.Equal(new Vector3(124, 380 - 100 * i.FloorIndex, -10), i.transform.localPosition));
             TapFloor(5);
             Assert.Null(Find("GateWayWindow"));
             Arrive("catacomb1");
@@ -181,8 +205,7 @@ namespace Game.Tests
                 Assert.True(shots < 20, "the skulls outlived 20 shots");
                 Assert.NotNull(Find("Door"));
                 Enemy_NavMeshMove target = Enemies.OrderBy(e => Vector3.Distance(e.transform.position, HeroAt)).First();
-                Vector3 to = target.transform.position - HeroAt;
-                Assert.Equal("", Host.Stick("JoyStick_R", (Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg - 90f).ToString(System.Globalization.CultureInfo.InvariantCulture)));
+                Assert.Equal("", Host.Stick("JoyStick_R", Toward(target.transform.position)));
                 Wait(0.4f);
                 Assert.Equal("", Host.Stick("JoyStick_R", "off"));
                 Wait(0.6f);
