@@ -96,6 +96,8 @@ namespace GameHost
                 sb.Append("exploding: ").AppendLine(t.name.Substring(0, t.name.Length - " Fragments".Length));
             foreach (var bolts in UnityEngine.Object.FindObjectsOfType<DigitalRuby.ThunderAndLightning.LightningBoltScript>().Where(b => b.ActiveBolts.Any()))
                 sb.Append("lightning bolts: ").AppendLine(bolts.ActiveBolts.Count().ToString());
+            foreach (string banner in new[] { "EventDungeon_Success", "EventDungeon_Fail" }.Where(n => GameObject.Find(n) != null))
+                sb.Append("banner: ").AppendLine(banner);
             foreach (Renderer r in UnityEngine.Object.FindObjectsOfType<Renderer>().Where(r => r.gameObject.layer == Scenes.WallLayer && r.sharedMaterial != null && r.sharedMaterial.color.a < 0.99f))
                 sb.Append("see-through: ").AppendLine(r.name);
             sb.Append(Scenes.HeroState());

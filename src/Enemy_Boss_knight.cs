@@ -345,6 +345,9 @@ public class Enemy_Boss_knight : Root_Common
         }
         CS_uiManager.EnemyExp(SpawnType, EClass_Type);
         CS_spawnManager.Spawn_Gold(SpawnList.Gold, CS_uiManager.EnemyGold(SpawnType, EClass_Type), Trans_this.position);
+        // The lucky box's grade follows the boss's class: easy Normal, normal Rare, hard Epic.
+        CS_spawnManager.Spwan_BossDrop((EClass_Type == EnemyClass.EClass_Hard) ? SpawnList.BossDropItemBox_Epic
+            : (EClass_Type == EnemyClass.EClass_Normal) ? SpawnList.BossDropItemBox_Rare : SpawnList.BossDropItemBox_Normal, Trans_this.position);
 
         Trans_this.position = Vector3.one * 1000f;
         CS_spawnManager.RestItem(SpawnList.Enemy_BossKnight, gameObject);

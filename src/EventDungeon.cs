@@ -128,8 +128,8 @@ public class EventDungeon : Root_Common
         int i;
         for (i = 0; i < i_waveLVMAX; i++)
         {
-            // ThisPlay is checked only between main waves. A wave that has started keeps issuing
-            // its spawns, although its delays shrink to a single frame.
+            // A stage stopped during a wave ends here; the wave itself stopped at its next
+            // sub-wave or spawn.
             if (!ThisPlay)
             {
                 yield break;
@@ -161,6 +161,8 @@ public class EventDungeon : Root_Common
         int i;
         for (i = 0; i < i_subWaveLVMAX; i++)
         {
+            // A stopped stage shows no further sub-wave, so its fail banner stays.
+            if (!ThisPlay) yield break;
             // This is the sub-wave number shown on screen, from 1 to 50. For example, wave index 2
             // and sub-wave index 3 give 2 × 5 + 4 = 14.
             CS_uiManager.EventDungeon_UI_WaveLV(i_waveLV * 5 + (i_subWaveLV + 1));
@@ -236,6 +238,8 @@ public class EventDungeon : Root_Common
     ////////////////////////////////////////////////////////// 소환
     IEnumerator Call_Sapwn(SpawnList _spawnType, EnemyClass _EClassType, bool is_stealth, int i_spawnPosPartIndex, int i_posIndex, int i_speed)
     {
+        // A stopped stage places no more enemies.
+        if (!ThisPlay) yield break;
         // Here the enemy is placed before the effect appears. The grouped tools do it the other
         // way round, showing the effect first.
         if (CS_spawnManager.Spawn_return_BOOL(_spawnType, _EClassType, is_stealth, Trans_SpawnPoint[i_spawnPosPartIndex, i_posIndex].position, i_speed, true))
@@ -470,6 +474,10 @@ public class EventDungeon : Root_Common
             }
         }
 
+        // A group still in its spawn effect when the stage stops does not come.
+        if (!ThisPlay)
+            yield break;
+
         // The enemies appear only after their effects are gone. The live count rises once for each
         // spawn that Spawn_return_BOOL reports as successful.
         for (i = 0; i < i_spawnCount; i++)
@@ -532,6 +540,9 @@ public class EventDungeon : Root_Common
                 GObj_effect[i] = null;
             }
         }
+
+        if (!ThisPlay)
+            yield break;
 
         for (i = 0; i < i_spawnCount; i++)
         {

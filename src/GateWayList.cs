@@ -75,15 +75,15 @@ public class GateWayList : Root_Common
     }
 
     /// <summary>
-    /// i_index is the highest unlocked floor counted from 0; floors 1 to i_index+1 are shown, e.g.
-    /// 2 shows three buttons.
+    /// i_index is the highest unlocked floor counted from 0; floors 1 to i_index+1 are shown and the
+    /// rest hidden, e.g. 2 shows three buttons.
     /// </summary>
     public void Init_GateWayList(int i_index)
     {
         i_index++;
-        for(int i = 0; i < i_index; i++)
+        for(int i = 0; i < GateWayListMaxSize(); i++)
         {
-            this.CS_items[i].View_CurFloor(true);
+            this.CS_items[i].View_CurFloor(i < i_index);
         }
     }
 }

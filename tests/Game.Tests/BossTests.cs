@@ -49,14 +49,19 @@ namespace Game.Tests
             Assert.True(balls > 0.99f && Mathf.Abs(balls - Mathf.Round(balls)) < 0.01f, "the bar fell by " + balls + " fireballs");
         }
 
-        /// <summary>Shoots until the boss's bar is hidden, checking the bar each time it falls.</summary>
-        void ShootDown(Transform boss, int maxHP, int shots)
+        /// <summary>
+        /// Shoots until the boss's bar is hidden, checking the bar each time it falls; answers where
+        /// the boss stood at the last shot.
+        /// </summary>
+        Vector3 ShootDown(Transform boss, int maxHP, int shots)
         {
             int falls = 0;
+            Vector3 at = boss.position;
             for (int shot = 0; BarShown; shot++)
             {
                 Assert.True(shot < shots, "the boss outlived " + shots + " shots");
                 float before = Bar.value;
+                at = boss.position;
                 Shoot(boss.position);
                 if (!BarShown || Bar.value == before) continue;
                 Assert.True(Bar.value < before);
@@ -64,6 +69,26 @@ namespace Game.Tests
                 falls++;
             }
             Assert.True(falls > 0, "the bar fell before the boss died");
+            return at;
+        }
+
+        /// <summary>
+        /// The boss's lucky box of that grade stands where it fell (within a step); walked onto, it opens and pays out
+        /// an item box of its grade or the next, which goes into the bag.
+        /// </summary>
+        void LuckyBox(SpawnList grade, Vector3 fell)
+        {
+            FixItemBox box = Object.FindObjectsOfType<FixItemBox>().Single();
+            Assert.Equal(grade + "(Clone)", box.name);
+            Near(fell, box.transform.position, 1f);
+            Goto(box.name);
+            WaitUntil(() => Object.FindObjectOfType<DropItemBox>() != null, 1.5f, "the item box");
+            Assert.False(box.gameObject.activeSelf);
+            DropItemBox item = Object.FindObjectOfType<DropItemBox>();
+            Assert.InRange((int)item.CurItemGrade, grade - SpawnList.BossDropItemBox_Normal, grade - SpawnList.BossDropItemBox_Normal + 1);
+            Hero.transform.position = item.transform.position;
+            Wait(0.3f);
+            Assert.Equal(0, Hero.GetComponent<ItemEffect>().InventoryItemCount());
         }
 
         /// <summary>Runs those steps in frames of 0.05 s.</summary>
@@ -111,11 +136,12 @@ namespace Game.Tests
             }
 
             int gold = Hud.CharAbility_Gold;
-            ShootDown(boss.transform, Hud.EnemyMaxHP(SpawnList.Enemy_BossSummoner, EnemyClass.EClass_Normal), 10);
+            Vector3 fell = ShootDown(boss.transform, Hud.EnemyMaxHP(SpawnList.Enemy_BossSummoner, EnemyClass.EClass_Normal), 10);
             WaitUntil(() => !boss.gameObject.activeSelf, 3f, "the summoner's body to break apart");
             // The minions' own gold may still be on its way: the purse gains at least the boss's.
             int reward = gold + Hud.EnemyGold(SpawnList.Enemy_BossSummoner, EnemyClass.EClass_Normal);
             WaitUntil(() => Hud.CharAbility_Gold >= reward, 4f, "the summoner's gold");
+            LuckyBox(SpawnList.BossDropItemBox_Rare, fell);
         }
 
         [Fact]
@@ -201,10 +227,11 @@ namespace Game.Tests
             int gold = Hud.CharAbility_Gold;
             // The knight's own blows are the other test's; the hero must live to shoot.
             Hud.Invincible = true;
-            ShootDown(knight.transform, maxHP, 6);
+            Vector3 fell = ShootDown(knight.transform, maxHP, 6);
             WaitUntil(() => !knight.gameObject.activeSelf, 3f, "the knight's body to break apart");
             int reward = gold + Hud.EnemyGold(SpawnList.Enemy_BossKnight, EnemyClass.EClass_Easy);
             WaitUntil(() => Hud.CharAbility_Gold == reward, 4f, "the knight's gold");
+            LuckyBox(SpawnList.BossDropItemBox_Normal, fell);
 
             // The pool holds one knight: it is handed out again, whole, as a spawn point would ask.
             SpawnManager spawn = GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>();

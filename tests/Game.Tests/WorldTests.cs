@@ -105,6 +105,7 @@ namespace Game.Tests
         public void Gateway_ListsTheFloorsUpToTheFurthestSeenPlusOne_AndATapLoadsThatFloor()
         {
             File.WriteAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt"), "SkillType=0\nLV=1\nLastSceneIndex=4\n");
+            File.WriteAllText(Path.Combine(SaveDir, "PlayerInfo_1.txt"), "SkillType=1\nLV=1\nLastSceneIndex=1\n");
             Host.Start();
             Tap("Btn_GameStart");
             Tap("Slot0_Play");
@@ -133,6 +134,17 @@ namespace Game.Tests
             Assert.Equal("2", Label("UI_floor"));
             Assert.Equal(4, Hud.LastHaveSeen);
             Assert.Contains("LastSceneIndex=4", File.ReadAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt")));
+
+            // Through the title to slot 1, which has seen two floors: the list shows only those.
+            Hud.Set_UIUpdateType(Root_Common.UIUpdateType.HP, -1000);
+            Wait(1.5f);
+            Tap("Btn_GoTitle");
+            Wait(3f);
+            Tap("Btn_GameStart");
+            Tap("Slot1_Play");
+            Wait(4f);
+            Goto("GateWay");
+            Assert.Equal(new[] { "1", "2" }, FloorsListed);
         }
 
         [Fact]
@@ -243,38 +255,48 @@ namespace Game.Tests
             Assert.InRange(Enemies.Length - dungeon.i_spawnEnemyCount, 0, 1);
             Assert.False(Widget("UI_spawnEnemyCount").enabled);
 
-            // The hero keeps the first sub-waves down; from the fourth on they pile up.
-            while (dungeon.i_subWaveLV < 3)
+            // The hero keeps the first four sub-waves down; from the fifth on they pile up.
+            while (dungeon.i_subWaveLV < 4)
             {
                 foreach (Enemy_NavMeshMove e in Enemies) Burn(e);
                 Coarse(() => Wait(1f));
             }
             Coarse(() =>
             {
-                WaitUntil(() => Enemies.Length >= 70, 40f, "seventy enemies");
+                WaitUntil(() => Enemies.Length >= 70, 20f, "seventy enemies");
                 WaitUntil(() => Widget("UI_spawnEnemyCount").enabled, 1f, "the count's warning");
 
-                // A hundred enemies start the 30 s fail countdown.
-                WaitUntil(() => Shown("UI_eventDungeon_Fail_TimeCount"), 20f, "a hundred enemies");
-                Assert.True(dungeon.i_spawnEnemyCount >= 100);
-                Assert.Equal("30", Label("UI_eventDungeon_Fail_TimeCount"));
-                float failing = Time.time;
-
-                // Meanwhile wave 1 ends, with its reward chest at its place in the middle area.
+                // Wave 1 ends, with its reward chest at its place in the middle area.
                 Vector3 chestPlace = Find("SpawnArea_4").transform.GetChild(6).position;
                 WaitUntil(() => dungeon.i_waveLV == 1, 30f, "the end of wave 1");
                 Wait(0.1f);
                 FixItemBox chest = UnityEngine.Object.FindObjectsOfType<FixItemBox>().Single();
                 Assert.Equal("BossDropItemBox_Normal(Clone)", chest.name);
                 Near(chestPlace, chest.transform.position);
+
+                // In wave 2 a hundred enemies start the 30 s fail countdown.
+                WaitUntil(() => Shown("UI_eventDungeon_Fail_TimeCount"), 40f, "a hundred enemies");
+                Assert.True(dungeon.i_spawnEnemyCount >= 100);
+                Assert.Equal("30", Label("UI_eventDungeon_Fail_TimeCount"));
+                float failing = Time.time;
                 Assert.Null(Find("EventDungeon_Fail"));
 
-                // At the countdown's end the fail banner shows and the tomb is cleared.
+                // At the countdown's end, mid-wave, the fail banner shows and the tomb is cleared.
                 WaitUntil(() => Find("EventDungeon_Fail") != null, 32f, "the fail banner");
                 Assert.InRange(Time.time - failing, 29.5f, 31.5f);
+                Assert.Equal(1, dungeon.i_waveLV);
+                Assert.InRange(dungeon.i_subWaveLV, 0, 3);
                 Assert.Null(Find("EventDungeon_Success"));
                 Assert.False(dungeon.ThisPlay);
                 Wait(0.1f);
+                Assert.Empty(Enemies);
+
+                // The running wave stops there: no next sub-wave's number over the banner, no enemy more.
+                Wait(1.5f);
+                Assert.NotNull(Find("EventDungeon_Fail"));
+                Assert.Null(Find("UI_waveLV"));
+                Wait(20f);
+                Assert.Empty(Effects);
                 Assert.Empty(Enemies);
             });
         }
