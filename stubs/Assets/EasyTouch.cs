@@ -5,7 +5,6 @@ using UnityEngine;
 
 public class MovingJoystick
 {
-    public string joystickName;
     public EasyJoystick joystick;
     public Vector2 joystickAxis;
 
@@ -47,7 +46,7 @@ public class EasyJoystick : MonoBehaviour
     void Send(string message)
     {
         if (receiverGameObject == null || !receiverGameObject.activeInHierarchy) return;
-        receiverGameObject.SendMessage(message, new MovingJoystick { joystickName = JoystickName, joystick = this, joystickAxis = axis },
+        receiverGameObject.SendMessage(message, new MovingJoystick { joystick = this, joystickAxis = axis },
             SendMessageOptions.DontRequireReceiver);
     }
 }

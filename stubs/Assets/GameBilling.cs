@@ -7,10 +7,9 @@ using UnityEngine;
 public static class GameBillingManagerExample
 {
     static bool nextPaid;
-    public static bool IsInited { get; private set; }
     public static string LastAnswer { get; private set; }
 
-    public static void init() { IsInited = true; }
+    public static void init() { }
 
     public static void AnswerPaidForTest() { nextPaid = true; }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class MeshExploder : MonoBehaviour
 {
-    public enum ExplosionType { Visual, Physics }
+    public enum ExplosionType { Visual }
 
     public ExplosionType type = ExplosionType.Visual;
     public bool useGravity = true;

@@ -9,8 +9,6 @@ public class UIAtlas : MonoBehaviour { }
 public class UIWidget : MonoBehaviour
 {
     public Color color = Color.white;
-    public int depth;
-    public float alpha { get => color.a; set => color.a = value; }
 }
 
 public class UILabel : UIWidget
@@ -33,15 +31,8 @@ public class UISlider : MonoBehaviour
 public class UIPanel : MonoBehaviour
 {
     public Vector2 clipOffset;
-    public float alpha = 1f;
 }
 
-public class UIGrid : MonoBehaviour
-{
-    public void Reposition() { }
-}
+public class UIGrid : MonoBehaviour { }
 
-public class UIScrollView : MonoBehaviour
-{
-    public void ResetPosition() { }
-}
+public class UIScrollView : MonoBehaviour { }

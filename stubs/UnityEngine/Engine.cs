@@ -151,7 +151,7 @@ namespace UnityEngine
             try
             {
                 object r = m.Invoke(c, args);
-                if (r is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e, null);
+                if (r is IEnumerator e && c is MonoBehaviour mb) StartCoroutine(mb, e);
             }
             catch (TargetInvocationException ex) { LogError(ex.InnerException); }
             return true;
@@ -173,9 +173,9 @@ namespace UnityEngine
 
         // ---- coroutines ---------------------------------------------------------------------------
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine { owner = owner, root = routine, methodName = methodName };
+            var c = new Coroutine { owner = owner };
             if (routine == null) { c.done = true; return c; }
             if (!owner.gameObject.activeInHierarchy)
             {
@@ -239,7 +239,7 @@ namespace UnityEngine
             }
         }
 
-        public sealed class Invocation { public string method; public float at, repeat; }
+        public sealed class Invocation { public string method; public float at; }
 
         static readonly List<(Animator anim, Animator.ClipEvent ev, float at)> clipEvents = new List<(Animator, Animator.ClipEvent, float)>();
         internal static void Schedule(Animator a, Animator.ClipEvent e, float at) => clipEvents.Add((a, e, at));
@@ -282,7 +282,7 @@ namespace UnityEngine
                 foreach (Invocation i in m.invokes.ToArray())
                 {
                     if (m.destroyed || !m.gameObject.activeInHierarchy || Time.time < i.at - 1e-5f) continue;
-                    if (i.repeat > 0) i.at += i.repeat; else m.invokes.Remove(i);
+                    m.invokes.Remove(i);
                     Call(m, i.method);
                 }
             foreach (var c in clipEvents.ToArray())
@@ -482,8 +482,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal readonly List<Coroutine> waiters = new List<Coroutine>();
         internal bool done;

@@ -13,15 +13,10 @@ namespace UnityEngine
     {
         public static float timeScale = 1f;
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float time { get; private set; }
-        public static float unscaledTime => realtimeSinceStartup;
         public static float realtimeSinceStartup { get; private set; }
-        public static float fixedDeltaTime = 0.02f;
-        public static int frameCount => Engine.FrameCount;
         internal static void Advance(float step)
         {
-            unscaledDeltaTime = step;
             deltaTime = step * timeScale;
             time += deltaTime;
             realtimeSinceStartup += step;
@@ -33,23 +28,16 @@ namespace UnityEngine
     {
         /// <summary>Where the log goes; the host prints it, tests may read it.</summary>
         public static readonly List<string> Lines = new List<string>();
-        public static bool Echo;
-        static void Write(string s) { Lines.Add(s); if (Lines.Count > 2000) Lines.RemoveAt(0); if (Echo) Console.WriteLine(s); }
+        static void Write(string s) { Lines.Add(s); if (Lines.Count > 2000) Lines.RemoveAt(0); }
         public static void Log(object message) => Write(message?.ToString());
-        public static void Log(object message, Object context) => Write(message?.ToString());
-        public static void LogWarning(object message) => Write("Warning: " + message);
         public static void LogError(object message) => Write("Error: " + message);
-        public static void LogException(Exception ex) => Write("Exception: " + ex);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
     }
 
-    public enum KeyCode { None, R = 114, Escape = 27, Space = 32 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { R = 114 }
+    public enum TouchPhase { Began }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public TouchPhase phase;
     }
@@ -84,7 +72,6 @@ namespace UnityEngine
         }
         public static string loadedLevelName => Engine.CurrentScene;
         public static int loadedLevel => Engine.CurrentSceneIndex;
-        public static void LoadLevel(string name) => Engine.RequestLoad(name);
         public static void LoadLevel(int index) => Engine.RequestLoad(Engine.SceneName(index));
         public static AsyncOperation LoadLevelAsync(string name) => Engine.RequestLoadAsync(name);
     }
@@ -97,7 +84,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         internal static Camera mainCam;
-        public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f, orthographicSize = 5f, depth;
+        public float fieldOfView = 60f, orthographicSize = 5f;
         public bool orthographic;
         public TransparencySortMode transparencySortMode;
         public static Camera main
@@ -132,7 +119,7 @@ namespace UnityEngine
         }
     }
 
-    public enum TransparencySortMode { Default, Perspective, Orthographic }
+    public enum TransparencySortMode { Orthographic }
 
     // ---- rendering data (art is blank) ------------------------------------------------------------
 
@@ -141,13 +128,11 @@ namespace UnityEngine
         public static Shader Find(string name) => new Shader { name = name };
     }
 
-    public class Texture : Object { public int width, height; }
+    public class Texture : Object { }
     public class Texture2D : Texture
     {
-        public Texture2D() { }
-        public Texture2D(int w, int h) { width = w; height = h; }
+        public Texture2D(int w, int h) { }
     }
-    public class Sprite : Object { }
 
     public class Material : Object
     {
@@ -159,34 +144,16 @@ namespace UnityEngine
         public Texture mainTexture;
         public void SetFloat(string n, float v) => props[n] = v;
         public float GetFloat(string n) => props.TryGetValue(n, out object v) ? (float)v : 0f;
-        public void SetColor(string n, Color v) { props[n] = v; if (n == "_Color") color = v; }
-        public Color GetColor(string n) => props.TryGetValue(n, out object v) ? (Color)v : color;
         public void SetTexture(string n, Texture t) { props[n] = t; if (n == "_MainTex") mainTexture = t; }
-        public Texture GetTexture(string n) => props.TryGetValue(n, out object v) ? (Texture)v : null;
-        public bool HasProperty(string n) => true;
         public void SetTextureOffset(string n, Vector2 offset) => props[n + "_Offset"] = offset;
     }
 
-    public class Mesh : Object
-    {
-        public Vector3[] vertices = new Vector3[0];
-        public Vector3[] normals = new Vector3[0];
-        public Vector2[] uv = new Vector2[0];
-        public int[] triangles = new int[0];
-        public Bounds bounds;
-        public int subMeshCount = 1;
-        public int[] GetTriangles(int sub) => triangles;
-        public void SetTriangles(int[] t, int sub) { triangles = t; }
-        public void RecalculateNormals() { }
-        public void RecalculateBounds() { }
-    }
+    public class Mesh : Object { }
 
-    public class MeshFilter : Component { public Mesh sharedMesh; public Mesh mesh { get => sharedMesh ??= new Mesh(); set => sharedMesh = value; } }
+    public class MeshFilter : Component { public Mesh sharedMesh; }
 
     public class Renderer : Component
     {
-        [SerializeField] bool m_Enabled = true;
-        public bool enabled { get => m_Enabled; set => m_Enabled = value; }
         public Material sharedMaterial;
         bool instanced;
         /// <summary>As in Unity, the first read gives this renderer its own copy of the shared material.</summary>
@@ -204,34 +171,19 @@ namespace UnityEngine
             get => new[] { material };
             set { if (value.Length > 0) material = value[0]; }
         }
-        public Bounds bounds => new Bounds(transform.position, transform.lossyScale);
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { public Mesh sharedMesh; }
+    public class SkinnedMeshRenderer : Renderer { }
 
     public class ParticleSystem : Component
     {
         bool playing;
-        public float startSize = 1f, startLifetime = 1f, startSpeed = 1f, duration = 1f;
-        public Color startColor = Color.white;
-        public bool loop = true;
+        public float startSize = 1f;
         /// <summary>Collision module with "send collision messages": while playing, the particles touch whatever overlaps this object's collider.</summary>
         public bool sendCollisionMessages;
         public bool isPlaying => playing;
         public void Play() { playing = true; }
-        public void Play(bool withChildren) { playing = true; }
         public void Stop() { playing = false; }
-        public void Stop(bool withChildren) { playing = false; }
-        public void Clear() { }
-        public void Emit(int count) { }
-        public MainModule main => new MainModule(this);
-        public struct MainModule
-        {
-            readonly ParticleSystem ps;
-            public MainModule(ParticleSystem ps) { this.ps = ps; }
-            public float startSizeMultiplier { get => ps.startSize; set => ps.startSize = value; }
-            public bool loop { get => ps.loop; set => ps.loop = value; }
-        }
     }
 
     // ---- audio ---------------------------------------------------------------------------------
@@ -247,17 +199,10 @@ namespace UnityEngine
     {
         float startedAt = -1f;
         public AudioClip clip;
-        public float volume = 1f, pitch = 1f;
-        public bool loop, mute, playOnAwake;
-        public float time => isPlaying ? Time.time - startedAt : 0f;
+        public float volume = 1f;
+        public bool loop;
         public bool isPlaying => startedAt >= 0f && clip != null && (loop || Time.time - startedAt < clip.length);
         public void Play() { startedAt = Time.time; }
-        public void Stop() { startedAt = -1f; }
-        public void Pause() { startedAt = -1f; }
-        /// <summary>The clips played as one-shots, in order: what a listener would hear.</summary>
-        public readonly List<AudioClip> oneShots = new List<AudioClip>();
-        public void PlayOneShot(AudioClip c) => oneShots.Add(c);
-        public void PlayOneShot(AudioClip c, float volumeScale) => oneShots.Add(c);
     }
 
     // ---- animation -----------------------------------------------------------------------------
@@ -265,10 +210,8 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         public bool isPlaying { get; private set; }
-        public string playing;
         public AnimationClip clip;
         public bool Play() { isPlaying = true; return true; }
-        public bool Play(string n) { playing = n; isPlaying = true; return true; }
         public void Stop() { isPlaying = false; }
     }
 
@@ -284,8 +227,6 @@ namespace UnityEngine
 
         public List<ClipEvent> clipEvents = new List<ClipEvent>();
         readonly Dictionary<string, float> values = new Dictionary<string, float>();
-        public float speed = 1f;
-        public RuntimeAnimatorController runtimeAnimatorController;
 
         /// <summary>For the host's prefabs: setting that parameter to that value plays a clip whose event sends the message.</summary>
         public void AddClipEvent(string parameter, float value, float delay, string message) =>
@@ -309,11 +250,7 @@ namespace UnityEngine
         public bool GetBool(string n) => values.TryGetValue(n, out float v) && v != 0f;
         public void SetFloat(string n, float v) => Set(n, v);
         public float GetFloat(string n) => values.TryGetValue(n, out float v) ? v : 0f;
-        public void SetInteger(string n, int v) => Set(n, v);
-        public int GetInteger(string n) => (int)GetFloat(n);
-        public void Play(string state) { }
     }
-    public class RuntimeAnimatorController : Object { }
     public class AnimationClip : Object { public float length; }
 
     // ---- navigation ------------------------------------------------------------------------------
@@ -323,30 +260,24 @@ namespace UnityEngine
     {
         Vector3 dest;
         bool hasPath;
-        public float speed = 3.5f, angularSpeed = 120f, acceleration = 8f, stoppingDistance, radius = 0.5f;
-        public bool updateRotation = true, isStopped;
-        public Vector3 velocity { get; private set; }
+        public float speed = 3.5f, stoppingDistance;
+        public bool isStopped;
         public Vector3 destination { get => dest; set => SetDestination(value); }
         public bool SetDestination(Vector3 d) { dest = d; hasPath = true; return true; }
         public float remainingDistance => hasPath ? Vector3.Distance(Flat(transform.position), Flat(dest)) : 0f;
-        public bool hasPathNow => hasPath;
         public void Stop() { isStopped = true; }
         public void Resume() { isStopped = false; }
-        public void ResetPath() { hasPath = false; }
-        public bool Warp(Vector3 p) { transform.position = p; return true; }
         static Vector3 Flat(Vector3 v) => new Vector3(v.x, 0, v.z);
         public NavMeshAgent() { Engine.Movers.Add(this); }
         /// <summary>An agent that comes back on is placed anew: no path, not stopped.</summary>
         void OnEnable() { isStopped = false; hasPath = false; }
         internal override void EngineUpdate()
         {
-            velocity = Vector3.zero;
             if (!enabled || !hasPath || isStopped) return;
             Vector3 pos = transform.position, to = new Vector3(dest.x, pos.y, dest.z);
             if (Vector3.Distance(pos, to) <= stoppingDistance) return;
             Vector3 next = Vector3.MoveTowards(pos, to, speed * Time.deltaTime);
-            if (Time.deltaTime > 0) velocity = (next - pos) / Time.deltaTime;
-            if (updateRotation && (to - pos).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(to - pos);
+            if ((to - pos).sqrMagnitude > 1e-6f) transform.rotation = Quaternion.LookRotation(to - pos);
             transform.position = next;
         }
     }
@@ -358,7 +289,6 @@ namespace UnityEngine
         [SerializeField] bool m_Enabled = true;
         public bool enabled { get => m_Enabled; set { m_Enabled = value; Engine.Version++; } }
         public bool isTrigger;
-        public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
         internal virtual Bounds LocalBounds => new Bounds(Vector3.zero, Vector3.one);
         public Bounds bounds
         {
@@ -373,7 +303,7 @@ namespace UnityEngine
         {
             hit = default;
             if (!bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
-            hit = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d) };
+            hit = new RaycastHit { collider = this, distance = d };
             return true;
         }
     }
@@ -384,9 +314,8 @@ namespace UnityEngine
     }
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity;
+        public Vector3 velocity;
         public bool useGravity = true, isKinematic;
-        public float mass = 1f, drag;
         public void MoveRotation(Quaternion q) => transform.rotation = q;
         public Rigidbody() { Engine.Movers.Add(this); }
         internal override void EngineUpdate()
@@ -400,16 +329,12 @@ namespace UnityEngine
     {
         public Collider collider;
         public float distance;
-        public Vector3 point, normal;
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
 
     public class Collision
     {
-        public GameObject gameObject;
         public Collider collider;
-        public Transform transform => gameObject?.transform;
     }
 
     [Serializable]
@@ -431,7 +356,6 @@ namespace UnityEngine
         }
         static readonly SamePair same = new SamePair();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>(same);
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
         internal static void Reset() { touching.Clear(); active = null; }
 
         static Collider[] active;
@@ -522,8 +446,6 @@ namespace UnityEngine
             hit = all.FirstOrDefault();
             return all.Length > 0;
         }
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) =>
-            RaycastAll(new Ray(origin, direction), maxDistance).Length > 0;
     }
 
     // ---- immediate GUI and attributes --------------------------------------------------------------
@@ -539,14 +461,13 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1;
+        public Type m_Type0;
         public RequireComponent(Type t) { m_Type0 = t; }
-        public RequireComponent(Type t, Type u) { m_Type0 = t; m_Type1 = u; }
     }
 }
 
 namespace UnityEngine.UI
 {
     /// <summary>The scripts name this namespace but call nothing in it.</summary>
-    public class Text : Behaviour { public string text = ""; }
+    public class Text : Behaviour { }
 }
