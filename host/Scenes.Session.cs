@@ -73,7 +73,6 @@ namespace GameHost
             foreach (string tag in new[] { "JoyStick_L", "JoyStick_R" })
             {
                 var stick = Make<EasyJoystick>(tag, sticks, tag);
-                stick.JoystickName = tag;
                 stick.receiverGameObject = g;
             }
             return Prefab(g);

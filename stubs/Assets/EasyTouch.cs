@@ -18,7 +18,6 @@ public class MovingJoystick
 
 public class EasyJoystick : MonoBehaviour
 {
-    public string JoystickName = "";
     public GameObject receiverGameObject;
     public Texture2D touchTexture;
     bool held;
