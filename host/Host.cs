@@ -34,9 +34,13 @@ namespace GameHost
                 case "left": return Stick("JoyStick_L", arg);
                 case "right": return Stick("JoyStick_R", arg);
                 case "goto": return Goto(arg);
-                case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); return "";
+                case "wait":
+                    if (!float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) return "not a number: " + arg;
+                    Wait(seconds); return "";
                 case "show": return Show();
-                case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg)); Engine.Step(); return "";
+                case "key":
+                    if (!Enum.TryParse(arg, out KeyCode key)) return "no key named " + arg;
+                    Input.PressKey(key); Engine.Step(); return "";
                 case "gui": GUILayout.Pressed.Add(arg); Engine.Step(); return "";
                 case "touch": return Touch(arg);
                 case "send": return Send(arg);
@@ -54,7 +58,7 @@ namespace GameHost
         {
             string[] parts = name.Split('#');
             GameObject g = parts.Length == 1 ? GameObject.Find(name)
-                : GameObject.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => o.name == parts[0]).ElementAtOrDefault(int.Parse(parts[1]));
+                : GameObject.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(o => o.name == parts[0]).ElementAtOrDefault(int.TryParse(parts[1], out int i) ? i : -1);
             if (g == null) return "no active object named " + name;
             g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
             Engine.Step();
@@ -70,7 +74,9 @@ namespace GameHost
             GameObject hero = GameObject.FindWithTag("Player_");
             EasyJoystick stick = hero == null ? null : hero.GetComponentsInChildren<EasyJoystick>(true).FirstOrDefault(j => j.CompareTag(tag));
             if (stick == null) return "no joystick " + tag;
-            if (arg == "off") stick.Release(); else stick.Hold(float.Parse(arg, CultureInfo.InvariantCulture));
+            if (arg == "off") stick.Release();
+            else if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float angle)) stick.Hold(angle);
+            else return "not an angle: " + arg;
             Engine.Step();
             return "";
         }

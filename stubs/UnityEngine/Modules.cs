@@ -294,9 +294,17 @@ namespace UnityEngine
         {
             get
             {
+                // The world box enclosing the turned and scaled box: each half axis, turned, adds its reach on every world axis.
                 Bounds l = LocalBounds;
-                Vector3 s = transform.lossyScale;
-                return new Bounds(transform.TransformPoint(l.center), new Vector3(Math.Abs(l.size.x * s.x), Math.Abs(l.size.y * s.y), Math.Abs(l.size.z * s.z)));
+                Vector3 c = transform.TransformPoint(l.center), size = Vector3.zero;
+                for (int i = 0; i < 3; i++)
+                {
+                    Vector3 half = Vector3.zero;
+                    half[i] = l.extents[i];
+                    Vector3 w = transform.TransformPoint(l.center + half) - c;
+                    size += new Vector3(Math.Abs(w.x), Math.Abs(w.y), Math.Abs(w.z)) * 2;
+                }
+                return new Bounds(c, size);
             }
         }
         public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)

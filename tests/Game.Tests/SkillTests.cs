@@ -307,6 +307,23 @@ namespace Game.Tests
             Assert.InRange(Time.time - first, 0.5f, 0.56f);
         }
 
+        /// <summary>The beam's box is turned with the hero: a skull 4 m off is reached along either world axis.</summary>
+        [Fact]
+        public void HeldBeam_ReachesAsFarAimedAlongEitherWorldAxis()
+        {
+            NewGame(type: 2);
+            Enemy_NavMeshMove skull = IntoRoom("Room_1", 2f);
+            foreach (Vector3 side in new[] { Vector3.right, Vector3.forward })
+            {
+                float hp = HP(skull);
+                Hero.transform.position = skull.transform.position - side * 4f;
+                Assert.Equal("", Host.Do("right " + Toward(skull.transform.position)));
+                WaitUntil(() => HP(skull) < hp, 0.3f, "the beam 4 m ahead");
+                Assert.Equal("", Host.Do("right off"));
+                Wait(0.5f);
+            }
+        }
+
         /// <summary>Enemy_Hit is what a skill's collider or particles call on the enemy they touch.</summary>
         [Fact]
         public void Shields_TheMagicShieldThenTheShieldEachTakeAWholeHitBeforeTheHp()
