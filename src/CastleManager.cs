@@ -267,6 +267,12 @@ public class CastleManager : Root_Common {
 
         f_delayTime = 2;
 
+        yield return StartCoroutine(Castle_OrdealRandomSpawn(30));
+        if (!ThisPlay)
+        {
+            yield break;
+        }
+
         yield return StartCoroutine(EventDungeon_Delay(f_delayTime));
 
         // The last phase is not waited on; it lasts 300 seconds or until ThisPlay goes false.

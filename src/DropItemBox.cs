@@ -74,8 +74,8 @@ public class DropItemBox : Root_Common
             if (CS_uiManager.CharAbillity_AddBag == 1)  // 가방확장하기
                 i_bagSize = 18;
 
-            // Requires at least two free slots: with 9 slots the pickup is refused once 8 are
-            // filled.
+            // InventoryItemCount is the count less one, so with 9 slots the pickup is refused once
+            // all 9 are filled.
             if (CS_itemEffect.InventoryItemCount() + 1 >= i_bagSize)
                 return;
 

@@ -70,15 +70,14 @@ public class DropPotion : Root_Common
 	
 	void Rest_Item()
 	{
-		// True (blue) adds to the HP stock and false (red) to MP, the reverse of the red/blue
-		// convention noted above.
+		// True (blue) adds to the MP stock and false (red) to HP.
 		if (is_CurrentPotionType)
 		{
-			CS_uiManager.PotionCenter(true, UIUpdateType.HP, i_potionCount);
+			CS_uiManager.PotionCenter(true, UIUpdateType.MP, i_potionCount);
 		}
 		else
 		{
-			CS_uiManager.PotionCenter(true, UIUpdateType.MP, i_potionCount);
+			CS_uiManager.PotionCenter(true, UIUpdateType.HP, i_potionCount);
 		}
 
 		

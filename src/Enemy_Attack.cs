@@ -66,6 +66,10 @@ public class Enemy_Attack : Root_Common
 	{
 		// Order can run before Awake on a freshly pooled object, so the references are resolved
 		// again here.
+		if( Trans_this == null )
+		{
+			Trans_this = this.transform;
+		}
 		if( CS_uiMaster == null )
 		{
 			CS_uiMaster = GameObject.FindWithTag("UIManager").GetComponent<UIManager>();

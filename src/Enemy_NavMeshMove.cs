@@ -662,12 +662,13 @@ public class Enemy_NavMeshMove : Root_Common
 		}
 	}
     /// <summary>
-    /// Returns the player position scaled by the current distance to the player. For example, with
-    /// the player at (2,0,1) and a distance of 3, it returns (6,0,3).
+    /// Returns the point as far beyond the enemy, away from the player, as the player is on the
+    /// other side. For example, with the enemy at (0,0,0) and the player at (2,0,1), it returns
+    /// (-2,0,-1).
     /// </summary>
     Vector3 Char_BackPos()
     {
-        Vector3 vRtn = Trans_player.position * Vector3.Distance(Trans_this.position, Trans_player.position);
+        Vector3 vRtn = Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
         return vRtn;
     }
 
@@ -813,7 +814,9 @@ public class Enemy_NavMeshMove : Root_Common
                 Mat_this.color = Color.Lerp(Color.white, Color.red, f_clacDis);
             yield return null;
         }
-        Die_Action();
+        // An expired timer has already started the death; this loop then only ends with it.
+        if (!is_bomb)
+            Die_Action();
     }
     IEnumerator Move_SkullBombTimer()
     {
@@ -830,7 +833,9 @@ public class Enemy_NavMeshMove : Root_Common
                 break;
             }
         }
-        Die_Action();
+        // Only the expired timer dies here; a reach or a kill dies through Move_SkullBomb.
+        if (is_bomb)
+            Die_Action();
     }
     /// <summary>
     /// Ends fleeing after at most 3 one-second checks. At each check, a roll of iRand(i_percent *

@@ -386,14 +386,14 @@ public class EventDungeon : Root_Common
         int i;
         for (i = 0; i < i_count; i++)
         {
-            Call_Sapwn(
+            StartCoroutine(Call_Sapwn(
                     _spawnType,
                     _EClassType,
                     is_stealth,
                     i_spawnAreaIndex,
                     i,
                     i_speed
-                    );
+                    ));
         }
     }
     /// <summary>
@@ -411,14 +411,14 @@ public class EventDungeon : Root_Common
         int i;
         for (i = 0; i < i_count; i++)
         {
-            Call_Sapwn(
+            StartCoroutine(Call_Sapwn(
                     _spawnType,
                     _EClassType,
                     is_stealth,
                     i_spawnPosPartIndex,
                     i,
                     i_speed
-                    );
+                    ));
         }
 
     }

@@ -29,7 +29,7 @@ public class ExplosionLimit : Root_Common {
   /// </summary>
   private static Queue<float> explosionTimes = new Queue<float>(maximumExplosionsPerInterval);
   void Start() {
-    Shader_this = GetComponent<Shader>();
+    Shader_this = GetComponent<Renderer>().material.shader;
     Renderer_this = transform.GetComponent<Renderer>();
     if (CS_player == null) {
       CS_player = GameObject.FindWithTag("Player_").GetComponent<PlayerControl>();

@@ -136,9 +136,10 @@ public class NPC_Store : Root_Common
 
 	void Check_Ready_Buy ()
 	{
-		// No purchase once the inventory count plus one reaches the inventory size, e.g. 19 held
-		// with a size of 20.
+		// InventoryItemCount is the count less one, so no purchase once the bag is full, e.g. 20
+		// held with a size of 20. Nothing is bought with no slot selected since the store opened.
 		if(CS_itemEffect.InventoryItemCount() + 1 >= CS_inventory.InventoryMaxSize()){return;} // -Full
+		if(!UI_select.enabled){return;}
 		
 		bool	Chk = CS_itemEffect.Clac_ItemPrice(true, i_selectIndex);
 		

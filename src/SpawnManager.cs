@@ -199,6 +199,7 @@ public class SpawnManager : Root_Common {
 		Pool_enemy_Mage_FireBall.Dispose();
 		Pool_enemy_Mage_IceBall.Dispose();
 		Pool_enemy_Mage_PoisonBall.Dispose();
+		Pool_enemy_Attack_Poison.Dispose();
 		Pool_enemy_Orc_TypeA.Dispose();
 		Pool_enemy_Zombie_TypeA.Dispose();
 		Pool_enemy_Trap_UpDown.Dispose();

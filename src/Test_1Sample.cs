@@ -42,9 +42,9 @@ public class Test_1Sample : Root_Common
 			if(_activeFadedMats.Contains(m))
 			{continue;}
 
-			// Only an exact alpha of 1 restores Shader_BG, so a lerp that stops just short of 1
-			// leaves the material faded and listed.
-			if(m.color.a == 1)
+			// The lerp stalls a few float steps short of 1, so an alpha approximately 1 restores
+			// Shader_BG.
+			if(Mathf.Approximately(m.color.a, 1))
 			{
 				m.shader = Shader_BG;
 				// Removing while iterating the same list would invalidate the enumerator, so the

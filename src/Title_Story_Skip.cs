@@ -12,6 +12,9 @@ public class Title_Story_Skip : MonoBehaviour
 		if (CS_root == null) {
 			CS_root = transform.parent.GetComponent<Title_Story>();
 		}
-		StartCoroutine(CS_root.GoPlay());
+		// Only the first click while the story runs plays; GoPlay ends the story at once.
+		if (CS_root.is_story) {
+			StartCoroutine(CS_root.GoPlay());
+		}
 	}
 }

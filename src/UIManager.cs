@@ -1510,6 +1510,8 @@ public class UIManager : Root_Common
         }
 
         _UI_gPV.enabled = false;
+        // The faded colour is not left as the start colour of the next pickup.
+        _UI_gPV.color = _color;
     }
 
 
@@ -2506,18 +2508,19 @@ public class UIManager : Root_Common
 
             int _i_skillPoint = 0;
 
-            // Slots 0 and 2 start at level 1 for free (see Skill_Init), so only levels above 1 are
-            // refunded there. Other slots refund their full level. For example, levels
-            // {3,0,2,4,...} refund 2+0+1+4.
+            // Only the levels bought with points are refunded (SkillLV_Original, without the item
+            // bonuses). Slots 0 and 2 start at level 1 for free (see Skill_Init), so only levels
+            // above 1 are refunded there; unlearned slots refund nothing. For example, bought
+            // levels {3,0,2,4,...} refund 2+0+1+4.
             for (int i = 0; i < i_SkillLV.Length; ++i)
             {
                 if (i == 0 || i == 2)
                 {
-                    _i_skillPoint += i_SkillLV[i] - 1;
+                    _i_skillPoint += SkillLV_Original((UISkillType)i) - 1;
                 }
-                else
+                else if (i_SkillLV[i] != 0)
                 {
-                    _i_skillPoint += i_SkillLV[i];
+                    _i_skillPoint += SkillLV_Original((UISkillType)i);
                 }
             }
             // Unspent points are added on top of the refund, so the reset never loses points.
@@ -2730,9 +2733,10 @@ public class UIManager : Root_Common
 
         for (int i = 0; i < i_SkillLV.Length; ++i)
         {
+            // Slots 0 and 2 keep the item bonuses they already hold on top of their free level.
             if (i == 0 || i == 2)
             {
-                i_SkillLV[i] = 1;
+                i_SkillLV[i] = 1 + (is_ApplyAllSkill[i] ? i_ItemOption_AllSkill + i_itemOptionSkillLV[i] : 0);
             }
             else
             {
@@ -6723,10 +6727,12 @@ public class UIManager : Root_Common
         get { return is_newItem; }
         set
         {
+            // A blink already running is not started twice; two would toggle the sprite back together.
+            bool is_start = value && !is_newItem;
             is_newItem = value;
             // Only a true value starts the blink. Setting false ends the loop, which then restores
             // the off sprite.
-            if (is_newItem)
+            if (is_start)
             {
                 StartCoroutine(NewItemEffectAnimation());
             }
@@ -6763,8 +6769,10 @@ public class UIManager : Root_Common
         get { return is_newSkillPoint; }
         set
         {
+            // A blink already running is not started twice; two would toggle the sprite back together.
+            bool is_start = value && !is_newSkillPoint;
             is_newSkillPoint = value;
-            if (is_newSkillPoint)
+            if (is_start)
             {
                 StartCoroutine(NewSkillPointEffectAnimation());
             }

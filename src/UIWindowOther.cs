@@ -22,7 +22,8 @@ public class UIWindowOther : Root_Common
 			CS_uiManager = GameObject.FindWithTag ("UIManager").GetComponent<UIManager> ();
 		}
 		
-		if (is_ADMediation && CS_adMob == null) {
+		// Looked up whatever the inspector flag says, since OnEnable may turn is_ADMediation on.
+		if (CS_adMob == null) {
 			CS_adMob = transform.parent.GetComponent<AD_Shop> ();
 		}
 		

@@ -123,6 +123,7 @@ namespace Game.Tests
             Assert.Equal("", Host.Do("left off"));
             Wait(1f);
             Assert.True(wall.color.a > 0.99f, "the wall is solid again");
+            Assert.Equal("Wall", wall.shader.name);
         }
     }
 }

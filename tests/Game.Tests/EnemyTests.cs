@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -60,6 +61,27 @@ namespace Game.Tests
             // Standing in reach (the others still on their way), it hits again with each swing.
             for (int swing = 0; swing < 3; swing++)
                 Assert.InRange(NextHit(0.8f), 1.9f, 2f);
+        }
+
+        [Fact]
+        public void SkullBombs_ReachingTheHeroEachBreakIntoPiecesOnce()
+        {
+            File.WriteAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt"), "SkillType=0\nLV=1\nLastSceneIndex=2\n");
+            Host.Start();
+            Tap("Btn_GameStart");
+            Tap("Slot0_Play");
+            Wait(4f);
+            Goto("GateWay");
+            Object.FindObjectsOfType<GateWayItem>().Single(i => i.FloorIndex == 3).SendMessage("OnClick");
+            Arrive("cave3");
+            Hud.Invincible = true;
+            Goto("Room_Locked");
+            WaitUntil(() => Enemies.Length == 3, 2f, "the bombs");
+            Assert.All(Enemies, e => Assert.Equal(Root_Common.SpawnList.Enemy_Skull_Bomb, e.SpawnType));
+
+            WaitUntil(() => Enemies.Length == 0, 3f, "the bombs at the hero");
+            Wait(0.3f);
+            Assert.Equal(3, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Body Fragments"));
         }
 
         [Fact]

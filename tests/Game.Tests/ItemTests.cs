@@ -75,6 +75,9 @@ namespace Game.Tests
             Items.GetInventory_Item(ItemType.Item_AMULET, ItemGrade.Rare, 25);
             AtNpc(NPC_Menus.Store);
             Tap("Store_Open");
+            // With no slot picked, Buy buys nothing.
+            Tap("Btn_Store_Buy");
+            Assert.Equal(60, Hud.CharAbility_Gold);
             Tap("StoreSlot_Btn#0");
             Tap("Btn_Store_Buy");
             Assert.Equal(10, Hud.CharAbility_Gold);

@@ -382,7 +382,21 @@ namespace Game.Tests
             Assert.InRange(int.Parse(Label("UI_DungeonSurvivalTime")), 195, 200);
             Assert.True(Enemies.Length > 50, "the minotaurs keep coming");
             Assert.Null(Find("EventDungeon_Success"));
-            Coarse(() => Wait(200f), 0.25f);
+            // The random phases' pauses shrink 8, 6, 4, 2 s; here the 6 s and 4 s ones, each with
+            // the second to the next wave, and a fourth phase runs on to the end.
+            var spells = new System.Collections.Generic.List<float>();
+            float still = 0;
+            Coarse(() =>
+            {
+                for (float t = 0; t < 200f; t += Engine.FrameStep)
+                {
+                    Engine.Step();
+                    if (Effects.Length == 0) still += Engine.FrameStep;
+                    else if (still > 0) { spells.Add(still); still = 0; }
+                }
+            }, 0.25f);
+            NoErrors();
+            Assert.Equal(new[] { 7f, 5f }, spells.Where(f => f > 2f));
             WaitUntil(() => Find("EventDungeon_Success") != null, 5f, "the success banner");
             Wait(0.1f);
             Vector3[] places = Enumerable.Range(0, 3).Select(i => Find("RewardPoint_" + i).transform.position).ToArray();
