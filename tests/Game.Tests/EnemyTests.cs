@@ -72,7 +72,7 @@ namespace Game.Tests
             Tap("Slot0_Play");
             Wait(4f);
             Goto("GateWay");
-            Object.FindObjectsOfType<GateWayItem>().Single(i => i.FloorIndex == 3).SendMessage("OnClick");
+            TapFloor(3);
             Arrive("cave3");
             Hud.Invincible = true;
             Goto("Room_Locked");

@@ -69,6 +69,15 @@ namespace Game.Tests
             return (Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg - 90f).ToString(System.Globalization.CultureInfo.InvariantCulture);
         }
 
+        /// <summary>A tap on the listed floor button with that number.</summary>
+        protected static void TapFloor(int floor)
+        {
+            GateWayItem item = UnityEngine.Object.FindObjectsOfType<GateWayItem>().Single(i => i.FloorIndex == floor);
+            item.SendMessage("OnClick");
+            Engine.Step();
+            NoErrors();
+        }
+
         protected static Vector3 HeroAt => Hero.transform.position;
         protected static string Music => GameObject.FindWithTag("SoundCenter").GetComponent<AudioSource>().clip.name;
         protected static Enemy_NavMeshMove[] Enemies => UnityEngine.Object.FindObjectsOfType<Enemy_NavMeshMove>();
@@ -83,15 +92,6 @@ namespace Game.Tests
     public class WorldTests : WorldPlay
     {
         static string[] FloorsListed => UnityEngine.Object.FindObjectsOfType<GateWayItem>().Select(i => i.UILabel_floor.text).OrderBy(int.Parse).ToArray();
-
-        /// <summary>A tap on the listed floor button with that number.</summary>
-        void TapFloor(int floor)
-        {
-            GateWayItem item = UnityEngine.Object.FindObjectsOfType<GateWayItem>().Single(i => i.FloorIndex == floor);
-            item.SendMessage("OnClick");
-            Engine.Step();
-            NoErrors();
-        }
 
         [Fact]
         public void Gateway_WithNoFloorSeenGoesStraightToCaveOne_AndTheFloorsGatesLeadOn()
