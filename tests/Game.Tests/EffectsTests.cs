@@ -16,8 +16,6 @@ namespace Game.Tests
             Lightning_.LightningBoltScript = null;
         }
 
-        static GameObject[] Fragments() => Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name.EndsWith(" Fragments")).ToArray();
-
         [Fact]
         public void EnemyDeath_DissolvesInTheHerosElementThenBreaksIntoPiecesThatFadeAndShakesTheCamera()
         {

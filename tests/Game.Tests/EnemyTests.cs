@@ -81,7 +81,7 @@ namespace Game.Tests
 
             WaitUntil(() => Enemies.Length == 0, 3f, "the bombs at the hero");
             Wait(0.3f);
-            Assert.Equal(3, Object.FindObjectsOfType<Transform>().Count(t => t.name == "Body Fragments"));
+            Assert.Equal(3, Fragments().Count(g => g.name == "Body Fragments"));
         }
 
         [Fact]

@@ -78,6 +78,9 @@ namespace Game.Tests
             NoErrors();
         }
 
+        /// <summary>The pieces of meshes that have broken apart (MeshExploder).</summary>
+        protected static GameObject[] Fragments() => UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name.EndsWith(" Fragments")).ToArray();
+
         protected static Vector3 HeroAt => Hero.transform.position;
         protected static string Music => GameObject.FindWithTag("SoundCenter").GetComponent<AudioSource>().clip.name;
         protected static Enemy_NavMeshMove[] Enemies => UnityEngine.Object.FindObjectsOfType<Enemy_NavMeshMove>();
