@@ -2662,8 +2662,8 @@ public class UIManager : Root_Common
             }
         }
 
-        GObj_UIWindow[(int)i_index].SetActive(true);
-        GObj_UIWindow[(int)i_index].transform.parent.gameObject.SetActive(true);
+        GObj_UIWindow[i_index].SetActive(true);
+        GObj_UIWindow[i_index].transform.parent.gameObject.SetActive(true);
 
         // Element 0 of GObj_UIWindow is shown with every window except the store.
         if(i_index != (int)UIWindowType.Btn_Store)
