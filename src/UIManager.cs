@@ -548,7 +548,7 @@ public class UIManager : Root_Common
                 // Lerp clamps its factor at 1, so the label reaches the full total after 1 second
                 // and holds it until the 2-second window ends.
                 i_tempGold = (int)Mathf.Lerp(i_tempSaveGold, i_getGold, f_getGoldTime);
-                UI_charGold.text = "+" + i_tempGold.ToString() + "GOLD".ToString();
+                UI_charGold.text = "+" + i_tempGold.ToString() + "GOLD";
             }
 
             yield return null;
@@ -593,14 +593,14 @@ public class UIManager : Root_Common
         if (is_buy)
         {
             if (i_value == 0)
-                UI_store_BuyPrice.text = string.Empty.ToString();
+                UI_store_BuyPrice.text = string.Empty;
             else
                 UI_store_BuyPrice.text = i_value.ToString();
         }
         else
         {
             if (i_value == 0)
-                UI_store_SellPrice.text = string.Empty.ToString();
+                UI_store_SellPrice.text = string.Empty;
             else
                 UI_store_SellPrice.text = i_value.ToString();
         }
@@ -621,9 +621,9 @@ public class UIManager : Root_Common
             CS_ADManager = GameObject.FindWithTag("ADManager").GetComponent<ADMediationManager>();
 
         Str_loadingName = new string[3];
-        Str_loadingName[0] = "txt_ad_loading_1".ToString();
-        Str_loadingName[1] = "txt_ad_loading_2".ToString();
-        Str_loadingName[2] = "txt_ad_loading_3".ToString();
+        Str_loadingName[0] = "txt_ad_loading_1";
+        Str_loadingName[1] = "txt_ad_loading_2";
+        Str_loadingName[2] = "txt_ad_loading_3";
 
         if (CS_superManager == null)
         {
@@ -636,12 +636,12 @@ public class UIManager : Root_Common
         Init();
 
         Str_ItemEffectName = new string[2];
-        Str_ItemEffectName[0] = "item button2_off".ToString();
-        Str_ItemEffectName[1] = "item button2_on".ToString();
+        Str_ItemEffectName[0] = "item button2_off";
+        Str_ItemEffectName[1] = "item button2_on";
 
         Str_SkillEffectName = new string[2];
-        Str_SkillEffectName[0] = "skill button2_off".ToString();
-        Str_SkillEffectName[1] = "skill button2_on".ToString();
+        Str_SkillEffectName[0] = "skill button2_off";
+        Str_SkillEffectName[1] = "skill button2_on";
 
         UI_loading.enabled = false;
         UI_noADs.enabled = false;
@@ -1479,7 +1479,7 @@ public class UIManager : Root_Common
                 break;
         }
 
-        _UI_gPV.text = "+".ToString() + i_getValue.ToString();
+        _UI_gPV.text = "+" + i_getValue.ToString();
         _UI_gPV.enabled = true;
 
         _color = _UI_gPV.color;
@@ -3109,22 +3109,22 @@ public class UIManager : Root_Common
                 UIBtn_Menus[(int)SkillBtnType.Skill_no1].ChangeSkillType("sub skill button2_1");
                 UIBtn_Menus[(int)SkillBtnType.Skill_no2].ChangeSkillType("sub skill button2_2");
                 UIBtn_Menus[(int)SkillBtnType.Skill_no3].ChangeSkillType("sub skill button2_3");
-                UI_skillTypeName.spriteName = "txt_fire".ToString();
-                UI_skillTypeCharView.spriteName = "character button2_wizard1".ToString();
+                UI_skillTypeName.spriteName = "txt_fire";
+                UI_skillTypeCharView.spriteName = "character button2_wizard1";
                 break;
             case UISkillType.Skill_Ice:
                 UIBtn_Menus[(int)SkillBtnType.Skill_no1].ChangeSkillType("sub skill button3_1");
                 UIBtn_Menus[(int)SkillBtnType.Skill_no2].ChangeSkillType("sub skill button3_2");
                 UIBtn_Menus[(int)SkillBtnType.Skill_no3].ChangeSkillType("sub skill button3_3");
-                UI_skillTypeName.spriteName = "txt_ice".ToString();
-                UI_skillTypeCharView.spriteName = "character button2_wizard2".ToString();
+                UI_skillTypeName.spriteName = "txt_ice";
+                UI_skillTypeCharView.spriteName = "character button2_wizard2";
                 break;
             case UISkillType.Skill_Lighting:
                 UIBtn_Menus[(int)SkillBtnType.Skill_no1].ChangeSkillType("sub skill button1_1");
                 UIBtn_Menus[(int)SkillBtnType.Skill_no2].ChangeSkillType("sub skill button1_2");
                 UIBtn_Menus[(int)SkillBtnType.Skill_no3].ChangeSkillType("sub skill button1_3");
-                UI_skillTypeName.spriteName = "txt_lightning".ToString();
-                UI_skillTypeCharView.spriteName = "character button2_wizard3".ToString();
+                UI_skillTypeName.spriteName = "txt_lightning";
+                UI_skillTypeCharView.spriteName = "character button2_wizard3";
                 break;
         }
 
@@ -3202,7 +3202,7 @@ public class UIManager : Root_Common
                 break;
         }
 
-        UI_description.spriteName = _descriptionName.ToString();
+        UI_description.spriteName = _descriptionName;
     }
 
     void Skill_DescriptionNamePassive(UISkillType _curType)
@@ -3233,7 +3233,7 @@ public class UIManager : Root_Common
                 break;
         }
 
-        UI_description.spriteName = _descriptionName.ToString();
+        UI_description.spriteName = _descriptionName;
     }
 
     IEnumerator Skill_DescriptionViewTime(UISkillType _curType)
