@@ -419,8 +419,7 @@ public class UIManager : Root_Common
         // 0.2 gives 120.
         if(f_ItemOption_AddEXP != 0)
         {
-          float f_value_temp   =   f_value * f_ItemOption_AddEXP;
-          f_value += f_value_temp;
+          f_value += f_value * f_ItemOption_AddEXP;
         }
         
         CharEnergy_EXP += f_value;
@@ -2984,8 +2983,7 @@ public class UIManager : Root_Common
     public int SkillLV_Original(UISkillType _type)
     {
         // Strips both item bonuses from the stored level to give the level bought with points.
-        int i_lv = Require_SkillUpgradeList(_type) - i_ItemOption_AllSkill - i_itemOptionSkillLV[(int)_type];
-        return i_lv;
+        return Require_SkillUpgradeList(_type) - i_ItemOption_AllSkill - i_itemOptionSkillLV[(int)_type];
     }
     #endregion
 
@@ -3265,8 +3263,7 @@ public class UIManager : Root_Common
             Init_Skill_DescriptionPos();
         }
 
-        Vector3 _tempVec3 = Vec3_descriptionPos[i_index];
-        return _tempVec3;
+        return Vec3_descriptionPos[i_index];
     }
 
     void Init_Skill_DescriptionPos()
@@ -4241,9 +4238,7 @@ public class UIManager : Root_Common
     public float EnemyMPSHP(SpawnList _spawnType, EnemyClass _class)
     {
         // The same value is returned for every type and class.
-        float f_result = 20;
-
-        return f_result;
+        return 20;
     }
 
     public float EnemyShieldHP(SpawnList _spawnType, EnemyClass _class)
@@ -5230,15 +5225,13 @@ public class UIManager : Root_Common
                 {
                     // Resistance is a fraction of the hit. For example, 10 damage with 0.3
                     // resistance deals 7.
-                    float f_temp = f_hp * f_ItemOption_PoisonResist;
-                    f_hp -= f_temp;
+                    f_hp -= f_hp * f_ItemOption_PoisonResist;
                 }
                 break;
             default:
                 if (f_ItemOption_ShieldDamage != 0)
                 {
-                    float f_temp = f_hp * f_ItemOption_ShieldDamage;
-                    f_hp -= f_temp;
+                    f_hp -= f_hp * f_ItemOption_ShieldDamage;
                 }
                 break;
 
