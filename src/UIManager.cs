@@ -3391,60 +3391,60 @@ public class UIManager : Root_Common
     #region [ Skill_Damage_Bonus ]
     public float Get_SkillLVDamage(SkillName _type)
     {
-        float i_result = 0f;
+        float f_result = 0f;
         switch (_type)
         {
             case SkillName.FireBall:
-                i_result = SkillDamage_FireBall();
+                f_result = SkillDamage_FireBall();
                 break;
             case SkillName.FireInferno:
-                i_result = SkillDamage_FireInferno();
+                f_result = SkillDamage_FireInferno();
                 break;
             case SkillName.FireWall:
-                i_result = SkillDamage_FireWall();
+                f_result = SkillDamage_FireWall();
                 break;
             case SkillName.FireRingOfFire:
-                i_result = SkillDamage_FireRingOfFire();
+                f_result = SkillDamage_FireRingOfFire();
                 break;
             case SkillName.FireMeteor:
-                i_result = SkillDamage_FireMeteor();
+                f_result = SkillDamage_FireMeteor();
                 break;
             case SkillName.IceBall:
-                i_result = SkillDamage_IceBall();
+                f_result = SkillDamage_IceBall();
                 break;
             case SkillName.IceFrost:
-                i_result = SkillDamage_IceFrost();
+                f_result = SkillDamage_IceFrost();
                 break;
             case SkillName.IceFreezing:
-                i_result = SkillDamage_IceFreezing();
+                f_result = SkillDamage_IceFreezing();
                 break;
             case SkillName.IceBlast:
-                i_result = SkillDamage_IceBlast();
+                f_result = SkillDamage_IceBlast();
                 break;
             case SkillName.IceBlizzard:
-                i_result = SkillDamage_IceBlizzard();
+                f_result = SkillDamage_IceBlizzard();
                 break;
             case SkillName.Lightning:
-                i_result = SkillDamage_Lightning();
+                f_result = SkillDamage_Lightning();
                 break;
             case SkillName.LightningArrow:
-                i_result = SkillDamage_LightningArrow();
+                f_result = SkillDamage_LightningArrow();
                 break;
             case SkillName.LightningConfuse:
-                i_result = SkillDamage_LightningConfuse();
+                f_result = SkillDamage_LightningConfuse();
                 break;
             case SkillName.LightningNova:
-                i_result = SkillDamage_LightningNova();
+                f_result = SkillDamage_LightningNova();
                 break;
             case SkillName.LightningThunderstorm:
-                i_result = SkillDamage_LightningThunderstorm();
+                f_result = SkillDamage_LightningThunderstorm();
                 break;
             default:
                 break;
         }
 
-        i_result += f_ItemOption_AddDamage;
-        return i_result;
+        f_result += f_ItemOption_AddDamage;
+        return f_result;
     }
 
     public void SkillDamageViewerPos(Vector3 Vec3_enemyPos, float f_damage)
@@ -4776,7 +4776,7 @@ public class UIManager : Root_Common
         CS_player.HitAction();
 
         // Types without a case here deal 0 damage, but the hit reaction still plays.
-        float f_hp = 0;
+        float f_damage = 0;
         switch (_type)
         {
             /*Wave.0 appear Monster*/
@@ -4785,13 +4785,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 2;
+                        f_damage = 2;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 4;
+                        f_damage = 4;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 8;
+                        f_damage = 8;
                         break;
                 }
                 break;
@@ -4800,13 +4800,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 2;
+                        f_damage = 2;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 4;
+                        f_damage = 4;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 6;
+                        f_damage = 6;
                         break;
                 }
                 break;
@@ -4815,13 +4815,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 4;
+                        f_damage = 4;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 8;
+                        f_damage = 8;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 12;
+                        f_damage = 12;
                         break;
                 }
                 break;
@@ -4830,13 +4830,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 16;
+                        f_damage = 16;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 28;
+                        f_damage = 28;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 40;
+                        f_damage = 40;
                         break;
                 }
                 break;
@@ -4851,13 +4851,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 55;
+                        f_damage = 55;
                         break;
                 }
                 break;
@@ -4866,13 +4866,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 55;
+                        f_damage = 55;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 70;
+                        f_damage = 70;
                         break;
                 }
                 break;
@@ -4881,13 +4881,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 45;
+                        f_damage = 45;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 65;
+                        f_damage = 65;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 80;
+                        f_damage = 80;
                         break;
                 }
                 break;
@@ -4896,13 +4896,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 32;
+                        f_damage = 32;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 47;
+                        f_damage = 47;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 62;
+                        f_damage = 62;
                         break;
                 }
                 break;
@@ -4916,13 +4916,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 12;
+                        f_damage = 12;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 18;
+                        f_damage = 18;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 24;
+                        f_damage = 24;
                         break;
                 }
                 break;
@@ -4931,13 +4931,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 20;
+                        f_damage = 20;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                 }
                 break;
@@ -4946,13 +4946,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 22;
+                        f_damage = 22;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 45;
+                        f_damage = 45;
                         break;
                 }
                 break;
@@ -4962,13 +4962,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 11;
+                        f_damage = 11;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 15;
+                        f_damage = 15;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 20;
+                        f_damage = 20;
                         break;
                 }
                 break;
@@ -4977,13 +4977,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 11;
+                        f_damage = 11;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 18;
+                        f_damage = 18;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                 }
                 break;
@@ -4992,54 +4992,54 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 20;
+                        f_damage = 20;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 30;
+                        f_damage = 30;
                         break;
                 }
                 break;
             case SpawnList.Enemy_Trap_UpDown:
                 // 33 , 33, 33
-                f_hp = 33;
+                f_damage = 33;
                 break;
             case SpawnList.Enemy_PoisonTrap:
                 //10,10,10
-                f_hp = 10;
+                f_damage = 10;
                 break;
             /*Wave.4 appear BOSS*/
             case SpawnList.Enemy_BossKnight:
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 20;
+                        f_damage = 20;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 30;
+                        f_damage = 30;
                         break;
                 }
                 break;
             case SpawnList.Enemy_BossLast:
-                f_hp = 60;
+                f_damage = 60;
                 break;
 
             case SpawnList.Enemy_Skull_Archar_Ice:
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 6;
+                        f_damage = 6;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 10;
+                        f_damage = 10;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 15;
+                        f_damage = 15;
                         break;
                 }
                 break;
@@ -5047,13 +5047,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 4;
+                        f_damage = 4;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 9;
+                        f_damage = 9;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 14;
+                        f_damage = 14;
                         break;
                 }
                 break;
@@ -5061,13 +5061,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 6;
+                        f_damage = 6;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 10;
+                        f_damage = 10;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 15;
+                        f_damage = 15;
                         break;
                 }
                 break;
@@ -5075,13 +5075,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 5;
+                        f_damage = 5;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 10;
+                        f_damage = 10;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 15;
+                        f_damage = 15;
                         break;
                 }
                 break;
@@ -5089,13 +5089,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 34;
+                        f_damage = 34;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 44;
+                        f_damage = 44;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 55;
+                        f_damage = 55;
                         break;
                 }
                 break;
@@ -5103,13 +5103,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 30;
+                        f_damage = 30;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 40;
+                        f_damage = 40;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 50;
+                        f_damage = 50;
                         break;
                 }
                 break;
@@ -5117,13 +5117,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 22;
+                        f_damage = 22;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 34;
+                        f_damage = 34;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 45;
+                        f_damage = 45;
                         break;
                 }
                 break;
@@ -5131,13 +5131,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 55;
+                        f_damage = 55;
                         break;
                 }
                 break;
@@ -5145,13 +5145,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 30;
+                        f_damage = 30;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 40;
+                        f_damage = 40;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 50;
+                        f_damage = 50;
                         break;
                 }
                 break;
@@ -5159,13 +5159,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 45;
+                        f_damage = 45;
                         break;
                 }
                 break;
@@ -5173,13 +5173,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 16;
+                        f_damage = 16;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 28;
+                        f_damage = 28;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 40;
+                        f_damage = 40;
                         break;
                 }
                 break;
@@ -5187,13 +5187,13 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 25;
+                        f_damage = 25;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 35;
+                        f_damage = 35;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 55;
+                        f_damage = 55;
                         break;
                 }
                 break;
@@ -5201,18 +5201,18 @@ public class UIManager : Root_Common
                 switch (_class)
                 {
                     case EnemyClass.EClass_Easy:
-                        f_hp = 50;
+                        f_damage = 50;
                         break;
                     case EnemyClass.EClass_Normal:
-                        f_hp = 70;
+                        f_damage = 70;
                         break;
                     case EnemyClass.EClass_Hard:
-                        f_hp = 90;
+                        f_damage = 90;
                         break;
                 }
                 // Minotaur damage is scaled to a tenth and rounded. For example, 50 becomes 5, and
                 // 90 becomes 9.
-                f_hp = Mathf.RoundToInt(f_hp * 0.1f);
+                f_damage = Mathf.RoundToInt(f_damage * 0.1f);
                 break;
         }
 
@@ -5225,26 +5225,26 @@ public class UIManager : Root_Common
                 {
                     // Resistance is a fraction of the hit. For example, 10 damage with 0.3
                     // resistance deals 7.
-                    f_hp -= f_hp * f_ItemOption_PoisonResist;
+                    f_damage -= f_damage * f_ItemOption_PoisonResist;
                 }
                 break;
             default:
                 if (f_ItemOption_ShieldDamage != 0)
                 {
-                    f_hp -= f_hp * f_ItemOption_ShieldDamage;
+                    f_damage -= f_damage * f_ItemOption_ShieldDamage;
                 }
                 break;
 
         }
 
         // Clamped at zero so a reduction fraction above 1 can never turn a hit into healing.
-        if (f_hp < 0)
-            f_hp = 0;
+        if (f_damage < 0)
+            f_damage = 0;
        
         // Damage is passed on as a negative change, which Set_UIUpdateType adds to HP.
-        f_hp *= -1;
+        f_damage *= -1;
 
-        Hit_EnemyDamage(f_hp);
+        Hit_EnemyDamage(f_damage);
     }
 
     /// <summary>
