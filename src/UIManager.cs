@@ -572,9 +572,9 @@ public class UIManager : Root_Common
     {
         // The price is checked against a copy first, so the balance is only lowered, and saved,
         // when the purchase fits. A price equal to the balance is allowed.
-        int i_temp = CharAbility_Gold;
-        i_temp -= i_price;
-        if (i_temp < 0)
+        int i_leftGold = CharAbility_Gold;
+        i_leftGold -= i_price;
+        if (i_leftGold < 0)
             return false;
 
         CharAbility_Gold -= i_price;
@@ -1427,13 +1427,13 @@ public class UIManager : Root_Common
 
     public void PotionCenter(bool is_add, UIUpdateType _type, int i_value)
     {
-        int i_tempValue = 1;
+        int i_sign = 1;
         if (!is_add)
-            i_tempValue = -1;
+            i_sign = -1;
 
         if (_type == UIUpdateType.HP)
         {
-            i_keepPotion_HP_Count += (i_value * i_tempValue);
+            i_keepPotion_HP_Count += (i_value * i_sign);
 
             if (CS_superManager != null)
                 CS_superManager.Record_PlayerInfo(CS_superManager.SelectPlayerNumber, SM_SaveList.PotionHP, 0, i_keepPotion_HP_Count);
@@ -1441,20 +1441,20 @@ public class UIManager : Root_Common
             UI_potionCount[(int)PotionViewType.UI_PotionCount_HP].text = i_keepPotion_HP_Count.ToString();
 
             // Only gains show the floating "+n" label. Uses lower the count silently.
-            if (i_value * i_tempValue >= 1)
-                StartCoroutine(GetPotionView(UIUpdateType.HP, i_value * i_tempValue));
+            if (i_value * i_sign >= 1)
+                StartCoroutine(GetPotionView(UIUpdateType.HP, i_value * i_sign));
         }
         else if (_type == UIUpdateType.MP)
         {
-            i_keepPotion_MP_Count += (i_value * i_tempValue);
+            i_keepPotion_MP_Count += (i_value * i_sign);
 
             if(CS_superManager != null)
                 CS_superManager.Record_PlayerInfo(CS_superManager.SelectPlayerNumber, SM_SaveList.PotionMP, 0, i_keepPotion_MP_Count);
             UI_potionCount[(int)PotionBtnType.UI_PotionNumMP].text = i_keepPotion_MP_Count.ToString();
             UI_potionCount[(int)PotionViewType.UI_PotionCount_MP].text = i_keepPotion_MP_Count.ToString();
 
-            if (i_value * i_tempValue >= 1)
-                StartCoroutine(GetPotionView(UIUpdateType.MP, i_value * i_tempValue));
+            if (i_value * i_sign >= 1)
+                StartCoroutine(GetPotionView(UIUpdateType.MP, i_value * i_sign));
         }
     }
 
@@ -2451,11 +2451,11 @@ public class UIManager : Root_Common
 
     IEnumerator NPC_UIWindow_Trade()
     {
-        int _i_temp = CharAbility_Gold;
+        int _i_gold = CharAbility_Gold;
         int _i_viewNum = (int)UIWindowOtherType.Success_Trade;
         // Below 10 gold the trade is refused and the failure panel is shown instead. Gold and
         // experience are left untouched.
-        if (_i_temp < 10)
+        if (_i_gold < 10)
         {
             _i_viewNum = (int)UIWindowOtherType.Fail_Trade;
         }
@@ -2463,8 +2463,8 @@ public class UIManager : Root_Common
         {
             // Gold is traded for experience at 10 gold per point and the rest is kept. For
             // example, 95 gold gives 9 experience and leaves 5 gold.
-            int _i_useGold = _i_temp / 10;
-            int _i_leftGold = _i_temp % 10; 
+            int _i_useGold = _i_gold / 10;
+            int _i_leftGold = _i_gold % 10; 
             
             CharAbility_Gold = _i_leftGold;
             Set_CharExp_Accumulation(_i_useGold);
@@ -2619,27 +2619,27 @@ public class UIManager : Root_Common
     #region [ UIWindow_Control ]
     void UIWindow_Control(bool is_next)
     {
-        int i_temp = (int)CurUiWindowType;
+        int i_windowIndex = (int)CurUiWindowType;
         if (!is_next)
         {
-            i_temp -= 1;
+            i_windowIndex -= 1;
             // Paging wraps between Btn_Char and Btn_Skill. This assumes those window types are
             // contiguous in the enum, with anything at index 0 or below treated as out of range.
-            if (i_temp <= 0)
+            if (i_windowIndex <= 0)
             {
-                i_temp = (int)UIWindowType.Btn_Skill;
+                i_windowIndex = (int)UIWindowType.Btn_Skill;
             }
         }
         else
         {
-            i_temp += 1;
-            if (i_temp >= ((int)UIWindowType.Btn_Skill + 1))
+            i_windowIndex += 1;
+            if (i_windowIndex >= ((int)UIWindowType.Btn_Skill + 1))
             {
-                i_temp = (int)UIWindowType.Btn_Char;
+                i_windowIndex = (int)UIWindowType.Btn_Char;
             }
         }
 
-        UiWindowEnable(i_temp);
+        UiWindowEnable(i_windowIndex);
     }
 
     void UiWindowEnable(int i_index)
@@ -2991,7 +2991,7 @@ public class UIManager : Root_Common
     public void ItemOption_Skill(UISkillType _type, int i_value)
     {
         // The previous bonus is kept so it can be taken back out before the new total is added.
-        int i_tempValue = i_itemOptionSkillLV[(int)_type];
+        int i_prevBonus = i_itemOptionSkillLV[(int)_type];
 
         i_itemOptionSkillLV[(int)_type] += i_value;
 
@@ -3011,7 +3011,7 @@ public class UIManager : Root_Common
         if (is_ApplyAllSkill[(int)_type] == false)
             is_ApplyAllSkill[(int)_type] = true;
        else
-            i_SkillLV[(int)_type] -= i_tempValue;
+            i_SkillLV[(int)_type] -= i_prevBonus;
     
         i_SkillLV[(int)_type] += i_itemOptionSkillLV[(int)_type];
 
@@ -3020,7 +3020,7 @@ public class UIManager : Root_Common
 
     public void ItemOption_AllSkill(int i_value)
     {
-        int i_tempValue = i_ItemOption_AllSkill;
+        int i_prevBonus = i_ItemOption_AllSkill;
 
         i_ItemOption_AllSkill += i_value;
 
@@ -3036,7 +3036,7 @@ public class UIManager : Root_Common
                 if (is_ApplyAllSkill[i] == false)
                     is_ApplyAllSkill[i] = true;
                 else
-                    i_SkillLV[i] -= i_tempValue; // AllSkill이 적용되어 있는 상태이면 AllSkill옵션 값으로 제거함.
+                    i_SkillLV[i] -= i_prevBonus; // AllSkill이 적용되어 있는 상태이면 AllSkill옵션 값으로 제거함.
 
                 i_SkillLV[i] += i_ItemOption_AllSkill;
 
@@ -6284,7 +6284,7 @@ public class UIManager : Root_Common
 
     float Passive_RecoverMP()
     {
-        float tempValue = 0;
+        float f_recoverMp = 0;
 
         // Focus level sets extra MP regen per frame, from 0.023 at levels 0–1 up to 0.199 past
         // level 9.
@@ -6292,37 +6292,37 @@ public class UIManager : Root_Common
         {
             case 0:
             case 1:
-                tempValue = 0.023f;
+                f_recoverMp = 0.023f;
                 break;
             case 2:
-                tempValue = 0.033f;
+                f_recoverMp = 0.033f;
                 break;
             case 3:
-                tempValue = 0.045f;
+                f_recoverMp = 0.045f;
                 break;
             case 4:
-                tempValue = 0.06f;
+                f_recoverMp = 0.06f;
                 break;
             case 5:
-                tempValue = 0.08f;
+                f_recoverMp = 0.08f;
                 break;
             case 6:
-                tempValue = 0.095f;
+                f_recoverMp = 0.095f;
                 break;
             case 7:
-                tempValue = 0.11f;
+                f_recoverMp = 0.11f;
                 break;
             case 8:
-                tempValue = 0.13f;
+                f_recoverMp = 0.13f;
                 break;
             case 9:
-                tempValue = 0.15f;
+                f_recoverMp = 0.15f;
                 break;
             default:
-                tempValue = 0.199f;
+                f_recoverMp = 0.199f;
                 break;
         }
-        return tempValue;
+        return f_recoverMp;
     }
 
     #region [ recoverHP ]
@@ -6837,23 +6837,23 @@ public class UIManager : Root_Common
         UI_DungeonStartLimitTimeView.enabled = true;
         int _i_time = (int)f_time;
 
-        float _f_temp = 0f;
+        float _f_time = 0f;
         UI_DungeonStartLimitTimeView.text = _i_time.ToString();
 
         while (is_play)
         {
             // The countdown stops advancing while an ad is in progress.
             if (!CS_player.LoadingADViewClick)
-                _f_temp += Time.deltaTime;
+                _f_time += Time.deltaTime;
 
             if (!UI_DungeonStartLimitTimeView.enabled)
                 UI_DungeonStartLimitTimeView.enabled = true;
 
             yield return null;
 
-            if (_f_temp >= 1f)
+            if (_f_time >= 1f)
             {
-                _f_temp = 0;
+                _f_time = 0;
                 _i_time--;
                 // The label is hidden when the count reaches zero, so 0 is never shown.
                 if (_i_time <= 0)
