@@ -897,8 +897,8 @@ public class UIManager : Root_Common
         // Turning off the parent of window 1 hides the shared container for all windows.
         GObj_UIWindow[1].transform.parent.gameObject.SetActive(false);
 
-        GObj_ScrollList[0].SetActive(false);
-        GObj_ScrollList[1].SetActive(false);
+        GObj_ScrollList[(int)UIScrollType.InventoryWindow].SetActive(false);
+        GObj_ScrollList[(int)UIScrollType.StoreWindow].SetActive(false);
     }
 
     public void EventDungeon_Init()
@@ -942,11 +942,11 @@ public class UIManager : Root_Common
         UI_needMana.enabled = is_needMana;
 
         // Cooldowns are set per menu button index: 7, 25, 3, 3 and 30 seconds.
-        UIBtn_Menus[1].Set_CoolTime = 7f;
-        UIBtn_Menus[2].Set_CoolTime = 25f;
-        UIBtn_Menus[4].Set_CoolTime = 3f;
-        UIBtn_Menus[5].Set_CoolTime = 3f;
-        UIBtn_Menus[3].Set_CoolTime = 30f;
+        UIBtn_Menus[(int)UIBtnType.Skill_no1].Set_CoolTime = 7f;
+        UIBtn_Menus[(int)UIBtnType.Skill_no2].Set_CoolTime = 25f;
+        UIBtn_Menus[(int)UIBtnType.HPPotion].Set_CoolTime = 3f;
+        UIBtn_Menus[(int)UIBtnType.MPPotion].Set_CoolTime = 3f;
+        UIBtn_Menus[(int)UIBtnType.Fever].Set_CoolTime = 30f;
     }
 
     void OnApplicationQuit()
@@ -2652,12 +2652,12 @@ public class UIManager : Root_Common
 
             if (CurUiWindowType == UIWindowType.Btn_Item)
             {
-                GObj_ScrollList[0].SetActive(false);
+                GObj_ScrollList[(int)UIScrollType.InventoryWindow].SetActive(false);
             }
             else if (CurUiWindowType == UIWindowType.Btn_Store)
             {
-                GObj_ScrollList[0].SetActive(false);
-                GObj_ScrollList[1].SetActive(false);
+                GObj_ScrollList[(int)UIScrollType.InventoryWindow].SetActive(false);
+                GObj_ScrollList[(int)UIScrollType.StoreWindow].SetActive(false);
             }
         }
 
@@ -2674,13 +2674,13 @@ public class UIManager : Root_Common
         if (i_index == (int)UIWindowType.Btn_Item)
         {
             IS_NewItemEffect = false;
-            GObj_ScrollList[0].SetActive(true);
+            GObj_ScrollList[(int)UIScrollType.InventoryWindow].SetActive(true);
         }
         else if (i_index == (int)UIWindowType.Btn_Store)
         {
             CS_soundManager.SoundCenter(AudioStateType.Effect_ShopAppear);
-            GObj_ScrollList[0].SetActive(true);
-            GObj_ScrollList[1].SetActive(true);
+            GObj_ScrollList[(int)UIScrollType.InventoryWindow].SetActive(true);
+            GObj_ScrollList[(int)UIScrollType.StoreWindow].SetActive(true);
         } 
     }
     #endregion
@@ -3514,7 +3514,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireBall()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[0])
+        switch (i_SkillLV[(int)UISkillType.BaseSkill_1])
         {
             case 0:
             case 1:
@@ -3600,7 +3600,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireInferno()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[2])
+        switch (i_SkillLV[(int)UISkillType.BaseSkill_2])
         {
             case 0:
             case 1:
@@ -3674,7 +3674,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireWall()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[(int)UISkillType.Skill_1])
         {
             case 0:
             case 1:
@@ -3707,7 +3707,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireRingOfFire()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[(int)UISkillType.Skill_2])
         {
             case 0:
             case 1:
@@ -3734,7 +3734,7 @@ public class UIManager : Root_Common
     float SkillDamage_FireMeteor()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[6])
+        switch (i_SkillLV[(int)UISkillType.Skill_3])
         {
             case 0:
             case 1:
@@ -3761,7 +3761,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceBall()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[0])
+        switch (i_SkillLV[(int)UISkillType.BaseSkill_1])
         {
             case 0:
             case 1:
@@ -3835,7 +3835,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceFrost()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[2])
+        switch (i_SkillLV[(int)UISkillType.BaseSkill_2])
         {
             case 0:
             case 1:
@@ -3909,7 +3909,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceFreezing()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[(int)UISkillType.Skill_1])
         {
             case 0:
             case 1:
@@ -3942,7 +3942,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceBlast()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[(int)UISkillType.Skill_2])
         {
             case 0:
             case 1:
@@ -3969,7 +3969,7 @@ public class UIManager : Root_Common
     float SkillDamage_IceBlizzard()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[6])
+        switch (i_SkillLV[(int)UISkillType.Skill_3])
         {
             case 0:
             case 1:
@@ -3996,7 +3996,7 @@ public class UIManager : Root_Common
     float SkillDamage_Lightning()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[0])
+        switch (i_SkillLV[(int)UISkillType.BaseSkill_1])
         {
             case 0:
             case 1:
@@ -4070,7 +4070,7 @@ public class UIManager : Root_Common
     float SkillDamage_LightningArrow()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[2])
+        switch (i_SkillLV[(int)UISkillType.BaseSkill_2])
         {
             case 0:
             case 1:
@@ -4144,7 +4144,7 @@ public class UIManager : Root_Common
     float SkillDamage_LightningConfuse()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[4])
+        switch (i_SkillLV[(int)UISkillType.Skill_1])
         {
             case 0:
             case 1:
@@ -4177,7 +4177,7 @@ public class UIManager : Root_Common
     float SkillDamage_LightningNova()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[5])
+        switch (i_SkillLV[(int)UISkillType.Skill_2])
         {
             case 0:
             case 1:
@@ -4204,7 +4204,7 @@ public class UIManager : Root_Common
     float SkillDamage_LightningThunderstorm()
     {
         float f_tempDamage = 0;
-        switch (i_SkillLV[6])
+        switch (i_SkillLV[(int)UISkillType.Skill_3])
         {
             case 0:
             case 1:
