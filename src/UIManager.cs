@@ -2513,7 +2513,7 @@ public class UIManager : Root_Common
             // levels {3,0,2,4,...} refund 2+0+1+4.
             for (int i = 0; i < i_SkillLV.Length; ++i)
             {
-                if (i == 0 || i == 2)
+                if (i == (int)UISkillType.BaseSkill_1 || i == (int)UISkillType.BaseSkill_2)
                 {
                     _i_skillPoint += SkillLV_Original((UISkillType)i) - 1;
                 }
@@ -2699,7 +2699,7 @@ public class UIManager : Root_Common
         {
             // Slots 0 and 2 always start at level 1. Other slots start at 0 and lose their
             // item-bonus marker.
-            if (i == 0 || i == 2)
+            if (i == (int)UISkillType.BaseSkill_1 || i == (int)UISkillType.BaseSkill_2)
             {
                 i_SkillLV[i] = 1;
             }
@@ -2733,7 +2733,7 @@ public class UIManager : Root_Common
         for (int i = 0; i < i_SkillLV.Length; ++i)
         {
             // Slots 0 and 2 keep the item bonuses they already hold on top of their free level.
-            if (i == 0 || i == 2)
+            if (i == (int)UISkillType.BaseSkill_1 || i == (int)UISkillType.BaseSkill_2)
             {
                 i_SkillLV[i] = 1 + (is_ApplyAllSkill[i] ? i_ItemOption_AllSkill + i_itemOptionSkillLV[i] : 0);
             }
@@ -2755,7 +2755,7 @@ public class UIManager : Root_Common
 
             // Slots 0 and 2 keep their current tree setup on reset. Only the other slots are
             // re-initialised.
-            if (i != 0 && i != 2)
+            if (i != (int)UISkillType.BaseSkill_1 && i != (int)UISkillType.BaseSkill_2)
             {
                 SkillTree[i].Skill_Init(Skill_currUse, i_tempLV);
             }
