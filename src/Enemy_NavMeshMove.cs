@@ -19,8 +19,8 @@ public class Enemy_NavMeshMove : Root_Common
     public Material[] Mat_enemyWeapon;
     /// <summary>
     /// These values are used as indices into Trans_enemyWeapon, so the inspector order of that
-    /// array must match this enum exactly. For example, ShieldderAnimation hardcodes 22, which is
-    /// Shield.
+    /// array must match this enum exactly. For example, ShielderAnimation reads Shield, which is
+    /// index 22.
     /// </summary>
     public enum EnemyWeaponType
     {
@@ -1375,13 +1375,13 @@ public class Enemy_NavMeshMove : Root_Common
     }
 
     /// <summary>
-    /// Index 22 is EnemyWeaponType.Shield. The shield plays its explosion, then is hidden.
+    /// The shield plays its explosion, then is hidden.
     /// </summary>
     IEnumerator ShielderAnimation()
     {
-        ExplosionLimit temp = Trans_enemyWeapon[22].GetComponent<ExplosionLimit>();
+        ExplosionLimit temp = Trans_enemyWeapon[(int)EnemyWeaponType.Shield].GetComponent<ExplosionLimit>();
         yield return StartCoroutine(temp.LimitedExplode_Type(CS_player.SelectCharSkill, true));
-        Trans_enemyWeapon[22].gameObject.SetActive(false);
+        Trans_enemyWeapon[(int)EnemyWeaponType.Shield].gameObject.SetActive(false);
     }
     /// <summary>
     /// When the shield is used up it goes back to the pool, and its reference is dropped so
