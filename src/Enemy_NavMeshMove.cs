@@ -894,15 +894,15 @@ public class Enemy_NavMeshMove : Root_Common
         switch (SpawnType)
         {
             case SpawnList.Enemy_Skull_Archar:
-                CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_Arrow, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_Arrow, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Arrrow);
                 break;
 			case SpawnList.Enemy_Skull_Archar_Ice:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Arrrow);
 				break;
 			case SpawnList.Enemy_Skull_Archar_Poison:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Arrrow);
 				break;
 		
@@ -911,14 +911,14 @@ public class Enemy_NavMeshMove : Root_Common
                 switch (EClass_Type)
                 {
                     case EnemyClass.EClass_Easy:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Normal:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Hard:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[1].position, Trans_this.eulerAngles.y);
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[2].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_L].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_R].position, Trans_this.eulerAngles.y);
                         break;
                 }
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Fire);
@@ -928,27 +928,27 @@ public class Enemy_NavMeshMove : Root_Common
 			case SpawnList.Enemy_Skull_MageStaff:
                 // Staff mages summon a stealthy skull bomb at their own move speed instead of
                 // firing a projectile.
-                CS_spawnManager.Spawn(SpawnList.Enemy_Skull_Bomb, EClass_Type, true, Trans_AttackPoints[0].position, f_moveSpeed, false, false);
+                CS_spawnManager.Spawn(SpawnList.Enemy_Skull_Bomb, EClass_Type, true, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, f_moveSpeed, false, false);
                 break;
 
             case SpawnList.Enemy_Skull_Poison:
-                GObj_enemyAttackPoison = CS_spawnManager.Spawn_return_GObj(SpawnList.Enemy_AttackType_Poison, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                GObj_enemyAttackPoison = CS_spawnManager.Spawn_return_GObj(SpawnList.Enemy_AttackType_Poison, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                 // The poison effect is parented to the attack point so it follows the hand.
                 // EnemyEnd and death return it to the pool.
-                GObj_enemyAttackPoison.transform.parent = Trans_AttackPoints[0];
+                GObj_enemyAttackPoison.transform.parent = Trans_AttackPoints[(int)AttackPointType.APoint_Center];
                 break;
             case SpawnList.Enemy_Skull_IceMage:
             case SpawnList.Enemy_Orc_IceMage:
                 switch (EClass_Type)
                 {
                     case EnemyClass.EClass_Easy:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Normal:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[2].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_R].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Hard:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[1].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_L].position, Trans_this.eulerAngles.y);
                         break;
                 }
                 break;
@@ -957,22 +957,22 @@ public class Enemy_NavMeshMove : Root_Common
                 switch (EClass_Type)
                 {
                     case EnemyClass.EClass_Easy:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Normal:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Hard:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[1].position, Trans_this.eulerAngles.y);
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[2].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_L].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_R].position, Trans_this.eulerAngles.y);
                         break;
                 }
                 break;
 			case SpawnList.Enemy_Orc_SpearMage_Ice:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				break;
 			case SpawnList.Enemy_Orc_SpearMage_Poison:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				break;
             case SpawnList.Enemy_Skull_Sword:
                 break;
