@@ -668,8 +668,7 @@ public class Enemy_NavMeshMove : Root_Common
     /// </summary>
     Vector3 Char_BackPos()
     {
-        Vector3 vRtn = Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
-        return vRtn;
+        return Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
     }
 
     /// <summary>
@@ -1144,8 +1143,7 @@ public class Enemy_NavMeshMove : Root_Common
     Vector3 RandomPos()
     {
         float f_Rand_dis1 = fRand(-2f, 2f), f_Rand_dis2 = fRand(-2f, 2f);
-        Vector3 _Vec3temp = XZ(Trans_this.position.x + f_Rand_dis1, Trans_this.position.z + f_Rand_dis2) + Y(Trans_this.position.y);
-        return _Vec3temp;
+        return XZ(Trans_this.position.x + f_Rand_dis1, Trans_this.position.z + f_Rand_dis2) + Y(Trans_this.position.y);
     }
     void OnTriggerEnter(Collider other)
     {        
@@ -1176,8 +1174,7 @@ public class Enemy_NavMeshMove : Root_Common
         {
             return;
         }
-        Player_Skill _Skill = Trans_skill.GetComponent<Player_Skill>();
-        SkillName _SkillName = _Skill.CurSkillType;
+        SkillName _SkillName = Trans_skill.GetComponent<Player_Skill>().CurSkillType;
         switch (_SkillName)
         {
             case SkillName.FireInferno:
@@ -1187,8 +1184,7 @@ public class Enemy_NavMeshMove : Root_Common
                 {
                     is_secDamage[0] = true;
                     float _f_senddamage = CS_uiManager.Get_SkillLVDamage(_SkillName);
-                    Vector3 _vecTemp = Trans_skill.eulerAngles;
-                    SendDamageCenter(_f_senddamage, _vecTemp.y);
+                    SendDamageCenter(_f_senddamage, Trans_skill.eulerAngles.y);
                     if (is_secDamage[0])
                     {
                         StartCoroutine(SecDamage_BaseSkill());
@@ -1200,8 +1196,7 @@ public class Enemy_NavMeshMove : Root_Common
                 {
                     is_secDamage[1] = true;
                     float _f_senddamage = CS_uiManager.Get_SkillLVDamage(_SkillName);
-                    Vector3 _vecTemp = Trans_skill.eulerAngles;
-                    SendDamageCenter(_f_senddamage, _vecTemp.y);
+                    SendDamageCenter(_f_senddamage, Trans_skill.eulerAngles.y);
                     StartCoroutine(SecDamage_Skill());
                 }
                 break;
@@ -1379,8 +1374,7 @@ public class Enemy_NavMeshMove : Root_Common
     /// </summary>
     IEnumerator ShielderAnimation()
     {
-        ExplosionLimit temp = Trans_enemyWeapon[(int)EnemyWeaponType.Shield].GetComponent<ExplosionLimit>();
-        yield return StartCoroutine(temp.LimitedExplode_Type(CS_player.SelectCharSkill, true));
+        yield return StartCoroutine(Trans_enemyWeapon[(int)EnemyWeaponType.Shield].GetComponent<ExplosionLimit>().LimitedExplode_Type(CS_player.SelectCharSkill, true));
         Trans_enemyWeapon[(int)EnemyWeaponType.Shield].gameObject.SetActive(false);
     }
     /// <summary>
