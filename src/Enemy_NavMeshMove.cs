@@ -1089,10 +1089,10 @@ public class Enemy_NavMeshMove : Root_Common
     }
     void Drop_Potion()
     {
-        bool is_temp = false;
+        bool is_potionType = false;
         if (iRand(0, 1) == 1)
-            is_temp = true;
-        CS_spawnManager.Spawn_DropPotion(is_temp, Trans_this.position);
+            is_potionType = true;
+        CS_spawnManager.Spawn_DropPotion(is_potionType, Trans_this.position);
     }
 
     void Die_Action()
@@ -2197,12 +2197,12 @@ public class Enemy_NavMeshMove : Root_Common
 	IEnumerator MinorSpear_Howling()
 	{
 		float _f_time 	= 0f;
-		int _i_temp		= iRand (1, 4);
+		int _i_howlInterval	= iRand (1, 4);
 		while (is_search) 
 		{
 			_f_time 		+= Time.deltaTime;
 			yield return null;
-			if (_f_time >= _i_temp) 
+			if (_f_time >= _i_howlInterval) 
 			{
 				_f_time		= 0f;
 				CS_soundMaster.SoundCenter (Root_Common.AudioStateType.Effect_Enemy_Minotaur);
