@@ -344,7 +344,7 @@ public class Enemy_NavMeshMove : Root_Common
             // i_hiddenNum is drawn once per spawn. Later flee rolls compare against it, so each
             // roll has roughly a 1 in i_percent chance.
             i_hiddenNum = iRand(i_percent);
-            StartCoroutine(Move_test());
+            StartCoroutine(Move_Flee());
         }
         else if (SpawnType == SpawnList.Enemy_Skull_Bomb)
         {
@@ -675,7 +675,7 @@ public class Enemy_NavMeshMove : Root_Common
     /// The chase loop used by flee-capable types. It is the same as Move, except that while is_Flee
     /// is set the destination comes from Char_BackPos and attacks are skipped.
     /// </summary>
-    IEnumerator Move_test()
+    IEnumerator Move_Flee()
     {
 		float f_prevSpeed = f_moveSpeed;
         if (!Syst_navMesh.enabled)
