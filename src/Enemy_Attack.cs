@@ -208,9 +208,7 @@ public class Enemy_Attack : Root_Common
 		}
 		else
 		{
-			float tmp = fRand( 0f, 100f );
-			
-			if( tmp < f_percent )
+			if( fRand( 0f, 100f ) < f_percent )
 				StartCoroutine( Move_HomingMissile() );
 			else
 				StartCoroutine( Move() );
