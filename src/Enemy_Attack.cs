@@ -217,7 +217,7 @@ public class Enemy_Attack : Root_Common
 
 	private void Enemy_FireBallTypeSize_Init()
 	{
-		float tmp = 0.2f;
+		float _f_startSize = 0.2f;
 		
 		switch( EClass_Type )
 		{
@@ -227,27 +227,27 @@ public class Enemy_Attack : Root_Common
 		
 		case EnemyClass.EClass_Normal:
 			
-			tmp = 0.4f;
+			_f_startSize = 0.4f;
 			
 			break;
 		
 		case EnemyClass.EClass_Hard:
 			
-			tmp = 0.65f;
+			_f_startSize = 0.65f;
 			
 			break;
 		}
 
 		// Orc mage fireballs are 1.5 times larger, e.g. Hard gives 0.65 * 1.5 = 0.975.
 		if( SpawnType == SpawnList.Enemy_Orc_Mage )
-			tmp = tmp * 1.5f;
+			_f_startSize = _f_startSize * 1.5f;
 
-		PSystem_this.startSize = tmp;
+		PSystem_this.startSize = _f_startSize;
 	}
 
 	private void Enemy_IcePoisonBallTypeSize_Init()
 	{
-		float tmp = 0.35f;
+		float _f_startSize = 0.35f;
 		
 		switch( EClass_Type )
 		{
@@ -257,18 +257,18 @@ public class Enemy_Attack : Root_Common
 			
 		case EnemyClass.EClass_Normal:
 			
-			tmp = 0.45f;
+			_f_startSize = 0.45f;
 			
 			break;
 			
 		case EnemyClass.EClass_Hard:
 			
-			tmp = 0.55f;
+			_f_startSize = 0.55f;
 			
 			break;
 		}
 
-		PSystem_this.startSize = tmp;
+		PSystem_this.startSize = _f_startSize;
 	}
 
 	/// <summary>
