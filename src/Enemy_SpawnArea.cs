@@ -58,8 +58,8 @@ public class Enemy_SpawnArea : Root_Common
     /// </summary>
     void Init()
     {
-        int _i_listCount = 0;
         int _i_sizeCount = 0;
+        int _i_listCount = 0;
         int i = 0;
 
         BoxCollider _CS_BoxCollider;
@@ -75,7 +75,7 @@ public class Enemy_SpawnArea : Root_Common
 
             if (_CS_BoxCollider != null)
             {
-                _i_listCount++;
+                _i_sizeCount++;
             }
 
             if (_CS_call != null)
@@ -89,7 +89,7 @@ public class Enemy_SpawnArea : Root_Common
 
         // Both arrays stay empty when there are no matching children, so the loops that use them
         // then do nothing.
-        BoxCollider_this = new BoxCollider[_i_listCount];
+        BoxCollider_this = new BoxCollider[_i_sizeCount];
         request_Spawn = new Enemy_SpawnCall[_i_sizeCount_Spawn];
 
 
@@ -100,8 +100,8 @@ public class Enemy_SpawnArea : Root_Common
 
             if (_CS_BoxCollider != null)
             {
-                BoxCollider_this[_i_sizeCount] = _CS_BoxCollider;
-                _i_sizeCount++;
+                BoxCollider_this[_i_listCount] = _CS_BoxCollider;
+                _i_listCount++;
             }
 
             _CS_call = Trans_this.GetChild(i).GetComponent<Enemy_SpawnCall>();
