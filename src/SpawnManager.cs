@@ -560,11 +560,7 @@ public class SpawnManager : Root_Common {
 	/// The result may be null.
 	/// </summary>
 	public GameObject SpawnEffect_GObj() {
-		GameObject GObj_Temp = null;
-		
-		GObj_Temp = Pool_enemySpawnEffect.Newitem();
-		
-		return GObj_Temp;
+		return Pool_enemySpawnEffect.Newitem();
 	}
 	
 	/// <summary>
@@ -572,11 +568,7 @@ public class SpawnManager : Root_Common {
 	/// to the pool under Enemy_MagicProtectShield.
 	/// </summary>
 	public GameObject Spawn_MagicProtecShield() {
-		GameObject GObj_Temp = null;
-		
-		GObj_Temp = Pool_enemy_MPS.Newitem();
-		
-		return GObj_Temp;
+		return Pool_enemy_MPS.Newitem();
 	}	
 
 
