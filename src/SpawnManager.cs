@@ -443,9 +443,9 @@ public class SpawnManager : Root_Common {
 	/// both when the type has no case and when Newitem gives null, so a caller cannot tell those
 	/// two apart.
 	/// </summary>
-	public bool Spawn_return_BOOL(SpawnList _spawnType, EnemyClass _EClassType, bool _is_stealth, Vector3 Vec3_startPos, float f_angle, bool is_event, bool is_magicProtectshield = false) {
+	public bool Spawn_return_BOOL(SpawnList _spawnType, EnemyClass _EClassType, bool _is_stealth, Vector3 Vec3_startPos, float f_moveAddSpeed, bool is_event, bool is_magicProtectshield = false) {
 		GameObject GObj_Temp	= null;
-		bool is_temp			= true;
+		bool is_spawned			= true;
 		
 		switch(_spawnType) {
 		
@@ -464,7 +464,7 @@ public class SpawnManager : Root_Common {
 		case SpawnList.Enemy_Skull_Spear:		
 		case SpawnList.Enemy_Skull_Shielder:		
 			GObj_Temp = Pool_enemy.Newitem();
-			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_angle, is_event, is_magicProtectshield);
+			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_moveAddSpeed, is_event, is_magicProtectshield);
 			break;
 
 		case SpawnList.Enemy_Orc_TypeA:
@@ -480,26 +480,26 @@ public class SpawnManager : Root_Common {
 		case SpawnList.Enemy_Orc_SpearMage_Poison:		
 		case SpawnList.Enemy_Orc_Shielder:
 			GObj_Temp = Pool_enemy_Orc_TypeA.Newitem();
-			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_angle, is_event, is_magicProtectshield);
+			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_moveAddSpeed, is_event, is_magicProtectshield);
 			break;
 		case SpawnList.Enemy_Zombie_TypeA:
 		case SpawnList.Enemy_Zombie_TypeB:	
 		case SpawnList.Enemy_Zombie_TypeC:	
 			GObj_Temp = Pool_enemy_Zombie_TypeA.Newitem();
-			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_angle, is_event, is_magicProtectshield);
+			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_moveAddSpeed, is_event, is_magicProtectshield);
 			break;
 			
 		case SpawnList.Enemy_Minotaur_Spear:
 			GObj_Temp = Pool_MinotaurSpear.Newitem();
-			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_angle, is_event, is_magicProtectshield);			
+			if(GObj_Temp != null) GObj_Temp.GetComponent<Enemy_NavMeshMove>().Order_Event(_spawnType, _EClassType, _is_stealth, Vec3_startPos, f_moveAddSpeed, is_event, is_magicProtectshield);			
 			break;				
 		}
 		
 		// GObj_Temp stays null on every path that produced no object, so this single check covers
 		// both failure causes.
-		if(GObj_Temp == null) is_temp = false;
+		if(GObj_Temp == null) is_spawned = false;
 		
-		return is_temp;
+		return is_spawned;
 	}
 	
 	/// <summary>
