@@ -148,9 +148,9 @@ public class Enemy_Boss_summoner : Root_Common
         }
     }
 
-    public void SummonEnemyCount(int i_index)
+    public void SummonEnemyCount(int i_addCount)
     {
-        i_summonEnemyCount += i_index;
+        i_summonEnemyCount += i_addCount;
         if (i_summonEnemyCount < 0)
         {
             i_summonEnemyCount = 0;
