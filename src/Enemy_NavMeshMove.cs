@@ -19,8 +19,8 @@ public class Enemy_NavMeshMove : Root_Common
     public Material[] Mat_enemyWeapon;
     /// <summary>
     /// These values are used as indices into Trans_enemyWeapon, so the inspector order of that
-    /// array must match this enum exactly. For example, ShieldderAnimation hardcodes 22, which is
-    /// Shield.
+    /// array must match this enum exactly. For example, ShielderAnimation reads Shield, which is
+    /// index 22.
     /// </summary>
     public enum EnemyWeaponType
     {
@@ -344,7 +344,7 @@ public class Enemy_NavMeshMove : Root_Common
             // i_hiddenNum is drawn once per spawn. Later flee rolls compare against it, so each
             // roll has roughly a 1 in i_percent chance.
             i_hiddenNum = iRand(i_percent);
-            StartCoroutine(Move_test());
+            StartCoroutine(Move_Flee());
         }
         else if (SpawnType == SpawnList.Enemy_Skull_Bomb)
         {
@@ -668,15 +668,14 @@ public class Enemy_NavMeshMove : Root_Common
     /// </summary>
     Vector3 Char_BackPos()
     {
-        Vector3 vRtn = Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
-        return vRtn;
+        return Trans_this.position + (Trans_this.position - Trans_player.position).normalized * Vector3.Distance(Trans_this.position, Trans_player.position);
     }
 
     /// <summary>
     /// The chase loop used by flee-capable types. It is the same as Move, except that while is_Flee
     /// is set the destination comes from Char_BackPos and attacks are skipped.
     /// </summary>
-    IEnumerator Move_test()
+    IEnumerator Move_Flee()
     {
 		float f_prevSpeed = f_moveSpeed;
         if (!Syst_navMesh.enabled)
@@ -894,15 +893,15 @@ public class Enemy_NavMeshMove : Root_Common
         switch (SpawnType)
         {
             case SpawnList.Enemy_Skull_Archar:
-                CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_Arrow, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_Arrow, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Arrrow);
                 break;
 			case SpawnList.Enemy_Skull_Archar_Ice:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Arrrow);
 				break;
 			case SpawnList.Enemy_Skull_Archar_Poison:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonArrow, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Arrrow);
 				break;
 		
@@ -911,14 +910,14 @@ public class Enemy_NavMeshMove : Root_Common
                 switch (EClass_Type)
                 {
                     case EnemyClass.EClass_Easy:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Normal:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Hard:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[1].position, Trans_this.eulerAngles.y);
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[2].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_L].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_FireBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_R].position, Trans_this.eulerAngles.y);
                         break;
                 }
 				CS_soundMaster.SoundCenter(Root_Common.AudioStateType.Effect_E_A_Fire);
@@ -928,27 +927,27 @@ public class Enemy_NavMeshMove : Root_Common
 			case SpawnList.Enemy_Skull_MageStaff:
                 // Staff mages summon a stealthy skull bomb at their own move speed instead of
                 // firing a projectile.
-                CS_spawnManager.Spawn(SpawnList.Enemy_Skull_Bomb, EClass_Type, true, Trans_AttackPoints[0].position, f_moveSpeed, false, false);
+                CS_spawnManager.Spawn(SpawnList.Enemy_Skull_Bomb, EClass_Type, true, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, f_moveSpeed, false, false);
                 break;
 
             case SpawnList.Enemy_Skull_Poison:
-                GObj_enemyAttackPoison = CS_spawnManager.Spawn_return_GObj(SpawnList.Enemy_AttackType_Poison, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                GObj_enemyAttackPoison = CS_spawnManager.Spawn_return_GObj(SpawnList.Enemy_AttackType_Poison, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                 // The poison effect is parented to the attack point so it follows the hand.
                 // EnemyEnd and death return it to the pool.
-                GObj_enemyAttackPoison.transform.parent = Trans_AttackPoints[0];
+                GObj_enemyAttackPoison.transform.parent = Trans_AttackPoints[(int)AttackPointType.APoint_Center];
                 break;
             case SpawnList.Enemy_Skull_IceMage:
             case SpawnList.Enemy_Orc_IceMage:
                 switch (EClass_Type)
                 {
                     case EnemyClass.EClass_Easy:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Normal:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[2].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_R].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Hard:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[1].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_L].position, Trans_this.eulerAngles.y);
                         break;
                 }
                 break;
@@ -957,22 +956,22 @@ public class Enemy_NavMeshMove : Root_Common
                 switch (EClass_Type)
                 {
                     case EnemyClass.EClass_Easy:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Normal:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
                         break;
                     case EnemyClass.EClass_Hard:
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[1].position, Trans_this.eulerAngles.y);
-                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[2].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_L].position, Trans_this.eulerAngles.y);
+                        CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonBall, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_R].position, Trans_this.eulerAngles.y);
                         break;
                 }
                 break;
 			case SpawnList.Enemy_Orc_SpearMage_Ice:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_IceSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				break;
 			case SpawnList.Enemy_Orc_SpearMage_Poison:
-				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[0].position, Trans_this.eulerAngles.y);
+				CS_spawnManager.Spawn(SpawnList.Enemy_AttackType_PoisonSpear, SpawnType, EClass_Type, false, Trans_AttackPoints[(int)AttackPointType.APoint_Center].position, Trans_this.eulerAngles.y);
 				break;
             case SpawnList.Enemy_Skull_Sword:
                 break;
@@ -1090,10 +1089,10 @@ public class Enemy_NavMeshMove : Root_Common
     }
     void Drop_Potion()
     {
-        bool is_temp = false;
+        bool is_potionType = false;
         if (iRand(0, 1) == 1)
-            is_temp = true;
-        CS_spawnManager.Spawn_DropPotion(is_temp, Trans_this.position);
+            is_potionType = true;
+        CS_spawnManager.Spawn_DropPotion(is_potionType, Trans_this.position);
     }
 
     void Die_Action()
@@ -1144,8 +1143,7 @@ public class Enemy_NavMeshMove : Root_Common
     Vector3 RandomPos()
     {
         float f_Rand_dis1 = fRand(-2f, 2f), f_Rand_dis2 = fRand(-2f, 2f);
-        Vector3 _Vec3temp = XZ(Trans_this.position.x + f_Rand_dis1, Trans_this.position.z + f_Rand_dis2) + Y(Trans_this.position.y);
-        return _Vec3temp;
+        return XZ(Trans_this.position.x + f_Rand_dis1, Trans_this.position.z + f_Rand_dis2) + Y(Trans_this.position.y);
     }
     void OnTriggerEnter(Collider other)
     {        
@@ -1176,8 +1174,7 @@ public class Enemy_NavMeshMove : Root_Common
         {
             return;
         }
-        Player_Skill _Skill = Trans_skill.GetComponent<Player_Skill>();
-        SkillName _SkillName = _Skill.CurSkillType;
+        SkillName _SkillName = Trans_skill.GetComponent<Player_Skill>().CurSkillType;
         switch (_SkillName)
         {
             case SkillName.FireInferno:
@@ -1187,8 +1184,7 @@ public class Enemy_NavMeshMove : Root_Common
                 {
                     is_secDamage[0] = true;
                     float _f_senddamage = CS_uiManager.Get_SkillLVDamage(_SkillName);
-                    Vector3 _vecTemp = Trans_skill.eulerAngles;
-                    SendDamageCenter(_f_senddamage, _vecTemp.y);
+                    SendDamageCenter(_f_senddamage, Trans_skill.eulerAngles.y);
                     if (is_secDamage[0])
                     {
                         StartCoroutine(SecDamage_BaseSkill());
@@ -1200,8 +1196,7 @@ public class Enemy_NavMeshMove : Root_Common
                 {
                     is_secDamage[1] = true;
                     float _f_senddamage = CS_uiManager.Get_SkillLVDamage(_SkillName);
-                    Vector3 _vecTemp = Trans_skill.eulerAngles;
-                    SendDamageCenter(_f_senddamage, _vecTemp.y);
+                    SendDamageCenter(_f_senddamage, Trans_skill.eulerAngles.y);
                     StartCoroutine(SecDamage_Skill());
                 }
                 break;
@@ -1375,13 +1370,12 @@ public class Enemy_NavMeshMove : Root_Common
     }
 
     /// <summary>
-    /// Index 22 is EnemyWeaponType.Shield. The shield plays its explosion, then is hidden.
+    /// The shield plays its explosion, then is hidden.
     /// </summary>
     IEnumerator ShielderAnimation()
     {
-        ExplosionLimit temp = Trans_enemyWeapon[22].GetComponent<ExplosionLimit>();
-        yield return StartCoroutine(temp.LimitedExplode_Type(CS_player.SelectCharSkill, true));
-        Trans_enemyWeapon[22].gameObject.SetActive(false);
+        yield return StartCoroutine(Trans_enemyWeapon[(int)EnemyWeaponType.Shield].GetComponent<ExplosionLimit>().LimitedExplode_Type(CS_player.SelectCharSkill, true));
+        Trans_enemyWeapon[(int)EnemyWeaponType.Shield].gameObject.SetActive(false);
     }
     /// <summary>
     /// When the shield is used up it goes back to the pool, and its reference is dropped so
@@ -2203,12 +2197,12 @@ public class Enemy_NavMeshMove : Root_Common
 	IEnumerator MinorSpear_Howling()
 	{
 		float _f_time 	= 0f;
-		int _i_temp		= iRand (1, 4);
+		int _i_howlInterval	= iRand (1, 4);
 		while (is_search) 
 		{
 			_f_time 		+= Time.deltaTime;
 			yield return null;
-			if (_f_time >= _i_temp) 
+			if (_f_time >= _i_howlInterval) 
 			{
 				_f_time		= 0f;
 				CS_soundMaster.SoundCenter (Root_Common.AudioStateType.Effect_Enemy_Minotaur);
