@@ -241,7 +241,7 @@ public class PlayerControl : Root_Common
         Check_LJS = true;
         if (!Check_RJS)
         {
-            TEST___(move);
+            UseJoyStick_Move(move);
         }
         else
         {
@@ -378,13 +378,13 @@ public class PlayerControl : Root_Common
                 }
             }
             else
-                TEST___(move);
+                UseJoyStick_Move(move);
         }
         else
-            TEST___(move);
+            UseJoyStick_Move(move);
     }
 
-    void TEST___(MovingJoystick move)
+    void UseJoyStick_Move(MovingJoystick move)
     {
         if (Anim_this.GetBool("is_backwalk"))
         {
