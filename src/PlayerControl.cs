@@ -549,16 +549,16 @@ public class PlayerControl : Root_Common
     /// </summary>
     float BaseSkill_LV_Size()
     {
-        int IntTemp = CS_uiManager.Require_SkillUpgradeList(UISkillType.BaseSkill_1);
-        float _temp_f = 0.4f;
-        if (IntTemp < 5)
-            _temp_f = 0.4f;
-        else if (IntTemp >= 5 && IntTemp < 12)
-            _temp_f = 0.6f;
-        else if (IntTemp >= 12)
-            _temp_f = 0.8f;
+        int i_skillLV = CS_uiManager.Require_SkillUpgradeList(UISkillType.BaseSkill_1);
+        float f_size = 0.4f;
+        if (i_skillLV < 5)
+            f_size = 0.4f;
+        else if (i_skillLV >= 5 && i_skillLV < 12)
+            f_size = 0.6f;
+        else if (i_skillLV >= 12)
+            f_size = 0.8f;
 
-        return _temp_f;
+        return f_size;
     }
 
     void BaseSkill_LV_LightningEffect()
@@ -566,18 +566,18 @@ public class PlayerControl : Root_Common
         if (CS_camLightning == null)
             CS_camLightning = Camera.main.GetComponent<Test_1Sample>();
 
-        int IntTemp = CS_uiManager.Require_SkillUpgradeList(UISkillType.BaseSkill_1);
+        int i_skillLV = CS_uiManager.Require_SkillUpgradeList(UISkillType.BaseSkill_1);
 
         // Groups the upgrade level into tiers 0, 1 and 2, using the same cutoffs as
         // BaseSkill_LV_Size.
-        if (IntTemp < 5)
-            IntTemp = 0;
-        else if (IntTemp >= 5 && IntTemp < 12)
-            IntTemp = 1;
-        else if (IntTemp >= 12)
-            IntTemp = 2;
+        if (i_skillLV < 5)
+            i_skillLV = 0;
+        else if (i_skillLV >= 5 && i_skillLV < 12)
+            i_skillLV = 1;
+        else if (i_skillLV >= 12)
+            i_skillLV = 2;
 
-        CS_camLightning.LightningLVEffect(IntTemp);
+        CS_camLightning.LightningLVEffect(i_skillLV);
     }
 
     IEnumerator SkillAttack_LightningArrow()
@@ -855,23 +855,23 @@ public class PlayerControl : Root_Common
 
     public void Set_SkillType_CharImage(UISkillType _type)
     {
-        int _IntTemp = 0;
+        int i_imageIndex = 0;
         switch (_type)
         {
-            case UISkillType.Skill_Fire: _IntTemp = 0; break;
-            case UISkillType.Skill_Ice: _IntTemp = 1; break;
-            case UISkillType.Skill_Lighting: _IntTemp = 2; break;
+            case UISkillType.Skill_Fire: i_imageIndex = 0; break;
+            case UISkillType.Skill_Ice: i_imageIndex = 1; break;
+            case UISkillType.Skill_Lighting: i_imageIndex = 2; break;
             default: break;
         }
 
         // A type other than fire, ice or lightning falls back to index 0, the fire look.
-        Mat_CharImage.mainTexture = Texture_CharImage[_IntTemp];
-        Trans_CharImage_Weapon[_IntTemp].gameObject.SetActive(true);
+        Mat_CharImage.mainTexture = Texture_CharImage[i_imageIndex];
+        Trans_CharImage_Weapon[i_imageIndex].gameObject.SetActive(true);
 
         // The loop is fixed at three entries, so Trans_CharImage_Weapon needs at least 3 entries.
         for (int i = 0; i <= 2; i++)
         {
-            if (i != _IntTemp)
+            if (i != i_imageIndex)
                 Trans_CharImage_Weapon[i].gameObject.SetActive(false);
         }
     }
@@ -996,34 +996,34 @@ public class PlayerControl : Root_Common
 
     void LastSceneIndexSave(SceneType _type)
     {
-        int temp = 0;
+        int i_sceneIndex = 0;
 
         switch (_type)
         {
-            case SceneType.Level_0_1_cave_Enter: temp = 0; break;
-            case SceneType.Level_0_2_cave_Enter: temp = 1; break;
-            case SceneType.Level_0_3_cave_Enter: temp = 2; break;
-            case SceneType.Level_0_4_cave_Enter: temp = 3; break;
-            // Boss entries keep temp at 0, so entering a boss stage never raises LastHaveSeen.
+            case SceneType.Level_0_1_cave_Enter: i_sceneIndex = 0; break;
+            case SceneType.Level_0_2_cave_Enter: i_sceneIndex = 1; break;
+            case SceneType.Level_0_3_cave_Enter: i_sceneIndex = 2; break;
+            case SceneType.Level_0_4_cave_Enter: i_sceneIndex = 3; break;
+            // Boss entries keep i_sceneIndex at 0, so entering a boss stage never raises LastHaveSeen.
             case SceneType.Level_0_5_caveBoss_Enter: break;
 
-            case SceneType.Level_1_1_catacomb_Enter: temp = 4; break;
-            case SceneType.Level_1_2_catacomb_Enter: temp = 5; break;
-            case SceneType.Level_1_3_catacomb_Enter: temp = 6; break;
-            case SceneType.Level_1_4_catacomb_Enter: temp = 7; break;
+            case SceneType.Level_1_1_catacomb_Enter: i_sceneIndex = 4; break;
+            case SceneType.Level_1_2_catacomb_Enter: i_sceneIndex = 5; break;
+            case SceneType.Level_1_3_catacomb_Enter: i_sceneIndex = 6; break;
+            case SceneType.Level_1_4_catacomb_Enter: i_sceneIndex = 7; break;
             case SceneType.Level_1_5_catacombBoss_Enter: break;
 
-            case SceneType.Level_2_1_dungeon_Enter: temp = 8; break;
-            case SceneType.Level_2_2_dungeon_Enter: temp = 9; break;
-            case SceneType.Level_2_3_dungeon_Enter: temp = 10; break;
-            case SceneType.Level_2_4_dungeon_Enter: temp = 11; break;
+            case SceneType.Level_2_1_dungeon_Enter: i_sceneIndex = 8; break;
+            case SceneType.Level_2_2_dungeon_Enter: i_sceneIndex = 9; break;
+            case SceneType.Level_2_3_dungeon_Enter: i_sceneIndex = 10; break;
+            case SceneType.Level_2_4_dungeon_Enter: i_sceneIndex = 11; break;
             case SceneType.Level_2_5_dungeonBoss_Enter: break;
         }
 
         int _tempCData = CS_uiManager.LastHaveSeen;
         // LastHaveSeen only ever grows. Revisiting an earlier stage does not lower it.
-        if (temp > _tempCData)
-            CS_uiManager.LastHaveSeen = temp;
+        if (i_sceneIndex > _tempCData)
+            CS_uiManager.LastHaveSeen = i_sceneIndex;
     }
 
 
@@ -1070,140 +1070,140 @@ public class PlayerControl : Root_Common
             Pool_skills[i].Clear();
         }
 
-        string Str_temp = null;
-        Vector3 Vec3_temp = Vector3.zero;
+        string Str_sceneName = null;
+        Vector3 Vec3_startPos = Vector3.zero;
         
         switch (_type)
         {
             case SceneType.GoTitle:
-                Str_temp = "Title_select";
-                Vec3_temp = new Vector3(12, 0, -0.1f);
+                Str_sceneName = "Title_select";
+                Vec3_startPos = new Vector3(12, 0, -0.1f);
                 break;
             case SceneType.Home_Town:
-                Str_temp = "Town";
-                Vec3_temp = new Vector3(35, 0, -7.4f);
+                Str_sceneName = "Town";
+                Vec3_startPos = new Vector3(35, 0, -7.4f);
                 break;
             case SceneType.Level_0_1_cave_Enter:
-                Str_temp = "cave1";
-                Vec3_temp = new Vector3(13, 0, -1);
+                Str_sceneName = "cave1";
+                Vec3_startPos = new Vector3(13, 0, -1);
                 break;
             case SceneType.Level_0_1_cave_Finish:
-                Str_temp = "cave1";
-                Vec3_temp = new Vector3(200, 0, -10);
+                Str_sceneName = "cave1";
+                Vec3_startPos = new Vector3(200, 0, -10);
                 break;
             case SceneType.Level_0_2_cave_Enter:
-                Str_temp = "cave2";
-                Vec3_temp = new Vector3(12, 0, 1);
+                Str_sceneName = "cave2";
+                Vec3_startPos = new Vector3(12, 0, 1);
                 break;
             case SceneType.Level_0_2_cave_Finish:
-                Str_temp = "cave2";
-                Vec3_temp = new Vector3(-5.22f, 0, 234);
+                Str_sceneName = "cave2";
+                Vec3_startPos = new Vector3(-5.22f, 0, 234);
                 break;
             case SceneType.Level_0_3_cave_Enter:
-                Str_temp = "cave3";
-                Vec3_temp = new Vector3(15, 0, 0);
+                Str_sceneName = "cave3";
+                Vec3_startPos = new Vector3(15, 0, 0);
                 break;
             case SceneType.Level_0_3_cave_Finish:
-                Str_temp = "cave3";
-                Vec3_temp = new Vector3(158, 0, 86);
+                Str_sceneName = "cave3";
+                Vec3_startPos = new Vector3(158, 0, 86);
                 break;
             case SceneType.Level_0_4_cave_Enter:
-                Str_temp = "cave4";
-                Vec3_temp = new Vector3(13, 0, 0);
+                Str_sceneName = "cave4";
+                Vec3_startPos = new Vector3(13, 0, 0);
                 break;
             case SceneType.Level_0_4_cave_Finish:
-                Str_temp = "cave4";
-                Vec3_temp = new Vector3(215, 0, 0);
+                Str_sceneName = "cave4";
+                Vec3_startPos = new Vector3(215, 0, 0);
                 break;
             case SceneType.Level_0_5_caveBoss_Enter:
-                Str_temp = "cave_boss";
-                Vec3_temp = new Vector3(14, 0, 0);
+                Str_sceneName = "cave_boss";
+                Vec3_startPos = new Vector3(14, 0, 0);
                 break;
 
             case SceneType.Level_1_1_catacomb_Enter:
-                Str_temp = "catacomb1";
-                Vec3_temp = new Vector3(-54f, 5f, -34.5f);
+                Str_sceneName = "catacomb1";
+                Vec3_startPos = new Vector3(-54f, 5f, -34.5f);
                 break;
             case SceneType.Level_1_1_catacomb_Finish:
-                Str_temp = "catacomb1";
-                Vec3_temp = new Vector3(61.86f, 5, 28.67f);
+                Str_sceneName = "catacomb1";
+                Vec3_startPos = new Vector3(61.86f, 5, 28.67f);
                 break;
             case SceneType.Level_1_2_catacomb_Enter:
-                Str_temp = "catacomb2";
-                Vec3_temp = new Vector3(-100.78f, 30.99f, -80.09f);
+                Str_sceneName = "catacomb2";
+                Vec3_startPos = new Vector3(-100.78f, 30.99f, -80.09f);
                 break;
             case SceneType.Level_1_2_catacomb_Finish:
-                Str_temp = "catacomb2";
-                Vec3_temp = new Vector3(-9.38f, 32.33f, -99.93f);
+                Str_sceneName = "catacomb2";
+                Vec3_startPos = new Vector3(-9.38f, 32.33f, -99.93f);
                 break;
             case SceneType.Level_1_3_catacomb_Enter:
-                Str_temp = "catacomb3";
-                Vec3_temp = new Vector3(-58.08f, -2.143f, 1.939f);
+                Str_sceneName = "catacomb3";
+                Vec3_startPos = new Vector3(-58.08f, -2.143f, 1.939f);
                 break;
             case SceneType.Level_1_3_catacomb_Finish:
-                Str_temp = "catacomb3";
-                Vec3_temp = new Vector3(32.2f, -1.24f, -87.9f);
+                Str_sceneName = "catacomb3";
+                Vec3_startPos = new Vector3(32.2f, -1.24f, -87.9f);
                 break;
             case SceneType.Level_1_4_catacomb_Enter:
-                Str_temp = "catacomb4";
-                Vec3_temp = new Vector3(-5f, 1.38f, 2.74f);
+                Str_sceneName = "catacomb4";
+                Vec3_startPos = new Vector3(-5f, 1.38f, 2.74f);
                 break;
             case SceneType.Level_1_4_catacomb_Finish:
-                Str_temp = "catacomb4";
-                Vec3_temp = new Vector3(151, 2.44f, -90.28f);
+                Str_sceneName = "catacomb4";
+                Vec3_startPos = new Vector3(151, 2.44f, -90.28f);
                 break;
             case SceneType.Level_1_5_catacombBoss_Enter:
-                Str_temp = "catacomb_boss";
-                Vec3_temp = new Vector3(12.98f, 1.86f, 0);
+                Str_sceneName = "catacomb_boss";
+                Vec3_startPos = new Vector3(12.98f, 1.86f, 0);
                 break;
 
             case SceneType.Level_2_1_dungeon_Enter:
-                Str_temp = "dungeon1";
-                Vec3_temp = new Vector3(-2f, 0f, 0.7f);
+                Str_sceneName = "dungeon1";
+                Vec3_startPos = new Vector3(-2f, 0f, 0.7f);
                 break;
             case SceneType.Level_2_1_dungeon_Finish:
-                Str_temp = "dungeon1";
-                Vec3_temp = new Vector3(90.96f, 0, 12.9f);
+                Str_sceneName = "dungeon1";
+                Vec3_startPos = new Vector3(90.96f, 0, 12.9f);
                 break;
             case SceneType.Level_2_2_dungeon_Enter:
-                Str_temp = "dungeon2";
-                Vec3_temp = new Vector3(11.22f, 2f, 0);
+                Str_sceneName = "dungeon2";
+                Vec3_startPos = new Vector3(11.22f, 2f, 0);
                 break;
             case SceneType.Level_2_2_dungeon_Finish:
-                Str_temp = "dungeon2";
-                Vec3_temp = new Vector3(79.87f, 1f, -30.08f);
+                Str_sceneName = "dungeon2";
+                Vec3_startPos = new Vector3(79.87f, 1f, -30.08f);
                 break;
             case SceneType.Level_2_3_dungeon_Enter:
-                Str_temp = "dungeon3";
-                Vec3_temp = new Vector3(1.93f, 6f, -0.3f);
+                Str_sceneName = "dungeon3";
+                Vec3_startPos = new Vector3(1.93f, 6f, -0.3f);
                 break;
             case SceneType.Level_2_3_dungeon_Finish:
-                Str_temp = "dungeon3";
-                Vec3_temp = new Vector3(84.7f, 0, -48);
+                Str_sceneName = "dungeon3";
+                Vec3_startPos = new Vector3(84.7f, 0, -48);
                 break;
             case SceneType.Level_2_4_dungeon_Enter:
-                Str_temp = "dungeon4";
-                Vec3_temp = new Vector3(13f, 1, 0);
+                Str_sceneName = "dungeon4";
+                Vec3_startPos = new Vector3(13f, 1, 0);
                 break;
             case SceneType.Level_2_4_dungeon_Finish:
-                Str_temp = "dungeon4";
-                Vec3_temp = new Vector3(102f, 1.5f, -40f);
+                Str_sceneName = "dungeon4";
+                Vec3_startPos = new Vector3(102f, 1.5f, -40f);
                 break;
             case SceneType.Level_2_5_dungeonBoss_Enter:
-                Str_temp = "Dungeon_boss";
-                Vec3_temp = new Vector3(11.57f, 1f, 0f);
+                Str_sceneName = "Dungeon_boss";
+                Vec3_startPos = new Vector3(11.57f, 1f, 0f);
                 break;
             case SceneType.EventDungeon:
-                Str_temp = "tomb";
-                Vec3_temp = new Vector3(-4.29f, 17f, 0.16f);
+                Str_sceneName = "tomb";
+                Vec3_startPos = new Vector3(-4.29f, 17f, 0.16f);
                 break;
             case SceneType.DungeonCastle:
-                Str_temp = "Castle_event";
-                Vec3_temp = new Vector3(8, 0.87f, 0f);
+                Str_sceneName = "Castle_event";
+                Vec3_startPos = new Vector3(8, 0.87f, 0f);
                 break;
         }
 
-        StartCoroutine(Loading(Str_temp, Vec3_temp, is_newGame, _type));
+        StartCoroutine(Loading(Str_sceneName, Vec3_startPos, is_newGame, _type));
     }
 
     /// <summary>
@@ -1221,7 +1221,7 @@ public class PlayerControl : Root_Common
         if (CS_spawnManager == null)
             CS_spawnManager = GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>();
 
-        GameObject GObj_temp = GameObject.FindWithTag("JoyStick_move");
+        GameObject GObj_joyStick = GameObject.FindWithTag("JoyStick_move");
 
         // Assumes the UI manager is nested two levels below the UI root object.
         GameObject _GObj_UIParent = CS_uiManager.transform.parent.parent.gameObject;
@@ -1229,7 +1229,7 @@ public class PlayerControl : Root_Common
         _GObj_UIParent.SetActive(false);
         CS_soundManager.gameObject.SetActive(false);
         CS_spawnManager.gameObject.SetActive(false);
-        GObj_temp.SetActive(false);
+        GObj_joyStick.SetActive(false);
         Trans_this.gameObject.SetActive(false);
     }
 
@@ -1266,9 +1266,9 @@ public class PlayerControl : Root_Common
         {
             if (CS_superManager == null)
             {
-                GameObject _GObj_temp = GameObject.FindWithTag("SuperManager");
-                if (_GObj_temp != null)
-                    CS_superManager = _GObj_temp.GetComponent<PlayerInfo>();
+                GameObject _GObj_superManager = GameObject.FindWithTag("SuperManager");
+                if (_GObj_superManager != null)
+                    CS_superManager = _GObj_superManager.GetComponent<PlayerInfo>();
             }
 
             if (CS_superManager != null)
@@ -1384,9 +1384,9 @@ public class PlayerControl : Root_Common
         CS_soundManager.SoundCenter(AudioStateType.Effect_CharLVUp);
         // Each level-up creates a new effect object under the hero rather than taking one from a
         // pool.
-        Transform _tempTrans = Instantiate(Trans_lvupEffect);
-        _tempTrans.parent = transform;
-        _tempTrans.localPosition = Vector3.zero;
+        Transform _Trans_effect = Instantiate(Trans_lvupEffect);
+        _Trans_effect.parent = transform;
+        _Trans_effect.localPosition = Vector3.zero;
     }
 
     void OnParticleCollision(GameObject other)
