@@ -1020,9 +1020,8 @@ public class PlayerControl : Root_Common
             case SceneType.Level_2_5_dungeonBoss_Enter: break;
         }
 
-        int _tempCData = CS_uiManager.LastHaveSeen;
         // LastHaveSeen only ever grows. Revisiting an earlier stage does not lower it.
-        if (i_sceneIndex > _tempCData)
+        if (i_sceneIndex > CS_uiManager.LastHaveSeen)
             CS_uiManager.LastHaveSeen = i_sceneIndex;
     }
 
