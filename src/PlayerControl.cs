@@ -587,9 +587,9 @@ public class PlayerControl : Root_Common
 
         for (int i = 0; i < 3; i++)
         {
-            // Uses pool 11 directly rather than (int)_curSkill. The three arrows are 0.3 s apart,
-            // so the whole volley takes about 0.9 s before the cooldown starts.
-            _GObj_skill = Pool_skills[11].Newitem();
+            // Uses the LightningArrow pool directly rather than (int)_curSkill. The three arrows
+            // are 0.3 s apart, so the whole volley takes about 0.9 s before the cooldown starts.
+            _GObj_skill = Pool_skills[(int)SkillName.LightningArrow].Newitem();
             if (_GObj_skill != null)
             {
                 CS_soundManager.SoundCenter(AudioStateType.Effect_P_S_LightningArrow);
@@ -807,9 +807,9 @@ public class PlayerControl : Root_Common
     {
         switch (_type)
         {
-            case UIBtnType.Skill_no1: return Pool_skills[2].Newitem();//불화벽
-            case UIBtnType.Skill_no2: return Pool_skills[3].Newitem();//지옥불
-            case UIBtnType.Fever: return Pool_skills[4].Newitem(); ;//메테오
+            case UIBtnType.Skill_no1: return Pool_skills[(int)SkillName.FireWall].Newitem();//불화벽
+            case UIBtnType.Skill_no2: return Pool_skills[(int)SkillName.FireRingOfFire].Newitem();//지옥불
+            case UIBtnType.Fever: return Pool_skills[(int)SkillName.FireMeteor].Newitem(); ;//메테오
             default: break;
         }
 
@@ -819,9 +819,9 @@ public class PlayerControl : Root_Common
     {
         switch (_type)
         {
-            case UIBtnType.Skill_no1: return Pool_skills[7].Newitem();//얼림
-            case UIBtnType.Skill_no2: return Pool_skills[8].Newitem(); ;//폭풍
-            case UIBtnType.Fever: return Pool_skills[9].Newitem(); ;//눈보라
+            case UIBtnType.Skill_no1: return Pool_skills[(int)SkillName.IceFreezing].Newitem();//얼림
+            case UIBtnType.Skill_no2: return Pool_skills[(int)SkillName.IceBlast].Newitem(); ;//폭풍
+            case UIBtnType.Fever: return Pool_skills[(int)SkillName.IceBlizzard].Newitem(); ;//눈보라
             default: break;
         }
 
@@ -831,9 +831,9 @@ public class PlayerControl : Root_Common
     {
         switch (_type)
         {
-            case UIBtnType.Skill_no1: return Pool_skills[12].Newitem();//체인
-            case UIBtnType.Skill_no2: return Pool_skills[13].Newitem(); ;//새카만구채
-            case UIBtnType.Fever: return Pool_skills[14].Newitem(); ;//천둥
+            case UIBtnType.Skill_no1: return Pool_skills[(int)SkillName.LightningConfuse].Newitem();//체인
+            case UIBtnType.Skill_no2: return Pool_skills[(int)SkillName.LightningNova].Newitem(); ;//새카만구채
+            case UIBtnType.Fever: return Pool_skills[(int)SkillName.LightningThunderstorm].Newitem(); ;//천둥
             default: return null;
         }
     }
