@@ -146,7 +146,7 @@ public class FixItemBox : Root_Common
 				i_temp = 2;
 				// Only Big boxes roll their contents, one frame after Awake; other types keep kind
 				// 0 and always pay gold.
-				StartCoroutine(TEST_Call());
+				StartCoroutine(Roll_Item());
 				break;
 		}
 
@@ -257,7 +257,7 @@ public class FixItemBox : Root_Common
 	/// Rolls kind, type and grade once and tallies results into the count arrays;
 	/// i_temp_testCountMax sets how many rolls.
 	/// </summary>
-	IEnumerator TEST_Call()
+	IEnumerator Roll_Item()
 	{
 		i_temp_testCountMax = 1;
 
