@@ -123,7 +123,7 @@ public class FixItemBox : Root_Common
 
 	void Init()
 	{
-		int i_temp = 0;
+		int i_animType = 0;
 
 		switch (_type)
 		{
@@ -131,19 +131,19 @@ public class FixItemBox : Root_Common
 			case ItemBoxType.ItemBox_Chest_2:
 			case ItemBoxType.ItemBox_Chest_3:
 			case ItemBoxType.ItemBox_Chest_4:
-				i_temp = 0;
+				i_animType = 0;
 				break;
 			case ItemBoxType.ItemBox_Small_1:
 			case ItemBoxType.ItemBox_Small_2:
 			case ItemBoxType.ItemBox_Small_3:
 			case ItemBoxType.ItemBox_Small_4:
-				i_temp = 1;
+				i_animType = 1;
 				break;
 			case ItemBoxType.ItemBox_Big_1:
 			case ItemBoxType.ItemBox_Big_2:
 			case ItemBoxType.ItemBox_Big_3:
 			case ItemBoxType.ItemBox_Big_4:
-				i_temp = 2;
+				i_animType = 2;
 				// Only Big boxes roll their contents, one frame after Awake; other types keep kind
 				// 0 and always pay gold.
 				StartCoroutine(Roll_Item());
@@ -151,7 +151,7 @@ public class FixItemBox : Root_Common
 		}
 
 		// The animator takes 0, 1 or 2 for chest, small or big.
-		Anim_this.SetFloat("f_type", i_temp);
+		Anim_this.SetFloat("f_type", i_animType);
 	}
 
 	void OnTriggerEnter(Collider other)
@@ -199,7 +199,7 @@ public class FixItemBox : Root_Common
 
 	void Setting_ItemGold(int i_goldValue)
 	{
-		int i_temp = iRand(5,10);
+		int i_pileCount = iRand(5,10);
 
         CS_soundManager.SoundCenter(AudioStateType.Effect_DropGold);
 
@@ -208,11 +208,11 @@ public class FixItemBox : Root_Common
             i_goldValue *= 2;
         }
 
-		for (int i = 0; i < i_temp; i++)
+		for (int i = 0; i < i_pileCount; i++)
 		{
 			// Integer division happens before rounding, so remainders are lost: 97 gold over 5
 			// piles gives 19 each, 95 in all.
-			CS_spawnManager.Spawn_Gold(SpawnList.Gold, Mathf.RoundToInt(i_goldValue / i_temp), RandomPos());
+			CS_spawnManager.Spawn_Gold(SpawnList.Gold, Mathf.RoundToInt(i_goldValue / i_pileCount), RandomPos());
 			
 
 		}
@@ -220,7 +220,7 @@ public class FixItemBox : Root_Common
 
 	void Setting_Item()
 	{
-		ItemType _temp = ItemType.Item_RING;
+		ItemType _itemType = ItemType.Item_RING;
 
 		// Relies on ItemType_WearItem ordering ring, staff, amulet to match the 0..2 roll index.
 		switch ((ItemType_WearItem)i_getItem_Type)			// 이넘문 순서 바꾸지 말것
@@ -228,16 +228,16 @@ public class FixItemBox : Root_Common
 			case ItemType_WearItem.Item_RING:
 				break;
 			case ItemType_WearItem.Item_STAFF:
-				_temp = ItemType.Item_STAFF;
+				_itemType = ItemType.Item_STAFF;
 				break;
 			case ItemType_WearItem.Item_AMULET:
-				_temp = ItemType.Item_AMULET;
+				_itemType = ItemType.Item_AMULET;
 				break;
 		}
 
         CS_soundManager.SoundCenter(AudioStateType.Effect_DropItem);
 
-        CS_spawnManager.Spawn_ItemBox(SpawnList.DropItemBox, RandomPos(), _temp, (ItemGrade)i_getItem_Grade);
+        CS_spawnManager.Spawn_ItemBox(SpawnList.DropItemBox, RandomPos(), _itemType, (ItemGrade)i_getItem_Grade);
 
 		// Only a boss drop box returns itself to the pool after paying out.
 		if (is_dropBox)
