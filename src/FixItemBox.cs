@@ -192,9 +192,7 @@ public class FixItemBox : Root_Common
 		float z = fRand(-2f, 2f);
 
 		// Scatters drops up to 2 units along X and Z at the box's height.
-		Vector3 Vec3_pos = XZ(Trans_this.position.x + x, Trans_this.position.z + z) + Y(Trans_this.position.y);
-
-		return Vec3_pos;
+		return XZ(Trans_this.position.x + x, Trans_this.position.z + z) + Y(Trans_this.position.y);
 	}
 
 	void Setting_ItemGold(int i_goldValue)
@@ -414,10 +412,8 @@ public class FixItemBox : Root_Common
 	
 	void Set_BossDropItemBox_Normal()
 	{
-		int _i_temp = iRand(i_tempTotal_Grade);
-
 		// With 90/10 a roll up to 90 is Normal and above it is Rare.
-		if (_i_temp <= i_itemPercent_Normal)
+		if (iRand(i_tempTotal_Grade) <= i_itemPercent_Normal)
 		{
 			i_getItem_Grade = 0;
 		}
@@ -429,9 +425,7 @@ public class FixItemBox : Root_Common
 
 	void Set_BossDropItemBox_Rare()
 	{
-		int _i_temp = iRand(i_tempTotal_Grade);
-
-		if (_i_temp <= i_itemPercent_Rare)
+		if (iRand(i_tempTotal_Grade) <= i_itemPercent_Rare)
 		{
 			i_getItem_Grade = 1;
 		}
