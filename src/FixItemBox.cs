@@ -415,11 +415,11 @@ public class FixItemBox : Root_Common
 		// With 90/10 a roll up to 90 is Normal and above it is Rare.
 		if (iRand(i_tempTotal_Grade) <= i_itemPercent_Normal)
 		{
-			i_getItem_Grade = 0;
+			i_getItem_Grade = (int)ItemGrade.Normal;
 		}
 		else
 		{
-			i_getItem_Grade = 1;
+			i_getItem_Grade = (int)ItemGrade.Rare;
 		}
 	}
 
@@ -427,16 +427,16 @@ public class FixItemBox : Root_Common
 	{
 		if (iRand(i_tempTotal_Grade) <= i_itemPercent_Rare)
 		{
-			i_getItem_Grade = 1;
+			i_getItem_Grade = (int)ItemGrade.Rare;
 		}
 		else
 		{
-			i_getItem_Grade = 2;
+			i_getItem_Grade = (int)ItemGrade.Epic;
 		}
 	}
 
 	void Set_BossDropItemBox_Epic()
 	{
-		i_getItem_Grade = 2;
+		i_getItem_Grade = (int)ItemGrade.Epic;
 	}
 }
