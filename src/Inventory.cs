@@ -92,19 +92,19 @@ public class Inventory : Root_Common
 		CS_items = new UI_Items[InventoryMaxSize_orignal()];
 
 		// 아이템들 스폰. 아이템 박스 생성.
-		GameObject go = null;
+		GameObject GObj_slotItem = null;
 		for (int i = 0; i < InventoryMaxSize_orignal(); ++i)
 		{
-			go = Pool_items.Newitem();
+			GObj_slotItem = Pool_items.Newitem();
 			// A slot the pool cannot supply stays null in CS_items, and later code indexes
 			// CS_items without a check.
-			if(go != null)
+			if(GObj_slotItem != null)
 			{
-				CS_items[i] = go.GetComponent<UI_Items>();
+				CS_items[i] = GObj_slotItem.GetComponent<UI_Items>();
 				CS_items[i].Set_ItemIndex(i, true);
 				
-				go.transform.localPosition = Vec3_pos[i];
-				go.transform.localScale = Vector3.one;
+				GObj_slotItem.transform.localPosition = Vec3_pos[i];
+				GObj_slotItem.transform.localScale = Vector3.one;
 			}
 		}
 		
