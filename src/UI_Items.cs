@@ -34,12 +34,12 @@ public class UI_Items : Root_Common
 	}
 
 	// index initialize
-	public void Set_ItemIndex (int i_index, bool is_type)
+	public void Set_ItemIndex (int i_index, bool is_inventory)
 	{	// Call from the [NPC_store.cs], [Inventory.cs]
 		
-		// is_type true binds the slot to the inventory, false to the store. SelectBG goes to the
+		// is_inventory true binds the slot to the inventory, false to the store. SelectBG goes to the
 		// store only while CS_inventory is null, so store slots must leave it unset.
-		if (is_type) {	if(CS_inventory == null){CS_inventory	= GameObject.FindWithTag("Inventory_root").GetComponent<Inventory>();}	} // inventory use
+		if (is_inventory) {	if(CS_inventory == null){CS_inventory	= GameObject.FindWithTag("Inventory_root").GetComponent<Inventory>();}	} // inventory use
 		else		 {	if(CS_store == null){CS_store	= GameObject.FindWithTag("Store_root").GetComponent<NPC_Store>();} } // store use
 		
 		i_itemIndex		= i_index;
