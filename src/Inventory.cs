@@ -345,8 +345,7 @@ public class Inventory : Root_Common
 
 	private void Check_Ready_Sell()
 	{
-		bool bool_Clac = CS_itemEffect.Clac_ItemPrice(false, i_selectIndex);
-		if(bool_Clac == true)
+		if(CS_itemEffect.Clac_ItemPrice(false, i_selectIndex) == true)
 		{
 			CS_itemEffect.Set_ItemDelete(i_selectIndex);
 		}

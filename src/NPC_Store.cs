@@ -141,9 +141,7 @@ public class NPC_Store : Root_Common
 		if(CS_itemEffect.InventoryItemCount() + 1 >= CS_inventory.InventoryMaxSize()){return;} // -Full
 		if(!UI_select.enabled){return;}
 		
-		bool	Chk = CS_itemEffect.Clac_ItemPrice(true, i_selectIndex);
-		
-		if (Chk)	{ CS_itemEffect.StoreBuy (i_selectIndex); } // Buy HP & MP Item
+		if (CS_itemEffect.Clac_ItemPrice(true, i_selectIndex))	{ CS_itemEffect.StoreBuy (i_selectIndex); } // Buy HP & MP Item
 		else		{ StartCoroutine (NotEnoughGold()); } // not enough gold
 	}
 	
