@@ -371,10 +371,10 @@ public class Inventory : Root_Common
 			// Potions share one picture per kind, so i_itemIndex is not used for them; a type not
 			// listed here gives null.
 			case ItemType.Item_Potion_HP:
-			Str_itemName = "item_life".ToString();
+			Str_itemName = "item_life";
 			break;
 			case ItemType.Item_Potion_MP:
-			Str_itemName = "item_mana".ToString();
+			Str_itemName = "item_mana";
 			break;
 
         }

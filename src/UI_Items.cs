@@ -106,9 +106,9 @@ public class UI_Items : Root_Common
 		
 		EquipItemType				= _type;
 		
-		UI_image.spriteName			= Str_name.ToString ();
+		UI_image.spriteName			= Str_name;
 		// The label sprite is the icon name plus "_txt", e.g. "ring" gives "ring_txt".
-		UI_name.spriteName			= Str_name.ToString () + "_txt";
+		UI_name.spriteName			= Str_name + "_txt";
 
 		// Potions show only the icon.
 		if (_type == ItemType.Item_Potion_HP || _type == ItemType.Item_Potion_MP) { UI_name.enabled = false; }
