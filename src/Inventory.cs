@@ -92,19 +92,19 @@ public class Inventory : Root_Common
 		CS_items = new UI_Items[InventoryMaxSize_orignal()];
 
 		// 아이템들 스폰. 아이템 박스 생성.
-		GameObject go = null;
+		GameObject GObj_slotItem = null;
 		for (int i = 0; i < InventoryMaxSize_orignal(); ++i)
 		{
-			go = Pool_items.Newitem();
+			GObj_slotItem = Pool_items.Newitem();
 			// A slot the pool cannot supply stays null in CS_items, and later code indexes
 			// CS_items without a check.
-			if(go != null)
+			if(GObj_slotItem != null)
 			{
-				CS_items[i] = go.GetComponent<UI_Items>();
+				CS_items[i] = GObj_slotItem.GetComponent<UI_Items>();
 				CS_items[i].Set_ItemIndex(i, true);
 				
-				go.transform.localPosition = Vec3_pos[i];
-				go.transform.localScale = Vector3.one;
+				GObj_slotItem.transform.localPosition = Vec3_pos[i];
+				GObj_slotItem.transform.localScale = Vector3.one;
 			}
 		}
 		
@@ -345,8 +345,7 @@ public class Inventory : Root_Common
 
 	private void Check_Ready_Sell()
 	{
-		bool bool_Clac = CS_itemEffect.Clac_ItemPrice(false, i_selectIndex);
-		if(bool_Clac == true)
+		if(CS_itemEffect.Clac_ItemPrice(false, i_selectIndex) == true)
 		{
 			CS_itemEffect.Set_ItemDelete(i_selectIndex);
 		}
@@ -372,10 +371,10 @@ public class Inventory : Root_Common
 			// Potions share one picture per kind, so i_itemIndex is not used for them; a type not
 			// listed here gives null.
 			case ItemType.Item_Potion_HP:
-			Str_itemName = "item_life".ToString();
+			Str_itemName = "item_life";
 			break;
 			case ItemType.Item_Potion_MP:
-			Str_itemName = "item_mana".ToString();
+			Str_itemName = "item_mana";
 			break;
 
         }

@@ -34,12 +34,12 @@ public class UI_Items : Root_Common
 	}
 
 	// index initialize
-	public void Set_ItemIndex (int i_index, bool is_type)
+	public void Set_ItemIndex (int i_index, bool is_inventory)
 	{	// Call from the [NPC_store.cs], [Inventory.cs]
 		
-		// is_type true binds the slot to the inventory, false to the store. SelectBG goes to the
+		// is_inventory true binds the slot to the inventory, false to the store. SelectBG goes to the
 		// store only while CS_inventory is null, so store slots must leave it unset.
-		if (is_type) {	if(CS_inventory == null){CS_inventory	= GameObject.FindWithTag("Inventory_root").GetComponent<Inventory>();}	} // inventory use
+		if (is_inventory) {	if(CS_inventory == null){CS_inventory	= GameObject.FindWithTag("Inventory_root").GetComponent<Inventory>();}	} // inventory use
 		else		 {	if(CS_store == null){CS_store	= GameObject.FindWithTag("Store_root").GetComponent<NPC_Store>();} } // store use
 		
 		i_itemIndex		= i_index;
@@ -106,9 +106,9 @@ public class UI_Items : Root_Common
 		
 		EquipItemType				= _type;
 		
-		UI_image.spriteName			= Str_name.ToString ();
+		UI_image.spriteName			= Str_name;
 		// The label sprite is the icon name plus "_txt", e.g. "ring" gives "ring_txt".
-		UI_name.spriteName			= Str_name.ToString () + "_txt";
+		UI_name.spriteName			= Str_name + "_txt";
 
 		// Potions show only the icon.
 		if (_type == ItemType.Item_Potion_HP || _type == ItemType.Item_Potion_MP) { UI_name.enabled = false; }
