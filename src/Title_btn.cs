@@ -25,7 +25,7 @@ public class Title_btn : Root_Common
 		switch (this_btn) {
 		case TitleBtnName.GameStart:
 			// Opens window 1 (Select), with a char window index of 0 that Select ignores.
-			CS_TitleManager.Btn_WindowCenter(1, 0);
+			CS_TitleManager.Btn_WindowCenter((int)TitleMenuName.SelectPage, 0);
 			break;
 		default:
 			Debug.Log(this_btn.ToString());
