@@ -25,14 +25,14 @@ public class LoadingPage : Root_Common {
             Gobj_enable = Trans_this.GetChild(0).gameObject;
         }
         Str_bgName = new string[2];
-        Str_bgName[0] = ("LOADING_bg1").ToString();
-        Str_bgName[1] = ("LOADING_bg2").ToString();
+        Str_bgName[0] = "LOADING_bg1";
+        Str_bgName[1] = "LOADING_bg2";
         Gobj_enable.SetActive(false);       
     }
 
     public void Order_Loading()
     {
-        StartCoroutine(Loading(("Town").ToString()));
+        StartCoroutine(Loading("Town"));
     }
 
 	public void Order_Loading_list(string Str_sceneName)
