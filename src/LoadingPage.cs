@@ -72,14 +72,14 @@ public class LoadingPage : Root_Common {
             UI_loadingBar.value = order.progress;
             yield return null;
         }
-        float f_temp = order.progress; 
+        float f_barValue = order.progress; 
         // Fills the rest of the bar over real time; from 0.9 it takes about 0.1 s more.
-        while (f_temp <= 1.0f)
+        while (f_barValue <= 1.0f)
         {
-            UI_loadingBar.value = f_temp;
+            UI_loadingBar.value = f_barValue;
            
             yield return null;
-			f_temp += Time.deltaTime; 
+			f_barValue += Time.deltaTime; 
         }
         UI_loadingBar.value = 1;
         // The full bar stays on screen for one second before the scene is switched in.
@@ -88,10 +88,10 @@ public class LoadingPage : Root_Common {
 
 		if(CS_superManager == null)
 		{
-			GameObject _GObj_temp = GameObject.FindWithTag("SuperManager");
-			if(_GObj_temp != null)
+			GameObject _GObj_superManager = GameObject.FindWithTag("SuperManager");
+			if(_GObj_superManager != null)
 			{
-				CS_superManager = _GObj_temp.GetComponent<PlayerInfo>();
+				CS_superManager = _GObj_superManager.GetComponent<PlayerInfo>();
 			}
 		}
     }
