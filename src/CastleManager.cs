@@ -136,7 +136,7 @@ public class CastleManager : Root_Common {
 
     IEnumerator Castle_SuccessMission()
     {
-        float _f_temp = 0;
+        float _f_time = 0;
 
         CS_uiManager.IS_DungeonSurvival_ = true;
         CS_uiManager.Dungeon_Castle_SurvivalTime(i_missionTime);
@@ -144,13 +144,13 @@ public class CastleManager : Root_Common {
         // state.
         while (ThisPlay)
         {
-            _f_temp += Time.deltaTime;
+            _f_time += Time.deltaTime;
 
             yield return null;
 
-            if (_f_temp >= 1)
+            if (_f_time >= 1)
             {
-                _f_temp = 0;
+                _f_time = 0;
 
                 i_missionTime -= 1;
 
@@ -348,19 +348,19 @@ public class CastleManager : Root_Common {
 
     IEnumerator Castle_OrdealRandomSpawn(float f_useTime)
     {
-        float _f_value = 0;
+        float _f_time = 0;
 
         while(ThisPlay)
         {
             if(CS_player.Char_playState)
             {
-                _f_value += Time.deltaTime;
+                _f_time += Time.deltaTime;
             }
             yield return null;
 
-            if(_f_value >= 1)
+            if(_f_time >= 1)
             {
-                _f_value = 0;
+                _f_time = 0;
                 f_useTime -= 1;
                 
                 // The 1.5-second spawn wait does not count toward f_useTime, so a phase takes
@@ -402,13 +402,13 @@ public class CastleManager : Root_Common {
     int Random_EnemySpeed()
     {
         // With rolls 0–99 this gives speed 1 at 70%, 2 at 20% and 3 at 10%.
-        int _i_enemySpeed = iRand(100);
+        int _i_speedRoll = iRand(100);
 
-        if(_i_enemySpeed < 70)
+        if(_i_speedRoll < 70)
         {
             return 1;
         }
-        else if(_i_enemySpeed >= 70 && _i_enemySpeed <90)
+        else if(_i_speedRoll >= 70 && _i_speedRoll <90)
         {
             return 2;
         }
