@@ -52,19 +52,19 @@ public class GateWayList : Root_Common
 
         //setting
         CS_items = new GateWayItem[GateWayListMaxSize()];
-        GameObject Gobj_temp = null;
+        GameObject GObj_item = null;
         for (int i = 0; i < GateWayListMaxSize(); i++)
         {
-            Gobj_temp = Pool_items.Newitem();
+            GObj_item = Pool_items.Newitem();
             // When the pool hands out fewer than asked, that entry stays null.
-            if(Gobj_temp != null)
+            if(GObj_item != null)
             {
-                CS_items[i] = Gobj_temp.GetComponent<GateWayItem>();
+                CS_items[i] = GObj_item.GetComponent<GateWayItem>();
                 CS_items[i].FloorIndex = i+1;
                 CS_items[i].View_CurFloor(false);
                 
-                Gobj_temp.transform.localPosition = Vec3_pos[i];
-                Gobj_temp.transform.localScale = Vector3.one;
+                GObj_item.transform.localPosition = Vec3_pos[i];
+                GObj_item.transform.localScale = Vector3.one;
             }
         }
     }
