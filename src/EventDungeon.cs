@@ -249,13 +249,13 @@ public class EventDungeon : Root_Common
                 CS_spawnManager = GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>();
             }
 
-            GameObject _GObj_temp;
-            _GObj_temp = CS_spawnManager.SpawnEffect_GObj();
+            GameObject _GObj_spawnEffect;
+            _GObj_spawnEffect = CS_spawnManager.SpawnEffect_GObj();
             // A null effect from SpawnEffect_GObj is allowed. The wait still happens and nothing
             // is returned to the pool.
-            if (_GObj_temp != null)
+            if (_GObj_spawnEffect != null)
             {
-                _GObj_temp.transform.position = Trans_SpawnPoint[i_spawnPosPartIndex, i_posIndex].position;
+                _GObj_spawnEffect.transform.position = Trans_SpawnPoint[i_spawnPosPartIndex, i_posIndex].position;
             }
 
             // This wait makes every awaited call last at least 1.5 s of game time. For example,
@@ -268,11 +268,11 @@ public class EventDungeon : Root_Common
                 yield return null;
             }
 
-            if (_GObj_temp != null)
+            if (_GObj_spawnEffect != null)
             {
                 // The effect goes back to the pool under the Enemy_SpawnEffect entry, so it can be
                 // reused by later spawns.
-                CS_spawnManager.RestItem(SpawnList.Enemy_SpawnEffect, _GObj_temp);
+                CS_spawnManager.RestItem(SpawnList.Enemy_SpawnEffect, _GObj_spawnEffect);
             }
 
             SummonEnemyCount(1);
