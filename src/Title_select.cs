@@ -64,10 +64,10 @@ public class Title_select : Root_Common
 	#endregion
 
 	#region // 버튼 기능
-	public void SelectCreateCharWindow(bool is_value, int i_successIndex)
+	public void SelectCreateCharWindow(bool is_open, int i_successIndex)
 	{
-		GObj_CharWindow.SetActive(is_value);	// 캐릭터를 생성하기 위한 창을 활성화 시킨다.
-		if (is_value) {	// 캐릭터를 생성할 슬롯이 선택되었을 경우, 저장.
+		GObj_CharWindow.SetActive(is_open);	// 캐릭터를 생성하기 위한 창을 활성화 시킨다.
+		if (is_open) {	// 캐릭터를 생성할 슬롯이 선택되었을 경우, 저장.
 			// The slot is stored only when opening; closing passes 0, and that value is ignored.
 			i_curCustomizingCharIndex = i_successIndex;
 		}
@@ -101,11 +101,11 @@ public class Title_select : Root_Common
 		UI_customizingChar.spriteName = Str_customizingCharName[i_charType];	// 캐릭터의 이미지를 바꿔준다.
 	}
 
-	public void DeletePopUpWindow(bool is_value, int i_index)
+	public void DeletePopUpWindow(bool is_open, int i_index)
 	{
-		GObj_DeleteWindow.SetActive(is_value);	// 삭제 체크창을 활성화 시킨다.
+		GObj_DeleteWindow.SetActive(is_open);	// 삭제 체크창을 활성화 시킨다.
 
-		if (is_value) {	// 삭제 팝업창이 활성화 될 경우, 삭제할 슬롯의 번호를 저장.
+		if (is_open) {	// 삭제 팝업창이 활성화 될 경우, 삭제할 슬롯의 번호를 저장.
 			i_curCustomizingCharIndex = i_index;
 		}
 	}
