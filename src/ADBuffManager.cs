@@ -63,11 +63,11 @@ public class ADBuffManager : Root_Common
 	{
 		if (_type == BuffList.Btn_Yes) 
 		{
-			int _int = BuffCost(curSelectBuffMenu);
+			int i_cost = BuffCost(curSelectBuffMenu);
 			// Points are spent only when they cover the cost, e.g. 5 points with a cost of 3 leave
 			// 2.
-			if (CS_uiManager.CharAbillity_ADViewCount >= _int) {
-				CS_uiManager.CharAbillity_ADViewCount -= _int;
+			if (CS_uiManager.CharAbillity_ADViewCount >= i_cost) {
+				CS_uiManager.CharAbillity_ADViewCount -= i_cost;
 				GObj_Menus[(int)BUffMenu.Select].SetActive(false);
 				GObj_Menus[(int)BUffMenu.List].SetActive(true);
 
@@ -116,8 +116,8 @@ public class ADBuffManager : Root_Common
 
 	int BuffCost(BuffList _type)
 	{
-		// _int is not used in working out the cost.
-		int _int = CS_uiManager.CharAbillity_ADViewCount;
+		// i_adViewCount is not used in working out the cost.
+		int i_adViewCount = CS_uiManager.CharAbillity_ADViewCount;
 
 		switch (_type) 
 		{
