@@ -34,22 +34,22 @@ public class Char_StatesView : Root_Common
 	/// </summary>
 	public void StateWindow_Setting(UISkillType charType, int LV, float f_Exp, float f_ExpMax, float f_curHP, float f_curMP, int i_curGold, int i_curJewel, float f_skillDamage, float f_hp_recovery, float f_mp_recovery, float f_resistance, int i_death)
 	{
-		string _str = string.Empty;
+		string Str_spriteName = string.Empty;
 
 		switch (charType)
 		{
 			case UISkillType.Skill_Fire:
-				_str = "wizard_red".ToString();
+				Str_spriteName = "wizard_red".ToString();
 				break;
 			case UISkillType.Skill_Ice:
-				_str = "wizard_blue".ToString();
+				Str_spriteName = "wizard_blue".ToString();
 			    break;
 			case UISkillType.Skill_Lighting:
-				_str = "wizard_yelloew".ToString();
+				Str_spriteName = "wizard_yelloew".ToString();
 			    break;
 		}
 
-		UI_charImage.spriteName = _str;
+		UI_charImage.spriteName = Str_spriteName;
 		Label_info[0].text =	LV.ToString();											// 현재 레벨
 		Label_info[1].text =	Mathf.RoundToInt(f_Exp) + " / " + Mathf.RoundToInt(f_ExpMax); // 현재 경험치
 		Label_info[2].text =	Mathf.RoundToInt(f_curHP).ToString();					// 현재 hp
