@@ -56,9 +56,9 @@ public class SoundManger : Root_Common
             return;
 
         // When every effect object is busy, this effect is dropped.
-        GameObject _GObj_temp = Pool_effectSound.Newitem();
-        if (_GObj_temp != null)
-            _GObj_temp.GetComponent<Sound_Effect>().Uesd_EffectSound((int)_type - (int)AudioStateType.Effect_P_Hit);
+        GameObject _GObj_effectSound = Pool_effectSound.Newitem();
+        if (_GObj_effectSound != null)
+            _GObj_effectSound.GetComponent<Sound_Effect>().Uesd_EffectSound((int)_type - (int)AudioStateType.Effect_P_Hit);
     }
 
     public AudioClip Get_EffectSound(int i_index)
