@@ -14,24 +14,24 @@ namespace DigitalRuby.ThunderAndLightning
         public static float duration = 0.12f, chaosFactor = 0.1f, trunkWidth = 0.05f, forkedness = 0.1f,
             glowIntensity = 0.1f, fadePercent = 0.15f, delay = 0;
 
-		public  static Transform Trans_temp;
+		public  static Transform Trans_last;
 		public static int lastSeed;
 		public static Vector3 lastStart = new Vector3();
 		public static Vector3 lastEnd = new Vector3();
 		public static LightningBoltScript LightningBoltScript;
         public static float growthMultiplier, glowWidthSlider;
 
-		public static void CallLightning(Transform Trans_, Vector3 Vec3_start, Vector3 Vec3_end)
+		public static void CallLightning(Transform Trans_bolt, Vector3 Vec3_start, Vector3 Vec3_end)
 		{
 			Stopwatch stopwatch = Stopwatch.StartNew();
-			Trans_temp = Trans_;
+			Trans_last = Trans_bolt;
 			lastStart = Vec3_start;
 			lastEnd = Vec3_end;
 			// The script is cached from the first transform passed in and reused for all later
 			// calls, even with another transform.
 			if(LightningBoltScript == null)
 			{	
-				LightningBoltScript =  Trans_temp.GetComponent<LightningBoltScript>();
+				LightningBoltScript =  Trans_last.GetComponent<LightningBoltScript>();
 			}
 			
 			int lastEndAttempts = count;
