@@ -4,7 +4,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 16, 23, 24: revival and buffs by rewarded video, the jewel shop and its billing.</summary>
+    /// <summary>Revival and buffs by rewarded video, the jewel shop and its billing.</summary>
     public class AdsTests : WorldPlay
     {
         void Die()

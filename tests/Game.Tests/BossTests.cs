@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 32 and 33: the summoner in "catacomb_boss" and the pooled knight in "cave_boss". The
+    /// The summoner in "catacomb_boss" and the pooled knight in "cave_boss". The
     /// hero is a trained fire mage: fireball at level 25 (two balls of 180 a cast), health-up 2
     /// (100 HP, so a breath's 30 and an arm's 20 show in full) and mana-up 5 (750 MP, enough for
     /// every cast of a fight).

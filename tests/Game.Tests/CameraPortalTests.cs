@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 18 and 28: the camera that follows and shakes, and the portal home.</summary>
+    /// <summary>The camera that follows and shakes, and the portal home.</summary>
     public class CameraPortalTests : WorldPlay
     {
         static Transform Cam => GameObject.FindWithTag("PlayerCam").transform;

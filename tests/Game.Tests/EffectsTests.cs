@@ -8,7 +8,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 31 and 36: the enemy death explosion, the lightning bolts and the walls the camera fades.</summary>
+    /// <summary>The enemy death explosion, the lightning bolts and the walls the camera fades.</summary>
     public class EffectsTests : WorldPlay
     {
         public EffectsTests()

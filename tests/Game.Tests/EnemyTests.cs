@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests
 {
     /// <summary>
-    /// Job 30: the first cave's rooms each hold one kind of skull (Room_1 melee, Room_2 archers,
+    /// The first cave's rooms each hold one kind of skull (Room_1 melee, Room_2 archers,
     /// Room_3 a poison mage, Room_4 an ice archer); they chase the hero and hurt it by the table in
     /// UIManager.EnemyDamage (easy: melee 2, arrow 2, poison 5 a second for 4 s, ice arrow 6).
     /// </summary>

@@ -5,7 +5,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 10-12, 14-16, 24, 25: potions, regeneration, levels, windows, pause, death, buffs, trade and reset.</summary>
+    /// <summary>Potions, regeneration, levels, windows, pause, death, buffs, trade and reset.</summary>
     public class HudTests : Play
     {
         string Save() => File.ReadAllText(Path.Combine(SaveDir, "PlayerInfo_0.txt"));

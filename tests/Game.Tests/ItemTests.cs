@@ -5,7 +5,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 20-22: the bag, equipment, the store, and keeping them across a restart.</summary>
+    /// <summary>The bag, equipment, the store, and keeping them across a restart.</summary>
     public class ItemTests : Play
     {
         static ItemEffect Items => GameObject.FindWithTag("Player_").GetComponent<ItemEffect>();

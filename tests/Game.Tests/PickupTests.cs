@@ -5,7 +5,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 19, 20 and 22: chests, dropped potions and item boxes picked up by walking over them.</summary>
+    /// <summary>Chests, dropped potions and item boxes picked up by walking over them.</summary>
     public class PickupTests : WorldPlay
     {
         static SpawnManager Spawner => GameObject.FindWithTag("SpawnCenter").GetComponent<SpawnManager>();

@@ -9,9 +9,9 @@ using static Root_Common;
 namespace Game.Tests
 {
     /// <summary>
-    /// Jobs 8, 9 and 31: the right stick's base attacks, the Skill 1, Skill 2 and Fever buttons, and
+    /// The right stick's base attacks, the Skill 1, Skill 2 and Fever buttons, and
     /// what the skills do to the enemies they reach (the first cave's skulls have 4 HP); then the
-    /// rules these rest on and the slips mended on their way (issue 16: 5, 6, 8).
+    /// rules these rest on.
     /// </summary>
     public class SkillTests : WorldPlay
     {
@@ -47,8 +47,6 @@ namespace Game.Tests
             Assert.Fail("no MP spent in " + seconds + " s");
             return 0;
         }
-
-        // ---- the jobs ---------------------------------------------------------------------------
 
         [Fact]
         public void RightStick_AimedAtASkull_CastsTheBaseAttackForItsManaAndEachHitTakesTheSkillsDamageWithAFloatingNumber()
@@ -182,7 +180,7 @@ namespace Game.Tests
             Assert.False(flash.activeSelf);
         }
 
-        // ---- the base attack (job 8) ------------------------------------------------------------
+        // ---- the base attack --------------------------------------------------------------------
 
         [Fact]
         public void BaseAttack_WithTooLittleManaSaysNeedManaForHalfASecondAndCastsNothing()
@@ -261,7 +259,7 @@ namespace Game.Tests
             Assert.True(Hud.CharEnergy_MP > mp, "one cost for the three");
         }
 
-        // ---- the skill buttons (job 9) ----------------------------------------------------------
+        // ---- the skill buttons ------------------------------------------------------------------
 
         [Fact]
         public void SkillButtons_CoolDownForSevenTwentyFiveAndThirtySeconds_AndAreGreyWhileTheManaIsShort()
@@ -291,7 +289,7 @@ namespace Game.Tests
             Assert.Equal(50f, mp - hud.CharEnergy_MP, 0.06f);
         }
 
-        // ---- what the skills do to enemies (job 31) ---------------------------------------------
+        // ---- what the skills do to enemies ------------------------------------------------------
 
         [Fact]
         public void HeldBeam_HurtsAnEnemyAtMostOnceEveryHalfSecond()
@@ -375,7 +373,7 @@ namespace Game.Tests
             return e.transform.position == at;
         }
 
-        // ---- slips mended on the way (issue 16: 5, 6, 8) ----------------------------------------
+        // ---- the rules these rest on ------------------------------------------------------------
 
         [Fact]
         public void OrcShielder_ThatDiesGoesBackToItsPool_WhichHandsItOutAgain()

@@ -6,7 +6,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Job 13: the skill tree window, its upgrade buttons and the base skill choice.</summary>
+    /// <summary>The skill tree window, its upgrade buttons and the base skill choice.</summary>
     public class SkillTreeTests : Play
     {
         static bool UpgradeButtonsShown() =>

@@ -3,7 +3,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>The rules the skill, mana and reward jobs rest on, where plain slips were mended.</summary>
+    /// <summary>The rules the skills, mana and rewards rest on.</summary>
     public class SlipTests : Play
     {
         [Theory]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job 37: the small scripts in the host's "Samples" scene, and test_ParticleCheck in Town.</summary>
+    /// <summary>The small scripts in the host's "Samples" scene, and test_ParticleCheck in Town.</summary>
     public class SmallScriptsTests : Play
     {
         [Fact]

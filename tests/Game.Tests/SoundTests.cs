@@ -5,7 +5,7 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>Job 17: the area music, pooled effect sounds, and the sound at death and revival.</summary>
+    /// <summary>The area music, pooled effect sounds, and the sound at death and revival.</summary>
     public class SoundTests : Play
     {
         static AudioSource Music => GameObject.FindWithTag("SoundCenter").GetComponent<AudioSource>();

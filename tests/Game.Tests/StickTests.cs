@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Job 7: the left stick walks the hero; with the right stick held he walks backwards away from the aim.</summary>
+    /// <summary>The left stick walks the hero; with the right stick held he walks backwards away from the aim.</summary>
     public class StickTests : WorldPlay
     {
         [Fact]

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Jobs 1-6: boot, the slot list, creating a character, the story, deleting and playing a slot.</summary>
+    /// <summary>Boot, the slot list, creating a character, the story, deleting and playing a slot.</summary>
     public class TitleTests : Play
     {
         void SaveSlot(int slot, string lines) => File.WriteAllText(Path.Combine(SaveDir, $"PlayerInfo_{slot}.txt"), lines);

@@ -91,7 +91,7 @@ namespace Game.Tests
             Assert.True(Vector3.Distance(expected, actual) <= within, $"expected {expected}, was {actual}");
     }
 
-    /// <summary>Jobs 26, 27 and 29: scene travel, the Town gateway and its floor list, spawn rooms.</summary>
+    /// <summary>Scene travel, the Town gateway and its floor list, spawn rooms.</summary>
     public class WorldTests : WorldPlay
     {
         static string[] FloorsListed => UnityEngine.Object.FindObjectsOfType<GateWayItem>().Select(i => i.UILabel_floor.text).OrderBy(int.Parse).ToArray();
@@ -260,7 +260,7 @@ namespace Game.Tests
     }
 
     /// <summary>
-    /// Jobs 34 and 35: the event dungeon "tomb" and the castle survival. Both run for minutes of
+    /// The event dungeon "tomb" and the castle survival. Both run for minutes of
     /// game time with up to 200 enemies, so the hero stands invincible (the fight is not under
     /// test) and the long stretches run at a coarser frame step.
     /// </summary>
@@ -278,7 +278,7 @@ namespace Game.Tests
             finally { Engine.FrameStep = keep; }
         }
 
-        /// <summary>The hero's fireball reaching that enemy (the fight itself is the skill jobs').</summary>
+        /// <summary>The hero's fireball reaching that enemy (the fight itself is SkillTests').</summary>
         static void Burn(Enemy_NavMeshMove enemy) =>
             enemy.Enemy_Hit(Hero.Trans_skills[(int)Root_Common.SkillName.FireBall]);
 
