@@ -1,4 +1,4 @@
-// "Samples": the one host scene for the small scripts that no game scene needs (job 37), loaded
+// "Samples": the one host scene for the small scripts that no game scene needs, loaded
 // when the host is started with its name (`dotnet run --project host -- Samples`): the camera, a
 // cube that explodes when touched (ClickOrTapToExplode, its MeshExploder child), the R key and
 // Reload button (ReloadScene) and TTT, whose Save and Load a button would call. test_ParticleCheck
