@@ -4,7 +4,7 @@ using static Root_Common;
 namespace Game.Tests
 {
     /// <summary>The rules the skills, mana and rewards rest on.</summary>
-    public class SlipTests : Play
+    public class RuleTests : Play
     {
         [Theory]
         [InlineData(0, SkillName.FireWall, SkillName.FireRingOfFire)]
