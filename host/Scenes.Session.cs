@@ -71,10 +71,7 @@ namespace GameHost
 
             GameObject sticks = Obj("JoyStick_move", g, "JoyStick_move");
             foreach (string tag in new[] { "JoyStick_L", "JoyStick_R" })
-            {
-                var stick = Make<EasyJoystick>(tag, sticks, tag);
-                stick.receiverGameObject = g;
-            }
+                Make<EasyJoystick>(tag, sticks, tag).receiverGameObject = g;
             return Prefab(g);
         }
 
@@ -147,8 +144,7 @@ namespace GameHost
         static GameObject SpawnCenterPrefab()
         {
             GameObject g = Kept("SpawnCenter", "SpawnCenter");
-            var spawn = g.AddComponent<SpawnManager>();
-            SpawnPrefabs(spawn);
+            SpawnPrefabs(g.AddComponent<SpawnManager>());
             return Prefab(g);
         }
 

@@ -181,8 +181,7 @@ namespace GameHost
             GameObject g = Obj(name, null, "EnemyAttack");
             Trigger(g, size, 0f);
             g.AddComponent<ParticleSystem>();
-            var body = g.AddComponent<Rigidbody>();
-            body.useGravity = false;
+            g.AddComponent<Rigidbody>().useGravity = false;
             g.AddComponent<Enemy_Attack>();
             return Pooled(g);
         }
