@@ -247,7 +247,7 @@ namespace GameHost
             BossArena(scene, arena);
         }
 
-        /// <summary>The boss of that floor and its objects, built under the arena (Scenes.Boss.cs).</summary>
+        /// <summary>The boss of that floor and its objects, built under the arena (Scenes.Bosses.cs).</summary>
         static partial void BossArena(string scene, GameObject arena);
 
         // ---- the event dungeon and the castle -------------------------------------------------------
