@@ -18,12 +18,12 @@ public class MeshExploder : MonoBehaviour
         pieces.transform.position = transform.position;
         pieces.AddComponent<MeshFilter>().sharedMesh = new Mesh();
         pieces.AddComponent<DestroyOnFadeCompletion>();
-        pieces.AddComponent<MeshExplosionFade>().Invoke("FadeEnd", fadeWaitTime + fadeTime);
+        pieces.AddComponent<Fade>().Invoke("FadeEnd", fadeWaitTime + fadeTime);
     }
 }
 
 /// <summary>The fragments' fade: at its end the fragments object is sent FadeCompleted.</summary>
-public class MeshExplosionFade : MonoBehaviour
+public class Fade : MonoBehaviour
 {
     void FadeEnd() => SendMessage("FadeCompleted");
 }
