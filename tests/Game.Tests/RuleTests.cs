@@ -3,8 +3,8 @@ using static Root_Common;
 
 namespace Game.Tests
 {
-    /// <summary>The rules the skill, mana and reward jobs rest on, where plain slips were mended.</summary>
-    public class SlipTests : Play
+    /// <summary>The rules the skills, mana and rewards rest on.</summary>
+    public class RuleTests : Play
     {
         [Theory]
         [InlineData(0, SkillName.FireWall, SkillName.FireRingOfFire)]
