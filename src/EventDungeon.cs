@@ -283,9 +283,9 @@ public class EventDungeon : Root_Common
     /// <summary>
     /// / 정적 변수가 안되서 이렇게 처리해봄
     /// </summary>
-    public void SummonEnemyCount(int i_index)
+    public void SummonEnemyCount(int i_addCount)
     {
-        i_spawnEnemyCount += i_index;
+        i_spawnEnemyCount += i_addCount;
         if (i_spawnEnemyCount < 0)
         {
             i_spawnEnemyCount = 0;

@@ -156,7 +156,7 @@ public class PlayerControl : Root_Common
         }
 
         // Pool slots are looked up by casting a SkillName to int, so the order of these Create
-        // calls must match the SkillName enum order: FireBall 0, IceBall 1, FireInferno 2 ...
+        // calls must match the SkillName enum order: FireBall 0, FireInferno 1, FireWall 2 ...
         // LightningArrow 11. Trans_skills needs at least 15 entries or the index access throws.
         Pool_skills[0].Create(Trans_skills[0].gameObject, 15, CS_spawnManager.transform); // 불공 5발
         Pool_skills[1].Create(Trans_skills[1].gameObject, 3, CS_spawnManager.transform); // 얼음공 3발

@@ -104,7 +104,7 @@ public class Player_Skill : Root_Common
         Test_1Sample _CS_camLightning = Camera.main.GetComponent<Test_1Sample>();
         while (is_play)
         {
-            _CS_camLightning.temp(Trans_this, Trans_this.position, Trans_this.position + Trans_this.forward * f_lightningLength);
+            _CS_camLightning.CallLightning(Trans_this, Trans_this.position, Trans_this.position + Trans_this.forward * f_lightningLength);
             yield return null;
         }
     }

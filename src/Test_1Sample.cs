@@ -97,7 +97,7 @@ public class Test_1Sample : Root_Common
 	public float _duration = 0.12f, _chaosFactor = 0.1f, _trunkWidth = 0.05f, _forkedness = 0.1f, _glowIntensity = 0.1f;
 	public float _growthMultiplier, _fadePercent = 0.15f, _glowWidthSlider;   
 
-	public void temp(Transform Trans_other ,Vector3 Vec3_s, Vector3 Vec3_e)
+	public void CallLightning(Transform Trans_other ,Vector3 Vec3_s, Vector3 Vec3_e)
 	{
 		// Generations are re-rolled on every call, overriding any value set by LightningLVEffect.
 		_generations = iRand(6, 10);
